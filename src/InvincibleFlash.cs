@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are empty, so this component does nothing.
+/// </summary>
+public class InvincibleFlash : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members; attaching it adds no behaviour to the object.
+/// </summary>
+public class MarketButtomColor : MonoBehaviour {
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members or behaviour of its own.
+/// </summary>
+public class PossessedPlayer : MonoBehaviour
+{
+    public PossessedPlayer()
+    {
+    }
+}

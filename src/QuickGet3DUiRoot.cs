@@ -1,0 +1,25 @@
+using UnityEngine;
+
+
+public class QuickGet3DUiRoot : MonoBehaviour {
+
+    static QuickGet3DUiRoot _getObj = null;
+
+    public static QuickGet3DUiRoot sharedRoot()
+    {
+        // Logs but still returns null when no instance has run Awake yet.
+        if (_getObj == null) 
+        {
+            Debug.LogError("null ui root");
+        }
+
+        return _getObj;
+    }
+
+	// Use this for initialization
+	void Awake () 
+	{
+        // The last instance to wake replaces any earlier one.
+        _getObj = this;
+	}
+}

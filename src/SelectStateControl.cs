@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members or behaviour of its own.
+/// </summary>
+public class SelectStateControl : MonoBehaviour
+{
+
+    public SelectStateControl()
+    {
+    }
+}
