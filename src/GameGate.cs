@@ -1,0 +1,85 @@
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using LitJson;
+
+/// <summary>
+/// 游戏入口
+/// 
+/// 1、按屏幕判断分辨率类型
+/// 2、系统语言
+/// 3、读取配置 (广告名称, 鱼人活动时间, 是否可支付)
+/// 4、加载主页 SC_Home
+/// </summary>
+public class GameGate : MonoBehaviour
+{
+	public static GameGate sharedInstance;
+
+	//配置文件 Resources/GameGateSettings.json
+	public const string SETTINGS_PATH = "GameGateSettings";
+	public const string HOME_SCENE = "SC_Home";
+
+	public ResolutionType GetResolutionType { get; private set; }
+	public string StartRewardADName { get; private set; }
+	public string StartInitalADName { get; private set; }
+	public DateTime YRStartTime { get; private set; }
+	public DateTime YREndTime { get; private set; }
+	private bool canPay;
+	//配置原文, 其他模块从这里读自己的配置
+	public JsonData Settings { get; private set; }
+
+	void Awake()
+	{
+		sharedInstance = this;
+		DontDestroyOnLoad(gameObject);
+		GetResolutionType = ResolutionByScreen(Screen.width, Screen.height);
+		Settings = JsonMapper.ToObject(Resources.Load<TextAsset>(SETTINGS_PATH).text);
+		StartRewardADName = (string)Settings["StartRewardADName"];
+		StartInitalADName = (string)Settings["StartInitalADName"];
+		YRStartTime = DateTime.Parse((string)Settings["YRStartTime"]);
+		YREndTime = DateTime.Parse((string)Settings["YREndTime"]);
+		canPay = (bool)Settings["CanPay"];
+		Debug.Log("GameGate: resolution " + GetResolutionType + ", language " + _sysLanguage() + ", reward ad " + StartRewardADName);
+	}
+
+	void Start()
+	{
+		Debug.Log("GameGate: loading " + HOME_SCENE);
+		SceneManager.LoadScene(HOME_SCENE);
+	}
+
+	public static ResolutionType ResolutionByScreen(int width, int height)
+	{
+		float shortSide = Mathf.Min(width, height);
+		float ratio = Mathf.Max(width, height) / shortSide;
+		if (ratio < 1.5f)
+		{
+			return shortSide >= 2048 ? ResolutionType.iPadPro : ResolutionType.iPad;
+		}
+		if (ratio >= 2.1f)
+		{
+			return ResolutionType.iPX;
+		}
+		if (ratio >= 2.03f)
+		{
+			return ResolutionType.Samsun;
+		}
+		if (ratio >= 1.9f)
+		{
+			return ResolutionType.Google;
+		}
+		return ResolutionType.Normal;
+	}
+
+	public bool CanPay()
+	{
+		return canPay;
+	}
+
+	//系统语言, 中文统一为 "Chinese"
+	public string _sysLanguage()
+	{
+		string lang = Application.systemLanguage.ToString();
+		return lang.StartsWith("Chinese") ? "Chinese" : lang;
+	}
+}
