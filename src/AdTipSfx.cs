@@ -1,9 +1,5 @@
 using UnityEngine;
-using UnityEngine.UI;
 using JinxAudioService;
-using SkillArena;
-using UnityEngine.Events;
-using PureMVC.Interfaces;
 using Analytics;
 
 public class AdTipSfx : MonoBehaviour {

@@ -40,6 +40,10 @@ public class GameGate : MonoBehaviour
 		YREndTime = DateTime.Parse((string)Settings["YREndTime"]);
 		canPay = (bool)Settings["CanPay"];
 		Debug.Log("GameGate: resolution " + GetResolutionType + ", language " + _sysLanguage() + ", reward ad " + StartRewardADName);
+		//核心服务, 记今天登录
+		GameStatisticsService statistics = JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService();
+		statistics.AddLogInTotalDays();
+		Debug.Log("GameGate: core services ready, server time " + JinxServerTimeServiceImpl.SharedJinxServerTimeService.GetCurSvDateTime() + ", login days " + statistics.GetLogInTotalDays());
 	}
 
 	void Start()
@@ -74,6 +78,13 @@ public class GameGate : MonoBehaviour
 	public bool CanPay()
 	{
 		return canPay;
+	}
+
+	//鱼人活动时间内 (服务器时间)
+	public bool isSpecialEventTime()
+	{
+		DateTime now = JinxServerTimeServiceImpl.SharedJinxServerTimeService.GetCurSvDateTime();
+		return now >= YRStartTime && now <= YREndTime;
 	}
 
 	//系统语言, 中文统一为 "Chinese"

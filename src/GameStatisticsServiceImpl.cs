@@ -1,0 +1,46 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// 游戏统计, 每个值一个 PlayerPrefs key
+/// </summary>
+public class GameStatisticsServiceImpl : GameStatisticsService
+{
+	public const string LOGIN_TOTAL_DAYS_KEY = "JINX_LOGIN_TOTAL_DAYS";
+	public const string LOGIN_LAST_DAY_KEY = "JINX_LOGIN_LAST_DAY";
+	public const string WATCH_AD_TIMES_KEY = "JINX_WATCH_AD_TIMES";
+	public const string WATCH_AD_LEIJI_TIMES_KEY = "JINX_WATCH_AD_LEIJI_TIMES";
+
+	#region 登录天数
+	public int GetLogInTotalDays()
+	{
+		return PlayerPrefs.GetInt(LOGIN_TOTAL_DAYS_KEY, 0);
+	}
+
+	public void AddLogInTotalDays()
+	{
+		string today = JinxServerTimeServiceImpl.SharedJinxServerTimeService.GetCurSvDateTime().ToString("yyyy-MM-dd");
+		if (PlayerPrefs.GetString(LOGIN_LAST_DAY_KEY, string.Empty) == today)
+		{
+			return;
+		}
+		PlayerPrefs.SetString(LOGIN_LAST_DAY_KEY, today);
+		PlayerPrefs.SetInt(LOGIN_TOTAL_DAYS_KEY, GetLogInTotalDays() + 1);
+		PlayerPrefs.Save();
+	}
+	#endregion
+
+	#region 看广告次数
+	public void addWatchADTimes()
+	{
+		PlayerPrefs.SetInt(WATCH_AD_TIMES_KEY, PlayerPrefs.GetInt(WATCH_AD_TIMES_KEY, 0) + 1);
+		PlayerPrefs.Save();
+	}
+
+	public void addWatchADLeijiTimes(int count)
+	{
+		PlayerPrefs.SetInt(WATCH_AD_LEIJI_TIMES_KEY, PlayerPrefs.GetInt(WATCH_AD_LEIJI_TIMES_KEY, 0) + count);
+		PlayerPrefs.Save();
+	}
+	#endregion
+}

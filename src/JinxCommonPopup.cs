@@ -1,0 +1,106 @@
+using UnityEngine;
+
+/// <summary>
+/// 通用弹窗
+/// 
+/// 1、简单弹窗: 一行文字 + 关闭按钮 (MyButton → SimplePanelActualHide)
+/// 2、菊花: 等待时转圈
+/// 
+/// 场景里没有放弹窗时, 第一次用到时创建 (跨场景保留)
+/// </summary>
+public class JinxCommonPopup : MonoBehaviour
+{
+	private static JinxCommonPopup _instance;
+
+	public static JinxCommonPopup jinxCommonPopupInstance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				GameObject popupObject = new GameObject("JinxCommonPopup");
+				DontDestroyOnLoad(popupObject);
+				popupObject.AddComponent<JinxCommonPopup>();
+			}
+			return _instance;
+		}
+	}
+
+	public GameObject SimplePanel;
+	public UILabel LabSimpleContent;
+	public GameObject Juhua;
+
+	void Awake()
+	{
+		_instance = this;
+		if (SimplePanel == null)
+		{
+			SimplePanel = NewChild(gameObject, "SimplePanel");
+			LabSimpleContent = NewChild(SimplePanel, "LabContent").AddComponent<UILabel>();
+			MyButton btnClose = NewChild(SimplePanel, "BtnClose").AddComponent<MyButton>();
+			btnClose.target = gameObject;
+			btnClose.onClickName = "SimplePanelActualHide";
+			SimplePanel.SetActive(false);
+		}
+		if (Juhua == null)
+		{
+			Juhua = NewChild(gameObject, "Juhua");
+			Juhua.SetActive(false);
+		}
+	}
+
+	static GameObject NewChild(GameObject parent, string name)
+	{
+		GameObject child = new GameObject(name);
+		child.transform.SetParent(parent.transform, false);
+		return child;
+	}
+
+	#region 简单弹窗
+	public void ShowSimplePopup(string content)
+	{
+		LabSimpleContent.text = content;
+		SimplePanel.SetActive(true);
+	}
+
+	//没有网络
+	public void ShowSimplePopupCheckNetwork()
+	{
+		ShowSimplePopup(JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("JinxCommonPopup_CheckNetwork"));
+	}
+
+	//支付失败
+	public void ShowSimplePopupPayFailed()
+	{
+		ShowSimplePopup(JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("JinxCommonPopup_PayFailed"));
+	}
+
+	public void SimplePanelActualHide()
+	{
+		SimplePanel.SetActive(false);
+	}
+	#endregion
+
+	#region 菊花
+	/// <summary>
+	/// isFreezeButton: 转圈时冻结所有 MyButton, 收起时解冻
+	/// </summary>
+	public void JuhuaShow(bool isFreezeButton)
+	{
+		Juhua.SetActive(true);
+		if (isFreezeButton)
+		{
+			MyButton.isFreeze = true;
+		}
+	}
+
+	public void JuhuaHide(bool isFreezeButton)
+	{
+		Juhua.SetActive(false);
+		if (isFreezeButton)
+		{
+			MyButton.isFreeze = false;
+		}
+	}
+	#endregion
+}

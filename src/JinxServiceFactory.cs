@@ -1,0 +1,57 @@
+/// <summary>
+/// 服务工厂: 各个服务第一次取时创建, 以后都是同一个
+/// </summary>
+public class JinxServiceFactory
+{
+	private static JinxServiceFactory _sharedFactory;
+
+	public static JinxServiceFactory SharedJinxServiceFactory()
+	{
+		if (_sharedFactory == null)
+		{
+			_sharedFactory = new JinxServiceFactory();
+		}
+		return _sharedFactory;
+	}
+
+	private GameStatisticsService gameStatisticsService;
+	private JinxUserInfoService jinxUserInfoService;
+	private JinxGameDataService jinxGameDataService;
+	private JinxRewardService jinxRewardService;
+
+	/// <summary>
+	/// 游戏统计 (登录天数, 看广告次数...)
+	/// </summary>
+	public GameStatisticsService GetGameStatisticsService()
+	{
+		if (gameStatisticsService == null) { gameStatisticsService = new GameStatisticsServiceImpl(); }
+		return gameStatisticsService;
+	}
+
+	/// <summary>
+	/// 用户信息 (用户ID, 金币, 钻石, 鱼人币...)
+	/// </summary>
+	public JinxUserInfoService GetJinxUserInfoService()
+	{
+		if (jinxUserInfoService == null) { jinxUserInfoService = new JinxUserInfoServiceImpl(); }
+		return jinxUserInfoService;
+	}
+
+	/// <summary>
+	/// 游戏表数据 (多语言...)
+	/// </summary>
+	public JinxGameDataService GetJinxGameDataService()
+	{
+		if (jinxGameDataService == null) { jinxGameDataService = new JinxGameDataServiceImpl(); }
+		return jinxGameDataService;
+	}
+
+	/// <summary>
+	/// 发放奖励
+	/// </summary>
+	public JinxRewardService GetJinxRewardService()
+	{
+		if (jinxRewardService == null) { jinxRewardService = new JinxRewardServiceImpl(); }
+		return jinxRewardService;
+	}
+}

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 奖励界面
+/// 
+/// 界面只把奖励交给这里, 自己不发: 这里经奖励服务发放每一项, 显示出来,
+/// 关闭时 (MyButton → CloseRewardPage) 调用 ShowRewardPage 的回调和 SetrewardPopCallBack 设的回调
+/// 
+/// 场景里没有放奖励界面时, 第一次用到时创建 (跨场景保留)
+/// </summary>
+public class chestPlayingUIManager : MonoBehaviour
+{
+	private static chestPlayingUIManager _instance;
+
+	public static chestPlayingUIManager chestPlayingUIManagerInstance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				GameObject pageObject = new GameObject("chestPlayingUIManager");
+				DontDestroyOnLoad(pageObject);
+				pageObject.AddComponent<chestPlayingUIManager>();
+			}
+			return _instance;
+		}
+	}
+
+	public GameObject RewardPage;
+	public UILabel LabTitle;
+	public UILabel LabRewards;
+
+	private List<JinxReward> jinxduplicateRewardlist = new List<JinxReward>();
+	private Action closeCallBack;
+	private RewardPopDelegate rewardPopCallBack;
+
+	void Awake()
+	{
+		_instance = this;
+		if (RewardPage == null)
+		{
+			RewardPage = NewChild(gameObject, "RewardPage");
+			LabTitle = NewChild(RewardPage, "LabTitle").AddComponent<UILabel>();
+			LabRewards = NewChild(RewardPage, "LabRewards").AddComponent<UILabel>();
+			MyButton btnClose = NewChild(RewardPage, "BtnClose").AddComponent<MyButton>();
+			btnClose.target = gameObject;
+			btnClose.onClickName = "CloseRewardPage";
+			RewardPage.SetActive(false);
+		}
+	}
+
+	static GameObject NewChild(GameObject parent, string name)
+	{
+		GameObject child = new GameObject(name);
+		child.transform.SetParent(parent.transform, false);
+		return child;
+	}
+
+	/// <summary>
+	/// 下次 ShowRewardPage 要发放和显示的奖励 (复制一份)
+	/// </summary>
+	public void SetJinxduplicateRewardlist(List<JinxReward> rewardlist)
+	{
+		jinxduplicateRewardlist = new List<JinxReward>(rewardlist);
+	}
+
+	/// <summary>
+	/// 关闭奖励界面时调用 (调用一次后清掉)
+	/// </summary>
+	public void SetrewardPopCallBack(RewardPopDelegate callBack)
+	{
+		rewardPopCallBack = callBack;
+	}
+
+	/// <summary>
+	/// 发放并显示奖励列表, 关闭时调用 callBack
+	/// </summary>
+	public void ShowRewardPage(Action callBack)
+	{
+		closeCallBack = callBack;
+		string shown = string.Empty;
+		foreach (JinxReward reward in jinxduplicateRewardlist)
+		{
+			JinxServiceFactory.SharedJinxServiceFactory().GetJinxRewardService().CollectRewardPure(reward.rewardType, reward.rewardCount);
+			shown += (shown.Length > 0 ? "\n" : string.Empty) + reward.rewardType + " x" + reward.rewardCount;
+		}
+		jinxduplicateRewardlist = new List<JinxReward>();
+		LabTitle.text = string.Empty;
+		LabRewards.text = shown;
+		RewardPage.SetActive(true);
+	}
+
+	/// <summary>
+	/// 单个奖励
+	/// </summary>
+	public void ChestRwdShowNEW(JinxReward reward, Action callBack)
+	{
+		SetJinxduplicateRewardlist(new List<JinxReward> { reward });
+		ShowRewardPage(callBack);
+	}
+
+	/// <summary>
+	/// 开宝箱: 显示宝箱, 关闭时调用 callBack. 宝箱里开出什么由宝箱表决定, 这里还没有宝箱表, 不发奖励
+	/// </summary>
+	public void NEWJinxUITreasureChestPageShow(string chestId, Action callBack)
+	{
+		Debug.LogWarning("chestPlayingUIManager: no chest table holds " + chestId + " yet");
+		jinxduplicateRewardlist = new List<JinxReward>();
+		ShowRewardPage(callBack);
+		LabTitle.text = chestId;
+	}
+
+	void CloseRewardPage()
+	{
+		RewardPage.SetActive(false);
+		//先清掉再调用: 回调里可能又打开奖励界面
+		Action tmpClose = closeCallBack;
+		RewardPopDelegate tmpPop = rewardPopCallBack;
+		closeCallBack = null;
+		rewardPopCallBack = null;
+		if (tmpClose != null)
+		{
+			tmpClose();
+		}
+		if (tmpPop != null)
+		{
+			tmpPop();
+		}
+	}
+}
