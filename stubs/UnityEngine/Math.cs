@@ -108,8 +108,8 @@ namespace UnityEngine
 
 	static class Fmt
 	{
-		internal static string F(float f) { return f.ToString("F1", CultureInfo.InvariantCulture); }
-		internal static string F(float f, string format) { return f.ToString(format, CultureInfo.InvariantCulture); }
+		internal static string F(float f) { return F(f, "F1"); }
+		internal static string F(float f, string format) { string s = f.ToString(format, CultureInfo.InvariantCulture); return s.StartsWith("-") && s.Trim('-', '0', '.') == "" ? s.Substring(1) : s; }
 	}
 
 	[Serializable]
