@@ -147,9 +147,10 @@ namespace UnityEngine
 			v = a;
 			if (p.IsByRef) return false;
 			if (a == null) return !p.IsValueType;
-			if (p.IsInstanceOfType(a)) return true;
 			AndroidJavaObject w = a as AndroidJavaObject;
-			if (w != null && w.instance != null && p.IsInstanceOfType(w.instance)) { v = w.instance; return true; }
+			// A Java-side parameter gets the stand-in object itself unless it asks for the wrapper.
+			if (w != null && w.instance != null && !typeof(AndroidJavaObject).IsAssignableFrom(p) && p.IsInstanceOfType(w.instance)) { v = w.instance; return true; }
+			if (p.IsInstanceOfType(a)) return true;
 			if (w != null && p == typeof(string)) { v = w.instance != null ? w.instance.ToString() : null; return true; }
 			if (p == typeof(AndroidJavaObject)) { v = new AndroidJavaObject(a); return true; }
 			if (a is IConvertible && (p.IsPrimitive || p.IsEnum))
