@@ -264,7 +264,7 @@ namespace UnityEngine
 				if (e.tick >= tick || timeD + Eps < e.due || !invokes.Contains(e)) continue;
 				if (e.rate < 0f) invokes.Remove(e);
 				else e.due = e.rate > 0f ? e.due + e.rate : timeD + Eps * 2;
-				Messages.Call(e.owner, e.name);
+				if (!Messages.Call(e.owner, e.name)) Debug.LogError("Trying to Invoke method: " + e.owner.GetType().Name + "." + e.name + " couldn't be called.");
 			}
 		}
 

@@ -71,7 +71,11 @@ namespace UnityEngine
 				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
 				return null;
 			}
-			IEnumerator e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new object[] { value } : null);
+			ParameterInfo[] ps = m.GetParameters();
+			if (ps.Length == 1 && value == null && ps[0].ParameterType.IsValueType) value = Activator.CreateInstance(ps[0].ParameterType);
+			IEnumerator e;
+			try { e = (IEnumerator)m.Invoke(this, ps.Length == 1 ? new object[] { value } : null); }
+			catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); return null; }
 			return EngineStandIn.StartRoutine(this, e, methodName);
 		}
 		[Obsolete] public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }

@@ -85,7 +85,7 @@ namespace UnityEngine
 				Object p;
 				if (!placeholders.TryGetValue(key, out p) || !p)
 				{
-					p = t == typeof(Texture) ? new Texture2D(2, 2) : (Object)Activator.CreateInstance(t, true);
+					p = typeof(Texture).IsAssignableFrom(t) ? new Texture2D(2, 2) : (Object)Activator.CreateInstance(t, true);
 					p.name = Path.GetFileName(path);
 					placeholders[key] = p;
 				}
