@@ -1,0 +1,20 @@
+// Stand-in for the Flurry analytics SDK (FlurryAgent): keeps each event it is sent, sends nothing.
+using System.Collections.Generic;
+
+public static class FlurryAgent
+{
+	public class LoggedEvent
+	{
+		public string eventId;
+		public IDictionary<string, string> parameters;
+		public bool timed;
+	}
+
+	// Every event logged since the list was last cleared, oldest first.
+	public static readonly List<LoggedEvent> loggedEvents = new List<LoggedEvent>();
+
+	public static void logEvent(string eventId, IDictionary<string, string> parameters, bool timed)
+	{
+		loggedEvents.Add(new LoggedEvent { eventId = eventId, parameters = parameters, timed = timed });
+	}
+}
