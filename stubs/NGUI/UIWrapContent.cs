@@ -1,7 +1,7 @@
-// Stand-in for NGUI (UIWrapContent): lines its children up by itemSize and hands each to onInitializeItem
-// when it starts and whenever its panel scrolls; the children are the items, none is recycled.
+// Stand-in for NGUI (UIWrapContent): lines its children up by itemSize and hands them to onInitializeItem.
 using UnityEngine;
 
+// At Start and whenever its panel moves; the children are the items, none is recycled.
 public class UIWrapContent : MonoBehaviour
 {
 	public delegate void OnInitializeItem(GameObject go, int wrapIndex, int realIndex);
