@@ -1,6 +1,5 @@
 using System;
 using Core.Kernel.Cipher;
-using GameKernel;
 using UnityEngine;
 
 /// <summary>

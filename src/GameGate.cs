@@ -32,6 +32,8 @@ public class GameGate : MonoBehaviour
 	{
 		sharedInstance = this;
 		DontDestroyOnLoad(gameObject);
+		//SDK 回调从 Java 线程转回主线程, 要在主线程先建好
+		FenvaDex.Union.UnityDispatcher.Init();
 		GetResolutionType = ResolutionByScreen(Screen.width, Screen.height);
 		Settings = JsonMapper.ToObject(Resources.Load<TextAsset>(SETTINGS_PATH).text);
 		StartRewardADName = (string)Settings["StartRewardADName"];

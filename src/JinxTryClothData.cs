@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Core.Kernel.Cipher;
-using GameKernel;
 
 /// <summary>
 /// Trial outfit offer. Only TryEQUIPID is hash-checked; the display fields and rewards below are

@@ -10,8 +10,10 @@ public static class FlurryAgent
 		public bool timed;
 	}
 
-	// Every event logged since the list was last cleared, oldest first.
+	// Every event logged since the engine stand-in was last reset, oldest first.
 	public static readonly List<LoggedEvent> loggedEvents = new List<LoggedEvent>();
+
+	static FlurryAgent() { UnityEngine.EngineStandIn.ResetHooks += () => loggedEvents.Clear(); }
 
 	public static void logEvent(string eventId, IDictionary<string, string> parameters, bool timed)
 	{
