@@ -20,8 +20,8 @@ public class MyParticleScale : MonoBehaviour
 		startSpeeds = new float[particles.Length];
 		for (int i = 0; i < particles.Length; i++)
 		{
-			startSizes[i] = particles[i].startSize;
-			startSpeeds[i] = particles[i].startSpeed;
+			startSizes[i] = particles[i].main.startSize.constant;
+			startSpeeds[i] = particles[i].main.startSpeed.constant;
 		}
 		designScale = transform.lossyScale.x;
 	}
@@ -39,8 +39,9 @@ public class MyParticleScale : MonoBehaviour
 			{
 				continue;
 			}
-			particles[i].startSize = startSizes[i] * ratio;
-			particles[i].startSpeed = startSpeeds[i] * ratio;
+			ParticleSystem.MainModule main = particles[i].main;
+			main.startSize = startSizes[i] * ratio;
+			main.startSpeed = startSpeeds[i] * ratio;
 		}
 	}
 }

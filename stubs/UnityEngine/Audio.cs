@@ -31,8 +31,9 @@ namespace UnityEngine
 		public void Play() { playing = true; paused = false; time = 0f; }
 		public void Play(ulong delay) { Play(); }
 		public void PlayDelayed(float delay) { Play(); }
-		public void PlayOneShot(AudioClip c) { }
-		public void PlayOneShot(AudioClip c, float volumeScale) { }
+		// A one-shot plays on this source too (isPlaying), without restarting what it plays.
+		public void PlayOneShot(AudioClip c) { if (c != null) { playing = true; paused = false; } }
+		public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
 		public void Stop() { playing = false; paused = false; time = 0f; }
 		public void Pause() { if (playing) paused = true; }
 		public void UnPause() { paused = false; }

@@ -50,7 +50,7 @@ public class CheckedDataTests
 		level.LevelName = names;
 
 		names.Add("L1_c");
-		Assert.Throws<Exception>(() => level.LevelName);
+		Assert.Throws<Exception>(() => { List<string> read = level.LevelName; });
 
 		level.LevelName = names;
 		Assert.Equal(3, level.LevelName.Count);
@@ -64,6 +64,6 @@ public class CheckedDataTests
 		Assert.Equal(MD5Ex.encrypt("0.1"), MD5Ex.encrypt(0.1f));
 		// An unset value is not the empty digest kept beside it, so reading it throws.
 		Assert.Equal("d41d8cd98f00b204e9800998ecf8427e", MD5Ex.encrypt((string)null));
-		Assert.Throws<Exception>(() => new CheckPointHuoDongBi().LevelDiffcult);
+		Assert.Throws<Exception>(() => { int read = new CheckPointHuoDongBi().LevelDiffcult; });
 	}
 }

@@ -122,6 +122,8 @@ public class NotificationTests
 		float aspect = 768f / 1024f;
 		float expected = aspect / (640f / 1136f) - (aspect - 0.666666666667f) * 2;
 		Assert.Equal(expected, scaled.transform.localScale.x, 4);
+		// Every post found its receiver.
+		Assert.Empty(EngineStandIn.Errors);
 	}
 
 	[Fact]
@@ -140,6 +142,8 @@ public class NotificationTests
 		Post(NotificationConstant.UI_EVOLUTION_LIST_SHOW);
 
 		Assert.True(keptCard.activeSelf);
+		// Nothing was sent to the destroyed one (it would find no receiver).
+		Assert.Empty(EngineStandIn.Errors);
 	}
 
 	[Fact]
