@@ -10,11 +10,6 @@ public class Notification
 	public string name;
 	public Hashtable data;
 
-	public Notification(Component aSender, string aName)
-		: this(aSender, aName, null)
-	{
-	}
-
 	public Notification(Component aSender, string aName, Hashtable aData)
 	{
 		sender = aSender;

@@ -48,15 +48,6 @@ public class NotificationCenter
 		}
 	}
 
-	public void RemoveObserver(Component observer, string name)
-	{
-		List<Component> observers;
-		if (name != null && notifications.TryGetValue(name, out observers))
-		{
-			observers.Remove(observer);
-		}
-	}
-
 	public void PostNotification(Component aSender, string aName)
 	{
 		PostNotification(aSender, aName, null);
@@ -64,21 +55,17 @@ public class NotificationCenter
 
 	public void PostNotification(Component aSender, string aName, Hashtable aData)
 	{
-		PostNotification(new Notification(aSender, aName, aData));
-	}
-
-	public void PostNotification(Notification aNotification)
-	{
-		if (string.IsNullOrEmpty(aNotification.name))
+		if (string.IsNullOrEmpty(aName))
 		{
 			Debug.LogError("NotificationCenter: a notification needs a name");
 			return;
 		}
 		List<Component> observers;
-		if (!notifications.TryGetValue(aNotification.name, out observers))
+		if (!notifications.TryGetValue(aName, out observers))
 		{
 			return;
 		}
+		Notification aNotification = new Notification(aSender, aName, aData);
 		//复制一份: 响应时可能增删观察者
 		foreach (Component observer in observers.ToArray())
 		{
@@ -87,7 +74,7 @@ public class NotificationCenter
 			{
 				continue;
 			}
-			observer.gameObject.SendMessage(aNotification.name, aNotification);
+			observer.gameObject.SendMessage(aName, aNotification);
 		}
 		observers.RemoveAll(observer => observer == null);
 	}

@@ -75,7 +75,7 @@ namespace JinxAudioService
 		}
 
 		//从头播放, 打断同名声音
-		public static void PlaytAudioInterrupted(string audioName, float volume = 1f)
+		public static void PlaytAudioInterrupted(string audioName, float volume)
 		{
 			AudioSource source = Instance.Source(audioName);
 			source.Stop();

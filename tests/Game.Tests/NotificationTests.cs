@@ -163,8 +163,8 @@ public class NotificationTests
 		Assert.Equal("Recorded", recorder.last.name);
 		Assert.Equal(7, recorder.last.data[NotificationConstant.TOOL_ID]);
 
-		NotificationCenter.DefaultCenter.RemoveObserver(recorder, "Recorded");
-		NotificationCenter.DefaultCenter.PostNotification(sender.transform, "Recorded");
+		// A name nobody registered reaches no one.
+		NotificationCenter.DefaultCenter.PostNotification(sender.transform, NotificationConstant.UI_GENERAL_POP);
 		Assert.Equal(1, recorder.calls);
 	}
 }
