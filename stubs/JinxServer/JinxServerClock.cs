@@ -8,12 +8,6 @@ namespace JinxServer
 		static DateTime startTime = DateTime.Now;
 		static TimeSpan offset = TimeSpan.Zero;
 
-		[System.Runtime.CompilerServices.ModuleInitializer]
-		internal static void HookReset()
-		{
-			UnityEngine.EngineStandIn.ResetHooks += Reset;
-		}
-
 		// The server's time now: its start time plus the engine's real time since start, moved by Advance/Set.
 		public static DateTime Now
 		{

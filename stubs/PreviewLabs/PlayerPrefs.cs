@@ -10,13 +10,6 @@ namespace PreviewLabs
 		const string FILE_NAME = "PreviewLabs.PlayerPrefs.json";
 		static Dictionary<string, string> values;
 
-		// The engine stand-in's Reset empties this store too (its file included).
-		[System.Runtime.CompilerServices.ModuleInitializer]
-		internal static void HookReset()
-		{
-			UnityEngine.EngineStandIn.ResetHooks += DeleteAll;
-		}
-
 		static string FilePath
 		{
 			get { return Path.Combine(UnityEngine.Application.persistentDataPath, FILE_NAME); }

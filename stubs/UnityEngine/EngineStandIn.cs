@@ -48,6 +48,7 @@ namespace UnityEngine
 			Application.net = NetworkReachability.ReachableViaLocalAreaNetwork;
 			Application.targetFrameRate = -1;
 			Log.Clear(); Errors.Clear(); OpenedUrls.Clear(); QuitCalled = false;
+			PreviewLabs.PlayerPrefs.DeleteAll(); JinxServer.JinxServerClock.Reset();
 			if (ResetHooks != null) ResetHooks();
 		}
 		// Marks an object tree destroyed without running game code.
