@@ -52,12 +52,16 @@ public class RecordsTests
 		byType.Sort(new JinxEventInfoEventTypeAndEventTypeCountComparer());
 		Assert.Equal(new[] { "11", "12", "21" }, byType.ConvertAll(e => e.event_type + e.event_type_count));
 
-		// Two login days (two server days): remainder 2 puts "e10" after the other outfit.
+		// One login day checks neither id; the second server day (remainder 2) keeps "e10" after the other.
 		GameStatisticsService statistics = JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService();
 		statistics.AddLogInTotalDays();
+		List<JinxTryClothData> cloths = new List<JinxTryClothData> { Cloth("e16"), Cloth("e10") };
+		cloths.Sort(new TryClothIndexComparerByLoginDays());
+		Assert.Equal(new[] { "e10", "e16" }, cloths.ConvertAll(c => c.TryEQUIPID));
+
 		JinxServerClock.Advance(TimeSpan.FromDays(1));
 		statistics.AddLogInTotalDays();
-		List<JinxTryClothData> cloths = new List<JinxTryClothData> { Cloth("e10"), Cloth("e16") };
+		cloths = new List<JinxTryClothData> { Cloth("e16"), Cloth("e10") };
 		cloths.Sort(new TryClothIndexComparerByLoginDays());
 		Assert.Equal(new[] { "e16", "e10" }, cloths.ConvertAll(c => c.TryEQUIPID));
 	}
