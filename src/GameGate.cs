@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using LitJson;
+using FenvaDex.Union;
 
 /// <summary>
 /// 游戏入口
@@ -40,6 +41,9 @@ public class GameGate : MonoBehaviour
 		YREndTime = DateTime.Parse((string)Settings["YREndTime"]);
 		canPay = (bool)Settings["CanPay"];
 		Debug.Log("GameGate: resolution " + GetResolutionType + ", language " + _sysLanguage() + ", reward ad " + StartRewardADName);
+		LightGameSDK.Init(new LightGameConfig.Builder().AppID((string)Settings["LGAppID"]).AppName((string)Settings["LGAppName"]).Channel((string)Settings["LGChannel"]).Build());
+		SDKADTotalManager.sharedInstance.Init();
+		Debug.Log("GameGate: ad manager and LightGame SDK set up");
 	}
 
 	void Start()

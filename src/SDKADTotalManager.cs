@@ -170,8 +170,7 @@ public class SDKADTotalManager : MonoBehaviour
                 SDKADSCSJ.sharedInstance.showInterstitialVideoAD(callFuncSuccess, callFuncFail);
                 break;
             default:
-                // An unknown name plays a rewarded ad, not an interstitial.
-                SDKADSCSJ.sharedInstance.showRewardedVideoAD(callFuncSuccess, callFuncFail);
+                SDKADSCSJ.sharedInstance.showInterstitialVideoAD(callFuncSuccess, callFuncFail);
                 break;
 
         }

@@ -1,4 +1,3 @@
-using GoogleMobileAds.Api;
 using com.JalveLia;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Kochava;
 using UnityEngine;
 
 /// <summary>

@@ -119,6 +119,7 @@ namespace FenvaDex.Union
         {
            AndroidJavaObject recordResultObj = Instance.CallStatic<AndroidJavaObject>("checkSupScreenReocrd", GetActivity());
            LGScreenRecordResult recordResult = new LGScreenRecordResult();
+           recordResult.ParseAndroidObj(recordResultObj);
 
            return recordResult;
         }
