@@ -9,6 +9,8 @@ namespace Android
 	{
 		// What the SDK was set up with (null before init).
 		public static LGConfig Config;
+		// What the device offers (a device without screen recording answers the check with an error).
+		public static bool ScreenRecordSupported = true;
 		public static bool PermissionRequested;
 		public static bool FloatWindowShown;
 		public static bool Recording;
@@ -22,7 +24,7 @@ namespace Android
 		{
 			EngineStandIn.ResetHooks += () =>
 			{
-				Config = null; PermissionRequested = FloatWindowShown = Recording = false;
+				Config = null; ScreenRecordSupported = true; PermissionRequested = FloatWindowShown = Recording = false;
 				LastRecordFilePath = null; SharedPaths.Clear(); records = 0;
 			};
 		}
@@ -52,15 +54,19 @@ namespace Android
 			FloatWindowShown = false;
 		}
 
-		// The device records the screen.
 		public static LGResult checkSupScreenReocrd(UnityActivity activity)
 		{
-			return new LGResult(0, null);
+			return ScreenRecordSupported ? new LGResult(0, null) : new LGResult(-1, "screen record not supported");
 		}
 
 		// START/PAUSE/RESUME answer success; STOP ends the record and hands back its file.
 		public static void screenRecordOperate(UnityActivity activity, LGScreenRecordOperate operate, AndroidJavaProxy callback)
 		{
+			if (!ScreenRecordSupported)
+			{
+				callback.Invoke("onFail", new object[] { checkSupScreenReocrd(activity) });
+				return;
+			}
 			LGResult result = new LGResult(0, null);
 			if (operate == LGScreenRecordOperate.STOP)
 			{
