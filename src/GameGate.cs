@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using LitJson;
+using FenvaDex.Union;
 
 /// <summary>
 /// 游戏入口
@@ -46,6 +47,9 @@ public class GameGate : MonoBehaviour
 		GameStatisticsService statistics = JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService();
 		statistics.AddLogInTotalDays();
 		Debug.Log("GameGate: core services ready, server time " + JinxServerTimeServiceImpl.SharedJinxServerTimeService.GetCurSvDateTime() + ", login days " + statistics.GetLogInTotalDays());
+		LightGameSDK.Init(new LightGameConfig.Builder().AppID((string)Settings["LGAppID"]).AppName((string)Settings["LGAppName"]).Channel((string)Settings["LGChannel"]).Build());
+		SDKADTotalManager.sharedInstance.Init();
+		Debug.Log("GameGate: ad manager and LightGame SDK set up");
 	}
 
 	void Start()
