@@ -70,22 +70,42 @@ public class LightGameTests
 		Assert.False(IOSHelper.canShareDouyin());
 	}
 
-	[Fact]
-	public void ResultShareSharesTheRecordAndTheAiEditedRecord()
+	static void Click(GameObject target, string handler)
 	{
-		List<bool> results = new List<bool>();
-		IOSHelper.shareInstance.SaveVideo4ShareDouyin(5, results.Add);
-		EngineStandIn.Step(3);
-		IOSHelper.shareInstance.SaveAutoEditorVideo4ShareDouyin(5, results.Add);
-		EngineStandIn.Step(3);
+		GameObject button = new GameObject(handler);
+		MyButton my = button.AddComponent<MyButton>();
+		my.target = target;
+		my.onClickName = handler;
+		button.SendMessage("OnClick");
+	}
 
-		Assert.Equal(new[] { true, true }, results);
+	[Fact]
+	public void ResultScreenSharesTheRecordAndTheAiEditedRecord()
+	{
+		GameObject screen = new GameObject("Result");
+		screen.SetActive(false);
+		GameObject window = new GameObject("VideoShare");
+		window.transform.SetParent(screen.transform, false);
+		ResultReplayKitContral result = screen.AddComponent<ResultReplayKitContral>();
+		typeof(ResultReplayKitContral).GetField("GobjvideoShareWindows", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(result, window);
+		screen.SetActive(true);
+		Assert.False(window.activeSelf);
+		Click(screen, "ShowVideoShareWindows");
+		Assert.True(window.activeSelf);
+
+		UILabel tip = JinxCommonPopup.jinxCommonPopupInstance.LabSimpleContent;
+		Click(screen, "ShareVideo");
+		EngineStandIn.Step(3);
+		Assert.Equal("Shared successfully!", tip.text);
+		Click(screen, "ShareVideoWithAutoEditor");
+		EngineStandIn.Step(3);
 		Assert.Equal(new[] { "/sdcard/Android/data/lightgame/record_1.mp4", "/sdcard/Android/data/lightgame/record_2_ai.mp4" }, Android.LGSDK.SharedPaths);
 
+		tip.text = "";
 		Android.LGSDK.ScreenRecordSupported = false;
-		IOSHelper.shareInstance.SaveVideo4ShareDouyin(5, results.Add);
-		EngineStandIn.Step(3);
-		Assert.Equal(new[] { true, true, false }, results);
+		Click(screen, "ShareVideo");
+		Assert.Equal(JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("AR_DownloadDouyin_Tips"), tip.text);
+		Assert.Equal(2, Android.LGSDK.SharedPaths.Count);
 	}
 
 	[Fact]
