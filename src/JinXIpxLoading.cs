@@ -80,7 +80,7 @@ public class JinXIpxLoading : MonoBehaviour {
     /// </summary>
     private void SetIPdUiLabelSize()
     {
-        // Takes the active labels under Tips, at Start only; labels added or activated later keep
+        // Takes labels under Tips, including inactive ones, at Start only; labels added later keep
         // their own width.
         UILabel[] tempUILableArray = Tips.GetComponentsInChildren<UILabel>();
         for (int ind = 0; ind < tempUILableArray.Length; ind++)
