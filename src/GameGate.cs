@@ -90,7 +90,7 @@ public class GameGate : MonoBehaviour
 	public bool isSpecialEventTime()
 	{
 		DateTime now = JinxServerTimeServiceImpl.SharedJinxServerTimeService.GetCurSvDateTime();
-		return now >= YRStartTime && now <= YREndTime;
+		return now >= YRStartTime && now < YREndTime;
 	}
 
 	//系统语言, 中文统一为 "Chinese"
