@@ -50,6 +50,12 @@ public class GameGate : MonoBehaviour
 		LightGameSDK.Init(new LightGameConfig.Builder().AppID((string)Settings["LGAppID"]).AppName((string)Settings["LGAppName"]).Channel((string)Settings["LGChannel"]).Build());
 		SDKADTotalManager.sharedInstance.Init();
 		Debug.Log("GameGate: ad manager and LightGame SDK set up");
+		//iOS: 平台中心登录, 本地推送
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
+		{
+			new kenel.third.IOSCenter().Init();
+			IOSLocalNotification.FirstRun();
+		}
 	}
 
 	void Start()

@@ -58,11 +58,15 @@ public class BillingTests
 	[Fact]
 	public void ThePlatformCentreInitsOnceAndSignsOut()
 	{
+		EngineStandIn.SetPlatform(RuntimePlatform.IPhonePlayer);
+		new GameObject("GameGate").AddComponent<GameGate>();
+		Assert.Single(EngineStandIn.Log.FindAll(l => l == "GameCenter: init IOSCenter"));
+
 		GameCenter center = new IOSCenter();
 		center.Init();
 		center.Init();
 		Assert.True(center.IsInited);
-		Assert.Single(EngineStandIn.Log.FindAll(l => l == "GameCenter: init IOSCenter"));
+		Assert.Equal(2, EngineStandIn.Log.FindAll(l => l == "GameCenter: init IOSCenter").Count);
 		center.SignOut();
 		Assert.False(center.IsInited);
 	}
