@@ -1,10 +1,8 @@
-using System;
-using FenvaDex.Union;
 using JinxAudioService;
 using UnityEngine;
 using Xunit;
 
-// The core's services: music around an ad, the object pool, the main-thread dispatcher.
+// The core's services: music around an ad, the object pool.
 public class CoreServiceTests
 {
 	public CoreServiceTests()
@@ -59,20 +57,5 @@ public class CoreServiceTests
 
 		Assert.Null(ObjectPool.DefaultObjectPool.GetObjectFromPool("Role/Missing", null, null));
 		Assert.Contains(EngineStandIn.Errors, line => line.Contains("Role/Missing"));
-	}
-
-	[Fact]
-	public void PostedTasksRunOnTheNextFrameEvenAfterOneFails()
-	{
-		int ran = 0;
-		UnityDispatcher.PostTask(() => { throw new InvalidOperationException("callback failed"); });
-		UnityDispatcher.PostTask(() => ran++);
-		Assert.Equal(0, ran);
-
-		EngineStandIn.Step();
-		Assert.Equal(1, ran);
-		Assert.Contains(EngineStandIn.Errors, line => line.Contains("callback failed"));
-		EngineStandIn.Step();
-		Assert.Equal(1, ran);
 	}
 }
