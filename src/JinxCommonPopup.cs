@@ -1,4 +1,5 @@
 using UnityEngine;
+using Analytics;
 
 /// <summary>
 /// 通用弹窗
@@ -8,22 +9,11 @@ using UnityEngine;
 /// 
 /// 场景里没有放弹窗时, 第一次用到时创建 (跨场景保留)
 /// </summary>
-public class JinxCommonPopup : MonoBehaviour
+public class JinxCommonPopup : MonoSingleton<JinxCommonPopup>
 {
-	private static JinxCommonPopup _instance;
-
 	public static JinxCommonPopup jinxCommonPopupInstance
 	{
-		get
-		{
-			if (_instance == null)
-			{
-				GameObject popupObject = new GameObject("JinxCommonPopup");
-				DontDestroyOnLoad(popupObject);
-				popupObject.AddComponent<JinxCommonPopup>();
-			}
-			return _instance;
-		}
+		get { return Instance; }
 	}
 
 	public GameObject SimplePanel;
@@ -32,7 +22,6 @@ public class JinxCommonPopup : MonoBehaviour
 
 	void Awake()
 	{
-		_instance = this;
 		if (SimplePanel == null)
 		{
 			SimplePanel = NewChild(gameObject, "SimplePanel");

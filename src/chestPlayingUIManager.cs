@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Analytics;
 
 /// <summary>
 /// 奖励界面
@@ -10,22 +11,11 @@ using UnityEngine;
 /// 
 /// 场景里没有放奖励界面时, 第一次用到时创建 (跨场景保留)
 /// </summary>
-public class chestPlayingUIManager : MonoBehaviour
+public class chestPlayingUIManager : MonoSingleton<chestPlayingUIManager>
 {
-	private static chestPlayingUIManager _instance;
-
 	public static chestPlayingUIManager chestPlayingUIManagerInstance
 	{
-		get
-		{
-			if (_instance == null)
-			{
-				GameObject pageObject = new GameObject("chestPlayingUIManager");
-				DontDestroyOnLoad(pageObject);
-				pageObject.AddComponent<chestPlayingUIManager>();
-			}
-			return _instance;
-		}
+		get { return Instance; }
 	}
 
 	public GameObject RewardPage;
@@ -38,7 +28,6 @@ public class chestPlayingUIManager : MonoBehaviour
 
 	void Awake()
 	{
-		_instance = this;
 		if (RewardPage == null)
 		{
 			RewardPage = NewChild(gameObject, "RewardPage");

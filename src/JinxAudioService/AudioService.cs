@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using Analytics;
 
 namespace JinxAudioService
 {
@@ -11,7 +12,7 @@ namespace JinxAudioService
 	/// 所以随时能查到哪个声音在播, 音量多少. 名字以 BGM 开头或由 PlayBGM 播放的是背景音乐:
 	/// StopAllBGM 暂停正在播放的背景音乐 (看广告时), continuedBGM 按名字恢复.
 	/// </summary>
-	public class AudioService : MonoBehaviour
+	public class AudioService : MonoSingleton<AudioService>
 	{
 		//音频目录
 		public const string AUDIO_PATH = "Audio/";
@@ -20,28 +21,12 @@ namespace JinxAudioService
 		//PlayAudioDelayResuceBGM 之后背景音乐淡入的时间
 		public const float BGM_RESUME_FADE_TIME = 1f;
 
-		private static AudioService instance;
-
 		private Dictionary<string, AudioSource> sources = new Dictionary<string, AudioSource>();
 		private HashSet<string> bgmNames = new HashSet<string>();
 		//StopAllBGM 停下的背景音乐和当时的音量
 		private Dictionary<string, float> stoppedBGM = new Dictionary<string, float>();
 		//淡入淡出: 名字 -> (目标音量, 每秒变化)
 		private Dictionary<string, Vector2> fades = new Dictionary<string, Vector2>();
-
-		private static AudioService Instance
-		{
-			get
-			{
-				if (instance == null)
-				{
-					GameObject go = new GameObject("JinxAudioService");
-					DontDestroyOnLoad(go);
-					instance = go.AddComponent<AudioService>();
-				}
-				return instance;
-			}
-		}
 
 		private AudioSource Source(string audioName)
 		{
