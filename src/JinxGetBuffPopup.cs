@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using IxneNo;
 
 /// <summary>
 /// Shows a two-second notice for a picked-up random bonus or penalty; the static instance is set in

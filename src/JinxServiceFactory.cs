@@ -54,4 +54,15 @@ public class JinxServiceFactory
 		if (jinxRewardService == null) { jinxRewardService = new JinxRewardServiceImpl(); }
 		return jinxRewardService;
 	}
+
+	private FeverLevelManager feverLevelManager;
+
+	/// <summary>
+	/// 狂热关卡 (每次进入狂热换下一个)
+	/// </summary>
+	public FeverLevelManager GetFeverLevelManager()
+	{
+		if (feverLevelManager == null) { feverLevelManager = new FeverLevelManager(); }
+		return feverLevelManager;
+	}
 }

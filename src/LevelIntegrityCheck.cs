@@ -59,6 +59,13 @@ public class LevelIntegrityCheck : MonoBehaviour
                 }
             }
         }
+        for (int k = 0; k < count; k++)
+        {
+            if (!covered[k])
+            {
+                Debug.LogWarning(GetFullName(level) + ": segment " + k + " has no obstacle");
+            }
+        }
     }
 
     public void CheckIntegrity()

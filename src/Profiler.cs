@@ -231,6 +231,7 @@ public class Profiler : MonoBehaviour{
 				+ " width: " + tex.width);
 		}
 		reportStr = AppendLine(reportStr, "Total Texture Memory: " + memory_size + " Graphic Memory: " + graphic_memory_size);
+		Debug.Log(reportStr);
 	}
 	
 }

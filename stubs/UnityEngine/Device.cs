@@ -228,10 +228,11 @@ namespace UnityEngine
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}
 
-	// Immediate-mode GUI draws nothing here, so no button is ever pressed.
+	// Immediate-mode GUI draws nothing here; a button is pressed only in the frame after EngineStandIn.PressGUIButton named its text.
 	public static class GUI
 	{
-		public static bool Button(Rect position, string text) { return false; }
+		internal static string pressed;
+		public static bool Button(Rect position, string text) { return text == pressed; }
 		public static void Label(Rect position, string text) { }
 	}
 }

@@ -41,7 +41,7 @@ namespace UnityEngine
 			objects.Clear(); behaviours.Clear(); routines.Clear(); invokes.Clear(); destroys.Clear();
 			prefabs.Clear(); scenes.Clear(); loads.Clear();
 			activeScene = ""; levelLoadTime = 0f; timeD = unscaledD = 0; tick = 0;
-			Time.Reset(); Input.Reset(); Random.Reset(); PlayerPrefs.Reset();
+			Time.Reset(); Input.Reset(); GUI.pressed = null; Random.Reset(); PlayerPrefs.Reset();
 			Screen.w = 1080; Screen.h = 1920; Screen.orientation = ScreenOrientation.Portrait;
 			Application.plat = RuntimePlatform.Android;
 			Application.lang = SystemLanguage.English;
@@ -66,6 +66,8 @@ namespace UnityEngine
 		public static void SetNetwork(NetworkReachability r) { Application.net = r; }
 		public static void SetKey(KeyCode k, bool down) { Input.Press(k, down); }
 		public static void SetMouse(int button, bool down, Vector3 pos) { Input.mousePos = pos; Input.Press(KeyCode.Mouse0 + button, down); }
+		// The immediate-mode GUI button with this text reports a press during the next frame's OnGUI.
+		public static void PressGUIButton(string text) { GUI.pressed = text; }
 		public static void RegisterPrefab(string resourcesPath, GameObject prefab)
 		{
 			prefab.transform.SetParentRaw(null);
@@ -118,6 +120,8 @@ namespace UnityEngine
 			RunRoutines(0);
 			tick++;
 			ForLive("LateUpdate");
+			ForLive("OnGUI");
+			GUI.pressed = null;
 			tick++;
 			RunRoutines(2);
 			for (int pass = 0; pass < 8 && RunDestroys(); pass++) { }

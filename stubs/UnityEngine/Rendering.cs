@@ -49,6 +49,8 @@ namespace UnityEngine
 		public Vector4 GetVector(string name) { return Get(name, Vector4.zero); }
 		public void SetTexture(string name, Texture value) { props[name] = value; }
 		public Texture GetTexture(string name) { return Get<Texture>(name, null); }
+		// By property id (Shader.PropertyToID of the name).
+		public Texture GetTexture(int nameID) { foreach (string k in props.Keys) if (Shader.PropertyToID(k) == nameID) return GetTexture(k); return null; }
 		public void SetTextureOffset(string name, Vector2 value) { props[name + "_Offset"] = value; }
 		public Vector2 GetTextureOffset(string name) { return Get(name + "_Offset", Vector2.zero); }
 		public void EnableKeyword(string keyword) { props["keyword:" + keyword] = true; }

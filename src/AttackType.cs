@@ -1,0 +1,7 @@
+/// <summary>
+/// 怪物被击退的方式
+/// </summary>
+public enum AttackType
+{
+	NONE
+}

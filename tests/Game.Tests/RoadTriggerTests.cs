@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// Job 33: road triggers on "PlayerNoumenon" act on the player and its managers.
+public class RoadTriggerTests
+{
+	public RoadTriggerTests() { EngineStandIn.Reset(); }
+
+	[Fact]
+	public void SpeedResetterSetsTheRoadSpeedOnlyForThePlayerBody()
+	{
+		Player player = RunScene.Start();
+		player.roadFollower.speed = 40;
+		SpeedResetter resetter = RunScene.Trigger<SpeedResetter>();
+		RunScene.Enter(resetter, RunScene.Named("Coin"));
+		Assert.Equal(40, player.roadFollower.speed);
+		RunScene.Enter(resetter, RunScene.Body());
+		Assert.Equal(25, player.roadFollower.speed);
+	}
+
+	[Fact]
+	public void FreezerKeepsThePlayerInItsLaneUntilTheDefreezer()
+	{
+		Player player = RunScene.Start();
+		RunScene.Enter(RunScene.Trigger<LeftRightFreezer>(), RunScene.Body());
+		EngineStandIn.SetKey(KeyCode.LeftArrow, true);
+		EngineStandIn.Step(10);
+		EngineStandIn.SetKey(KeyCode.LeftArrow, false);
+		Assert.Equal(0, player.basicMovement.GetNowRoadIndex());
+
+		RunScene.Enter(RunScene.Trigger<LeftRightDefreezer>(), RunScene.Body());
+		EngineStandIn.SetKey(KeyCode.LeftArrow, true);
+		EngineStandIn.Step(10);
+		Assert.Equal(-1, player.basicMovement.GetNowRoadIndex());
+		Assert.Equal(-BasicLeftRigthMovement.LANE_WIDTH, player.transform.localPosition.x, 3);
+	}
+
+	[Fact]
+	public void SwimDownIsForbiddenInsideTheZoneAndTheCheckPointKeepsFeverOut()
+	{
+		Player player = RunScene.Start();
+		SwimDownForbidder forbidder = RunScene.Trigger<SwimDownForbidder>();
+		RunScene.Enter(forbidder, RunScene.Body());
+		EngineStandIn.SetKey(KeyCode.DownArrow, true);
+		EngineStandIn.Step();
+		Assert.Equal(0f, player.transform.localPosition.y, 3);
+		EngineStandIn.SetKey(KeyCode.DownArrow, false);
+		RunScene.Exit(forbidder, RunScene.Body());
+		EngineStandIn.Step();
+		EngineStandIn.SetKey(KeyCode.DownArrow, true);
+		EngineStandIn.Step();
+		Assert.Equal(-Player.SWIM_DOWN_DEPTH, player.transform.localPosition.y, 3);
+
+		CheckPointLimitEntryFever checkPoint = RunScene.Trigger<CheckPointLimitEntryFever>();
+		RunScene.Enter(checkPoint, RunScene.Body());
+		NotificationCenter.DefaultCenter.PostNotification(null, JinXNotificationConstant.STARTEFEVER);
+		Assert.False(player.feverModeManager.isInFever);
+		RunScene.Exit(checkPoint, RunScene.Body());
+		NotificationCenter.DefaultCenter.PostNotification(null, JinXNotificationConstant.STARTEFEVER);
+		Assert.True(player.feverModeManager.isInFever);
+	}
+
+	[Fact]
+	public void CameraSwitchesPointTheFollowCameraAtTheirTargets()
+	{
+		Player player = RunScene.Start();
+		GameObject switchTarget = new GameObject("cameraSwitchTarget");
+		GameObject target = new GameObject("cameraTarget");
+		FollowCamera followCamera = player.transform.parent.GetComponent<FollowCamera>();
+		RunScene.Enter(RunScene.Trigger<CameraSwitchOn>(), RunScene.Body());
+		Assert.Same(switchTarget, followCamera.targetObject);
+		switchTarget.transform.position = new Vector3(0, 0, 50);
+		EngineStandIn.Step();
+		Assert.Equal(new Vector3(0, 6, 40), followCamera.GetComponentInChildren<Camera>().transform.position);
+		RunScene.Enter(RunScene.Trigger<CameraSwitchOff>(), RunScene.Body());
+		Assert.Same(target, followCamera.targetObject);
+	}
+
+	[Fact]
+	public void RoadTriggerLaysTheNextRoadAndTheFollowerSwitchesOntoIt()
+	{
+		Player player = RunScene.Start();
+		player.roadFollower.gameObject.AddComponent<FeverRoadSelector>();
+		player.roadFollower.gameObject.AddComponent<RoadFollowerTriggerDelegate>();
+		EngineStandIn.RegisterPrefab("road-vvv-fever", Road("road-vvv-fever", 100));
+		GameObject first = Road("first", 50);
+		Collider roadTrigger = RunScene.Child(first, "RoadTrigger").AddComponent<BoxCollider>();
+
+		RunScene.Enter(RunScene.Trigger<RoadFollowerCreateRoadTrigger>(), roadTrigger);
+		GameObject laid = GameObject.Find("road-vvv-fever(Clone)");
+		Assert.Equal(new Vector3(0, 0, 50), laid.transform.position);
+
+		RunScene.Enter(player.roadFollower, roadTrigger);
+		EngineStandIn.Step(30);
+		Assert.Equal(25f, player.roadFollower.transform.position.z, 1);
+	}
+
+	static GameObject Road(string name, float length)
+	{
+		GameObject road = new GameObject(name);
+		GameObject path = RunScene.Child(road, "Path");
+		path.AddComponent<Path>();
+		RunScene.Child(path, "p0");
+		RunScene.Child(path, "p1").transform.localPosition = new Vector3(0, 0, length);
+		return road;
+	}
+}
