@@ -56,6 +56,20 @@ public class GameGate : MonoBehaviour
 			new kenel.third.IOSCenter().Init();
 			IOSLocalNotification.FirstRun();
 		}
+		//首页各界面的服务, 奖励界面 (接开宝箱的通知) 和通用弹窗, 在第一个界面之前建好
+		JinxServiceFactory factory = JinxServiceFactory.SharedJinxServiceFactory();
+		factory.GetJinxUserInfoService();
+		factory.GetJinxGameDataService();
+		factory.GetJinxRewardService();
+		factory.GetTimeService();
+		factory.GetJinxSignInService();
+		factory.GetJinxRoleService();
+		factory.GetWeaponService();
+		factory.GetEquipmentService();
+		factory.GetHairService();
+		factory.GetJinxPlayerService();
+		factory.GetJinxEventService();
+		Debug.Log("GameGate: home services ready, reward page " + chestPlayingUIManager.chestPlayingUIManagerInstance.name + ", popup " + JinxCommonPopup.jinxCommonPopupInstance.name);
 	}
 
 	void Start()

@@ -19,4 +19,59 @@ public interface GameStatisticsService
 	/// 累计看广告次数 +count
 	/// </summary>
 	void addWatchADLeijiTimes(int count);
+	/// <summary>
+	/// 分数加成: 当前角色, 当前武器, 穿着的服装 (0.1 = +10%)
+	/// </summary>
+	float GetCharacterBasicScoreMultiplier();
+	float GetWeaponBasicScoreMultiplier();
+	float GetEquipmentBasicScoreMultiplier();
+	/// <summary>
+	/// 双倍奖励结束时间 (服务器时间 Ticks, 0 = 没有得到过)
+	/// </summary>
+	long GetDoubleRewardGOTTime();
+	void SetDoubleRewardGOTTime(long ticks);
+	bool isEndDoubleReward();
+	/// <summary>
+	/// 蓝马尾 (爱心宝箱) 概率 0-100: 每开一次宝箱涨一些
+	/// </summary>
+	int GetLanMaWeiGaiLv();
+	void addLanMaWeiGetTimes();
+	/// <summary>
+	/// 现在推荐试穿的服装 (JinxTryClothData.TryEQUIPID); 没有时按登录天数排序挑一个还没推过的, 都推过了返回 null
+	/// </summary>
+	string GetNowPushClothID();
+	void SetNowPushClothID(string tryId);
+	/// <summary>
+	/// 熊猫礼包的购买/领取状态, key 见 JinxRoleServiceImpl
+	/// </summary>
+	bool GetPandaItemState(string key);
+	void SetPandaItemState(string key, bool state);
+	/// <summary>
+	/// 试穿/试用结束时间 (服务器时间 Ticks), 按物品编号记
+	/// </summary>
+	long GetTryClothTime(string goodsId);
+	void SetTryClothTime(string goodsId, long ticks);
+	bool isEndTryClothTime(string goodsId);
+	/// <summary>
+	/// 试用结束那天到今天隔了几天
+	/// </summary>
+	int isTryTimeAfterDays(string goodsId);
+	void SetTryClothIsPush(string tryId, bool isPush);
+	void SetTryedID(string tryId, bool isTryed);
+	/// <summary>
+	/// 鱼人宝箱抽奖次数, 连续小奖次数
+	/// </summary>
+	int GetYuRenChoujiangCount();
+	void SettYuRenChoujiangCount(int count);
+	int GetYuRenLianXuXiaoJiang();
+	void SetYuRenLianXuXiaoJiangCount(int count);
+	/// <summary>
+	/// 卡在某一关的次数清零 (领了免费金币之后)
+	/// </summary>
+	void RestATMaxTravlPlayTimes(int travel);
+	/// <summary>
+	/// 鱼人兑换礼包是否已兑换
+	/// </summary>
+	void SetOwnMarketDuiHuanInfoInPrefs(string duiHuanId, bool isOwn, bool needSave);
+	bool GetOwnMarketDuiHuanInfoInPrefs(string duiHuanId);
 }

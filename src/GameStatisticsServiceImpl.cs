@@ -43,4 +43,210 @@ public class GameStatisticsServiceImpl : GameStatisticsService
 		PlayerPrefs.Save();
 	}
 	#endregion
+
+	public const string DOUBLE_REWARD_GOT_TIME_KEY = "JINX_DOUBLE_REWARD_GOT_TIME";
+	public const string LANMAWEI_GET_TIMES_KEY = "JINX_LANMAWEI_GET_TIMES";
+	//每开一次爱心宝箱涨的概率
+	public const int LANMAWEI_GAILV_STEP = 20;
+	public const string NOW_PUSH_CLOTH_ID_KEY = "JINX_NOW_PUSH_CLOTH_ID";
+	//后面接试穿编号/物品编号
+	public const string TRY_CLOTH_IS_PUSH_KEY = "JINX_TRY_CLOTH_IS_PUSH_";
+	public const string TRYED_ID_KEY = "JINX_TRYED_ID_";
+	public const string TRY_CLOTH_TIME_KEY = "JINX_TRY_CLOTH_TIME_";
+	public const string YUREN_CHOUJIANG_COUNT_KEY = "JINX_YUREN_CHOUJIANG_COUNT";
+	public const string YUREN_LIANXU_XIAOJIANG_KEY = "JINX_YUREN_LIANXU_XIAOJIANG";
+	public const string AT_MAX_TRAVEL_PLAY_TIMES_KEY = "JINX_AT_MAX_TRAVEL_PLAY_TIMES_";
+	public const string MARKET_DUIHUAN_OWN_KEY = "JINX_MARKET_DUIHUAN_OWN_";
+
+	DateTime Now
+	{
+		get { return JinxServerTimeServiceImpl.SharedJinxServerTimeService.GetCurSvDateTime(); }
+	}
+
+	static long GetLong(string key)
+	{
+		long value;
+		return long.TryParse(PlayerPrefs.GetString(key, string.Empty), out value) ? value : 0;
+	}
+
+	static void SetLong(string key, long value)
+	{
+		PlayerPrefs.SetString(key, value.ToString());
+		PlayerPrefs.Save();
+	}
+
+	static void SetBool(string key, bool value)
+	{
+		PlayerPrefs.SetInt(key, Convert.ToInt32(value));
+		PlayerPrefs.Save();
+	}
+
+	#region 分数加成
+	public float GetCharacterBasicScoreMultiplier()
+	{
+		return JinxServiceFactory.SharedJinxServiceFactory().GetJinxRoleService().GetDefaultCharacter().scoreMultiplier;
+	}
+
+	public float GetWeaponBasicScoreMultiplier()
+	{
+		return JinxServiceFactory.SharedJinxServiceFactory().GetWeaponService().GetDefaultWeapon().scoreMultiplier;
+	}
+
+	public float GetEquipmentBasicScoreMultiplier()
+	{
+		JinxServiceFactory factory = JinxServiceFactory.SharedJinxServiceFactory();
+		return factory.GetEquipmentService().GetEquipmentScoreMultiplier(factory.GetJinxPlayerService().GetDefaultCharacterID());
+	}
+	#endregion
+
+	#region 双倍奖励
+	public long GetDoubleRewardGOTTime()
+	{
+		return GetLong(DOUBLE_REWARD_GOT_TIME_KEY);
+	}
+
+	public void SetDoubleRewardGOTTime(long ticks)
+	{
+		SetLong(DOUBLE_REWARD_GOT_TIME_KEY, ticks);
+	}
+
+	public bool isEndDoubleReward()
+	{
+		return Now.Ticks >= GetDoubleRewardGOTTime();
+	}
+	#endregion
+
+	#region 蓝马尾概率
+	public int GetLanMaWeiGaiLv()
+	{
+		return Mathf.Min(100, PlayerPrefs.GetInt(LANMAWEI_GET_TIMES_KEY, 0) * LANMAWEI_GAILV_STEP);
+	}
+
+	public void addLanMaWeiGetTimes()
+	{
+		PlayerPrefs.SetInt(LANMAWEI_GET_TIMES_KEY, PlayerPrefs.GetInt(LANMAWEI_GET_TIMES_KEY, 0) + 1);
+		PlayerPrefs.Save();
+	}
+	#endregion
+
+	#region 试穿
+	public string GetNowPushClothID()
+	{
+		if (!PlayerPrefs.HasKey(NOW_PUSH_CLOTH_ID_KEY))
+		{
+			System.Collections.Generic.List<JinxTryClothData> tryClothes = new System.Collections.Generic.List<JinxTryClothData>(JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetAllTryClothData());
+			tryClothes.Sort(new TryClothIndexComparerByLoginDays());
+			JinxTryClothData next = tryClothes.Find(data => PlayerPrefs.GetInt(TRY_CLOTH_IS_PUSH_KEY + data.TryEQUIPID, 0) == 0);
+			if (next == null)
+			{
+				return null;
+			}
+			SetNowPushClothID(next.TryEQUIPID);
+		}
+		return PlayerPrefs.GetString(NOW_PUSH_CLOTH_ID_KEY);
+	}
+
+	public void SetNowPushClothID(string tryId)
+	{
+		if (tryId == null)
+		{
+			PlayerPrefs.DeleteKey(NOW_PUSH_CLOTH_ID_KEY);
+		}
+		else
+		{
+			PlayerPrefs.SetString(NOW_PUSH_CLOTH_ID_KEY, tryId);
+		}
+		PlayerPrefs.Save();
+	}
+
+	public void SetTryClothIsPush(string tryId, bool isPush)
+	{
+		SetBool(TRY_CLOTH_IS_PUSH_KEY + tryId, isPush);
+	}
+
+	public void SetTryedID(string tryId, bool isTryed)
+	{
+		SetBool(TRYED_ID_KEY + tryId, isTryed);
+	}
+
+	public long GetTryClothTime(string goodsId)
+	{
+		return GetLong(TRY_CLOTH_TIME_KEY + goodsId);
+	}
+
+	public void SetTryClothTime(string goodsId, long ticks)
+	{
+		SetLong(TRY_CLOTH_TIME_KEY + goodsId, ticks);
+	}
+
+	public bool isEndTryClothTime(string goodsId)
+	{
+		return Now.Ticks >= GetTryClothTime(goodsId);
+	}
+
+	public int isTryTimeAfterDays(string goodsId)
+	{
+		return (int)Math.Min(int.MaxValue, (Now.Date - new DateTime(GetTryClothTime(goodsId)).Date).TotalDays);
+	}
+	#endregion
+
+	#region 熊猫礼包
+	public bool GetPandaItemState(string key)
+	{
+		return PlayerPrefs.GetInt(key, 0) == 1;
+	}
+
+	public void SetPandaItemState(string key, bool state)
+	{
+		SetBool(key, state);
+	}
+	#endregion
+
+	#region 鱼人宝箱
+	public int GetYuRenChoujiangCount()
+	{
+		return PlayerPrefs.GetInt(YUREN_CHOUJIANG_COUNT_KEY, 0);
+	}
+
+	public void SettYuRenChoujiangCount(int count)
+	{
+		PlayerPrefs.SetInt(YUREN_CHOUJIANG_COUNT_KEY, count);
+		PlayerPrefs.Save();
+	}
+
+	public int GetYuRenLianXuXiaoJiang()
+	{
+		return PlayerPrefs.GetInt(YUREN_LIANXU_XIAOJIANG_KEY, 0);
+	}
+
+	public void SetYuRenLianXuXiaoJiangCount(int count)
+	{
+		PlayerPrefs.SetInt(YUREN_LIANXU_XIAOJIANG_KEY, count);
+		PlayerPrefs.Save();
+	}
+	#endregion
+
+	#region 免费金币
+	public void RestATMaxTravlPlayTimes(int travel)
+	{
+		PlayerPrefs.SetInt(AT_MAX_TRAVEL_PLAY_TIMES_KEY + travel, 0);
+		PlayerPrefs.Save();
+	}
+	#endregion
+
+	#region 鱼人兑换
+	public void SetOwnMarketDuiHuanInfoInPrefs(string duiHuanId, bool isOwn, bool needSave)
+	{
+		PlayerPrefs.SetInt(MARKET_DUIHUAN_OWN_KEY + duiHuanId, Convert.ToInt32(isOwn));
+		if (needSave)
+		{
+			PlayerPrefs.Save();
+		}
+	}
+
+	public bool GetOwnMarketDuiHuanInfoInPrefs(string duiHuanId)
+	{
+		return PlayerPrefs.GetInt(MARKET_DUIHUAN_OWN_KEY + duiHuanId, 0) == 1;
+	}
+	#endregion
 }

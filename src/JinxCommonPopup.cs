@@ -92,4 +92,22 @@ public class JinxCommonPopup : MonoSingleton<JinxCommonPopup>
 		}
 	}
 	#endregion
+
+	#region 看广告得鱼人币
+	private WatchADGetYRCoinPop watchADGetYRCoinPop;
+
+	//第一次用到时创建
+	public WatchADGetYRCoinPop WatchADGetYRCoinPop
+	{
+		get
+		{
+			if (watchADGetYRCoinPop == null)
+			{
+				watchADGetYRCoinPop = NewChild(gameObject, "WatchADGetYRCoinPop").AddComponent<WatchADGetYRCoinPop>();
+				watchADGetYRCoinPop.gameObject.SetActive(false);
+			}
+			return watchADGetYRCoinPop;
+		}
+	}
+	#endregion
 }

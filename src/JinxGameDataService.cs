@@ -7,4 +7,28 @@ public interface JinxGameDataService
 	/// 当前语言的文字; 表里没有的 key 返回 key 本身
 	/// </summary>
 	string GetLanguage(string key);
+	/// <summary>
+	/// 签到表: 第几天 → 那天的奖励
+	/// </summary>
+	System.Collections.Generic.IDictionary<int, JinxSignInData> GetJinxSignInDataList();
+	/// <summary>
+	/// 物品信息; 表里没有时 null
+	/// </summary>
+	GoodsInfo GetGoodsInfo(string goodsId);
+	/// <summary>
+	/// 鱼人兑换礼包 (isOwn 是玩家是否已兑换)
+	/// </summary>
+	System.Collections.Generic.IList<JinxMarketDuiHuanData> GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType rewardType);
+	JinxMarketDuiHuanData GetNeedMarketDuiHuanData(string duiHuanId);
+	JinxYuRenSaleData GetYuRenDataFromListByID(string saleId);
+	JinxMarketSaleData FindMarketsaleByID(string saleId);
+	/// <summary>
+	/// 试穿服装; 表里没有时 null
+	/// </summary>
+	JinxTryClothData FindTryClothDataFromTryID(string tryId);
+	System.Collections.Generic.List<JinxTryClothData> GetAllTryClothData();
+	/// <summary>
+	/// 宝箱里开出的奖励; 表里没有的宝箱返回 null
+	/// </summary>
+	System.Collections.Generic.List<JinxReward> GetChestRewardList(string chestId);
 }

@@ -32,4 +32,118 @@ public class JinxGameDataServiceImpl : JinxGameDataService
 		}
 		return texts.ContainsKey(DEFAULT_LANGUAGE) ? (string)texts[DEFAULT_LANGUAGE] : key;
 	}
+
+	//表: Resources 下的文件名
+	public const string SIGN_IN_TABLE_PATH = "JinxSignInData";
+	public const string GOODS_TABLE_PATH = "GoodsInfo";
+	public const string DUIHUAN_TABLE_PATH = "JinxMarketDuiHuanData";
+	public const string YUREN_SALE_TABLE_PATH = "JinxYuRenSaleData";
+	public const string MARKET_SALE_TABLE_PATH = "JinxMarketSaleData";
+	public const string TRY_CLOTH_TABLE_PATH = "JinxTryClothData";
+	public const string CHEST_TABLE_PATH = "JinxChestData";
+
+	static T LoadTable<T>(string path)
+	{
+		return JsonMapper.ToObject<T>(Resources.Load<TextAsset>(path).text);
+	}
+
+	private System.Collections.Generic.Dictionary<int, JinxSignInData> signInDataList;
+	private System.Collections.Generic.List<GoodsInfo> goodsInfos;
+	private System.Collections.Generic.List<JinxMarketDuiHuanData> duiHuanDatas;
+	private System.Collections.Generic.List<JinxYuRenSaleData> yuRenSaleDatas;
+	private System.Collections.Generic.List<JinxMarketSaleData> marketSaleDatas;
+	private System.Collections.Generic.List<JinxTryClothData> tryClothDatas;
+	private System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<JinxReward>> chestDatas;
+
+	public System.Collections.Generic.IDictionary<int, JinxSignInData> GetJinxSignInDataList()
+	{
+		if (signInDataList == null)
+		{
+			signInDataList = new System.Collections.Generic.Dictionary<int, JinxSignInData>();
+			foreach (JinxSignInData data in LoadTable<JinxSignInData[]>(SIGN_IN_TABLE_PATH))
+			{
+				signInDataList.Add(data.Days, data);
+			}
+		}
+		return signInDataList;
+	}
+
+	public GoodsInfo GetGoodsInfo(string goodsId)
+	{
+		if (goodsInfos == null)
+		{
+			goodsInfos = LoadTable<System.Collections.Generic.List<GoodsInfo>>(GOODS_TABLE_PATH);
+		}
+		return goodsInfos.Find(info => info.goodsId == goodsId);
+	}
+
+	private System.Collections.Generic.List<JinxMarketDuiHuanData> DuiHuanDatas
+	{
+		get
+		{
+			if (duiHuanDatas == null)
+			{
+				duiHuanDatas = LoadTable<System.Collections.Generic.List<JinxMarketDuiHuanData>>(DUIHUAN_TABLE_PATH);
+			}
+			//兑换过没有记在统计服务
+			GameStatisticsService statistics = JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService();
+			foreach (JinxMarketDuiHuanData data in duiHuanDatas)
+			{
+				data.isOwn = statistics.GetOwnMarketDuiHuanInfoInPrefs(data.DuiHuanID);
+			}
+			return duiHuanDatas;
+		}
+	}
+
+	public System.Collections.Generic.IList<JinxMarketDuiHuanData> GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType rewardType)
+	{
+		return DuiHuanDatas.FindAll(data => data.DuiHuanRewardType == rewardType);
+	}
+
+	public JinxMarketDuiHuanData GetNeedMarketDuiHuanData(string duiHuanId)
+	{
+		return DuiHuanDatas.Find(data => data.DuiHuanID == duiHuanId);
+	}
+
+	public JinxYuRenSaleData GetYuRenDataFromListByID(string saleId)
+	{
+		if (yuRenSaleDatas == null)
+		{
+			yuRenSaleDatas = LoadTable<System.Collections.Generic.List<JinxYuRenSaleData>>(YUREN_SALE_TABLE_PATH);
+		}
+		return yuRenSaleDatas.Find(data => data.SaleID == saleId);
+	}
+
+	public JinxMarketSaleData FindMarketsaleByID(string saleId)
+	{
+		if (marketSaleDatas == null)
+		{
+			marketSaleDatas = LoadTable<System.Collections.Generic.List<JinxMarketSaleData>>(MARKET_SALE_TABLE_PATH);
+		}
+		return marketSaleDatas.Find(data => data.SaleID == saleId);
+	}
+
+	public JinxTryClothData FindTryClothDataFromTryID(string tryId)
+	{
+		return GetAllTryClothData().Find(data => data.TryEQUIPID == tryId);
+	}
+
+	public System.Collections.Generic.List<JinxTryClothData> GetAllTryClothData()
+	{
+		if (tryClothDatas == null)
+		{
+			tryClothDatas = LoadTable<System.Collections.Generic.List<JinxTryClothData>>(TRY_CLOTH_TABLE_PATH);
+		}
+		return tryClothDatas;
+	}
+
+	public System.Collections.Generic.List<JinxReward> GetChestRewardList(string chestId)
+	{
+		if (chestDatas == null)
+		{
+			chestDatas = LoadTable<System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<JinxReward>>>(CHEST_TABLE_PATH);
+		}
+		System.Collections.Generic.List<JinxReward> rewards;
+		return chestDatas.TryGetValue(chestId, out rewards) ? rewards : null;
+	}
 }

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using LorlaTorLib;
-using LorlaTorLib.Services;
 using System.Collections.Generic;
 using System;
 
@@ -161,6 +159,7 @@ public class JinxMarketWeaponTry : ViewBase
     public void PaySuccessInShop(string payType = "")
     {
         //获得物体
+        RewardType = SaleWeaponID;
         GetReward(string.Empty);
         PaySuceesUpFlurry();
     }
@@ -168,6 +167,7 @@ public class JinxMarketWeaponTry : ViewBase
     public void PaySuccessInHome(string payType = "")
     {
         //获得物品并关闭页面
+        RewardType = SaleWeaponID;
         GetReward(string.Empty);
         PaySuceesUpFlurry();
         gameObject.SetActive(false);

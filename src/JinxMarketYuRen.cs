@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using LorlaTorLib;
-using LorlaTorLib.Services;
 using System;
 
 /// <summary>
@@ -248,7 +246,6 @@ public class JinxMarketYuRen : MonoBehaviour
         _YuRenSaleControl.SetJinxMarketYuRenSalePage();
         RefreshYuRenSaleFootPage("Sale");
         gameObject.SetActive(true);
-        GobjYuRenSale.SetActive(false);
     }
 
     public void ShowYuRenDuiHuan()

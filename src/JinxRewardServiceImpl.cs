@@ -4,7 +4,7 @@ using UnityEngine;
 /// 发放奖励: 按类型记到保管它的服务
 /// 
 /// "q000" 金币, "q001" 钻石, "yurenbi" 鱼人币 → 用户信息服务
-/// 道具按前缀 (e 服装, h 发型, w 武器...) 由保管它们的服务接收, 那些服务加进工厂时在这里加上
+/// 道具按前缀 (e 服装, h 发型, w 武器) 由保管它们的服务接收
 /// </summary>
 public class JinxRewardServiceImpl : JinxRewardService
 {
@@ -30,8 +30,40 @@ public class JinxRewardServiceImpl : JinxRewardService
 		case YUREN_COIN:
 			UserInfo.AddYuRenCoinCount(count, true);
 			return true;
+		case LOVE_GAILV:
+			//蓝马尾概率按开爱心宝箱的次数涨 (JinxLoveSinginWindows 记次数), 这里不用再记
+			return true;
 		default:
-			Debug.LogWarning("JinxRewardService: no service keeps reward " + rewardType + " x" + count);
+			return CollectGoods(rewardType);
+		}
+	}
+
+	public const string LOVE_GAILV = "gailv";
+
+	/// <summary>
+	/// 道具: "Wt003"/"et21_0"/"ht00_16" 是试用 (由发试用的界面开始计时), "W003" 武器, "e16_0" 服装, "h00_48" 发型
+	/// </summary>
+	private bool CollectGoods(string rewardType)
+	{
+		JinxServiceFactory factory = JinxServiceFactory.SharedJinxServiceFactory();
+		string prefix = rewardType.Length > 1 ? rewardType.Substring(0, 1).ToLower() : string.Empty;
+		if (prefix.Length > 0 && "weh".Contains(prefix) && rewardType.Substring(1, 1).ToLower() == "t")
+		{
+			return true;
+		}
+		switch (prefix)
+		{
+		case "w":
+			factory.GetWeaponService().SetWeaponIsOwned(int.Parse(rewardType.Substring(1)));
+			return true;
+		case "e":
+			factory.GetEquipmentService().SetEquipmentPartIsOwn(rewardType, factory.GetJinxPlayerService().GetDefaultCharacterID());
+			return true;
+		case "h":
+			factory.GetHairService().SetHairIsOwn(rewardType);
+			return true;
+		default:
+			Debug.LogWarning("JinxRewardService: no service keeps reward " + rewardType);
 			return false;
 		}
 	}

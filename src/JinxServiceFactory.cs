@@ -54,4 +54,85 @@ public class JinxServiceFactory
 		if (jinxRewardService == null) { jinxRewardService = new JinxRewardServiceImpl(); }
 		return jinxRewardService;
 	}
+
+	private TimeService timeService;
+	private JinxSignInService jinxSignInService;
+	private RoleService jinxRoleService;
+	private WeaponService weaponService;
+	private EquipmentService equipmentService;
+	private HairService hairService;
+	private JinxPlayerService jinxPlayerService;
+	private JinxEventService jinxEventService;
+
+	/// <summary>
+	/// 按服务器时间判断每天一次的事
+	/// </summary>
+	public TimeService GetTimeService()
+	{
+		if (timeService == null) { timeService = new TimeService(); }
+		return timeService;
+	}
+
+	/// <summary>
+	/// 签到
+	/// </summary>
+	public JinxSignInService GetJinxSignInService()
+	{
+		if (jinxSignInService == null) { jinxSignInService = new JinxSignInServiceImpl(); }
+		return jinxSignInService;
+	}
+
+	/// <summary>
+	/// 角色与特惠礼包
+	/// </summary>
+	public RoleService GetJinxRoleService()
+	{
+		if (jinxRoleService == null) { jinxRoleService = new JinxRoleServiceImpl(); }
+		return jinxRoleService;
+	}
+
+	/// <summary>
+	/// 武器
+	/// </summary>
+	public WeaponService GetWeaponService()
+	{
+		if (weaponService == null) { weaponService = new JinxWeaponServiceImpl(); }
+		return weaponService;
+	}
+
+	/// <summary>
+	/// 服装
+	/// </summary>
+	public EquipmentService GetEquipmentService()
+	{
+		if (equipmentService == null) { equipmentService = new JinxEquipmentServiceImpl(); }
+		return equipmentService;
+	}
+
+	/// <summary>
+	/// 发型
+	/// </summary>
+	public HairService GetHairService()
+	{
+		if (hairService == null) { hairService = new JinxHairServiceImpl(); }
+		return hairService;
+	}
+
+	/// <summary>
+	/// 玩家 (当前角色)
+	/// </summary>
+	public JinxPlayerService GetJinxPlayerService()
+	{
+		if (jinxPlayerService == null) { jinxPlayerService = new JinxPlayerServiceImpl(); }
+		return jinxPlayerService;
+	}
+
+	/// <summary>
+	/// 活动信息
+	/// </summary>
+	public JinxEventService GetJinxEventService()
+	{
+		if (jinxEventService == null) { jinxEventService = new JinxEventServiceImpl(); }
+		return jinxEventService;
+	}
 }

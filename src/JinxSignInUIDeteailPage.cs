@@ -64,6 +64,11 @@ public class JinxSignInUIDeteailPage : MonoBehaviour {
 		}
 	}
 
+	void Awake()
+	{
+		NotificationCenter.DefaultCenter.AddObserver(this, NotificationConstant.UI_SIGN_IN_PAGE_SHOW);
+	}
+
 	public void RefreshSingInUI()
 	{
 

@@ -63,4 +63,42 @@ public class JinxUserInfoServiceImpl : JinxUserInfoService
 		}
 	}
 	#endregion
+
+	#region 每天一次的时间 (TimeService 的 key)
+	public const string GET_LOVECHEST_TIME_KEY = "JINX_GET_LOVECHEST_TIME";
+	public const string GET_YUREN_FREECHEST_TIME_KEY = "JINX_GET_YUREN_FREECHEST_TIME";
+	public const string GET_YUREN_WATCHADGETCOIN_TIME_KEY = "JINX_GET_YUREN_WATCHADGETCOIN_TIME";
+	#endregion
+
+	#region 鱼人宝箱免费次数
+	public const string YUREN_CHEST_FREE_TIMES_KEY = "JINX_YUREN_CHEST_FREE_TIMES";
+	//每天免费次数
+	public const int YuRenMaxGetTimes = 1;
+
+	public int GetCanGetYuRenChestTimes()
+	{
+		return PlayerPrefs.GetInt(YUREN_CHEST_FREE_TIMES_KEY, 0);
+	}
+
+	public void SetCanGetYuRenChestTimes(int times)
+	{
+		PlayerPrefs.SetInt(YUREN_CHEST_FREE_TIMES_KEY, times);
+		PlayerPrefs.Save();
+	}
+	#endregion
+
+	#region 活动参加次数
+	public const string EVENT_CAN_JOIN_COUNT_KEY = "JINX_EVENT_CAN_JOIN_COUNT";
+
+	public int GetEventCanJoinCount()
+	{
+		return PlayerPrefs.GetInt(EVENT_CAN_JOIN_COUNT_KEY, 0);
+	}
+
+	public void SetEventCanJoinCount(int count)
+	{
+		PlayerPrefs.SetInt(EVENT_CAN_JOIN_COUNT_KEY, count);
+		PlayerPrefs.Save();
+	}
+	#endregion
 }

@@ -60,7 +60,8 @@ public class NotificationConstant
 	public const string UI_REFRESH_EVOLUTION_BIG_CARD = "UI_REFRESH_EVOLUTION_BIG_CARD";
 	public const string UI_REFRESH_TOOL_COUNT = "UI_REFRESH_TOOL_COUNT";
 	public const string UI_SCORE_MULTIPLE_DETAIL_SHOW = "UI_SCORE_MULTIPLE_DETAIL_SHOW";
-	public const string UI_SIGN_IN_PAGE_SHOW = "UI_SIGN_IN_PAGE_SHOW";
+	//JinxSignInUIDeteailPage
+	public const string UI_SIGN_IN_PAGE_SHOW = "RefreshSingInUI";
 	public const string HOME_PAGE_SET_YUREN_SALE_BTH = "HOME_PAGE_SET_YUREN_SALE_BTH";
 	#endregion
 

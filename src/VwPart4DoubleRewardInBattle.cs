@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using JinxUtility;
 
 public class VwPart4DoubleRewardInBattle : ViewBase {
 

@@ -81,6 +81,11 @@ public class VwPart4TryClothFunc : ViewBase {
         RefreshHomeBth();
     }
 
+    void Update() {
+        if (isRuning)
+            CheckTryTimeUP();
+    }
+
     //检查试穿时间
     void CheckTryTimeUP() {
         if (isEndTryStudentCloth) {
@@ -92,16 +97,14 @@ public class VwPart4TryClothFunc : ViewBase {
 
                     string tmpSubStr = GetRealRewardGoodsName(tmpListTryCloth[i].rewardType);
 
-                    // Reward index i is used to index TryEquipment.partsList, so this branch
-                    // assumes the reward list and the parts list line up and that the parts list
-                    // is at least as long.
                     if (tmpSubStr.Substring(0, 1).Equals("e") || tmpSubStr.Substring(0, 1).Equals("E")) {
+                        EquipmentPart tmpPart = JinxServiceFactory.SharedJinxServiceFactory().GetEquipmentService().GetEquipmentPartByCharacter(tmpSubStr, 0);
                         // The part id's fifth character (index 4) must be a digit; it is passed to
                         // TuoXiaTryCloth as the default value to restore.
-                        int tmpdefaultvalue = int.Parse(TryEquipment.partsList[i].equipmentPartId.Substring(4, 1));
-                        if (TryEquipment.partsList[i].isTry)
-                            JinxServiceFactory.SharedJinxServiceFactory().GetEquipmentService().SetEquipmentPartToTry(false, TryEquipment.partsList[i].equipmentPartId, 0);
-                        JinxServiceFactory.SharedJinxServiceFactory().GetEquipmentService().TuoXiaTryCloth(TryEquipment.partsList[i], tmpdefaultvalue);
+                        int tmpdefaultvalue = int.Parse(tmpPart.equipmentPartId.Substring(4, 1));
+                        if (tmpPart.isTry)
+                            JinxServiceFactory.SharedJinxServiceFactory().GetEquipmentService().SetEquipmentPartToTry(false, tmpPart.equipmentPartId, 0);
+                        JinxServiceFactory.SharedJinxServiceFactory().GetEquipmentService().TuoXiaTryCloth(tmpPart, tmpdefaultvalue);
                     } else if (tmpSubStr.Substring(0, 1).Equals("h") || tmpSubStr.Substring(0, 1).Equals("H")) {
                         JinxServiceFactory.SharedJinxServiceFactory().GetHairService().SetHairIsTry(false, tmpSubStr);
                         // Resets the default character's hair to "h00_0" when the trial hair is
@@ -354,7 +357,7 @@ public class VwPart4TryClothFunc : ViewBase {
 
     private void RefreshHomeBth() {
         // Every child of this view is hidden, including the try window if it is a child; isRuning
-        // only records whether a trial is still in progress.
+        // makes Update check each frame for the trial's end.
         for (int i = 0; i < transform.childCount; i++) {
             transform.GetChild(i).gameObject.SetActive(false);
         }

@@ -8,6 +8,7 @@ using Analytics;
 /// 
 /// 界面只把奖励交给这里, 自己不发: 这里经奖励服务发放每一项, 显示出来,
 /// 关闭时 (MyButton → CloseRewardPage) 调用 ShowRewardPage 的回调和 SetrewardPopCallBack 设的回调
+/// 开宝箱的通知 (JINX_UI_TREASURE_CHEST_PAGE_SHOW) 也由这里接
 /// 
 /// 场景里没有放奖励界面时, 第一次用到时创建 (跨场景保留)
 /// </summary>
@@ -38,6 +39,7 @@ public class chestPlayingUIManager : MonoSingleton<chestPlayingUIManager>
 			btnClose.onClickName = "CloseRewardPage";
 			RewardPage.SetActive(false);
 		}
+		NotificationCenter.DefaultCenter.AddObserver(this, JinXNotificationConstant.JINX_UI_TREASURE_CHEST_PAGE_SHOW);
 	}
 
 	static GameObject NewChild(GameObject parent, string name)
@@ -91,14 +93,27 @@ public class chestPlayingUIManager : MonoSingleton<chestPlayingUIManager>
 	}
 
 	/// <summary>
-	/// 开宝箱: 显示宝箱, 关闭时调用 callBack. 宝箱里开出什么由宝箱表决定, 这里还没有宝箱表, 不发奖励
+	/// 开宝箱: 发放并显示宝箱表 (JinxGameDataService.GetChestRewardList) 里这个宝箱的奖励, 关闭时调用 callBack
 	/// </summary>
 	public void NEWJinxUITreasureChestPageShow(string chestId, Action callBack)
 	{
-		Debug.LogWarning("chestPlayingUIManager: no chest table holds " + chestId + " yet");
-		jinxduplicateRewardlist = new List<JinxReward>();
+		List<JinxReward> chestRewards = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetChestRewardList(chestId);
+		if (chestRewards == null)
+		{
+			Debug.LogWarning("chestPlayingUIManager: no chest table holds " + chestId);
+			chestRewards = new List<JinxReward>();
+		}
+		SetJinxduplicateRewardlist(chestRewards);
 		ShowRewardPage(callBack);
 		LabTitle.text = chestId;
+	}
+
+	/// <summary>
+	/// 开宝箱的通知 (JINX_UI_TREASURE_CHEST_PAGE_SHOW), 宝箱ID 在 MESEEAGE
+	/// </summary>
+	void JINX_UI_TREASURE_CHEST_PAGE_SHOW(Notification notification)
+	{
+		NEWJinxUITreasureChestPageShow((string)notification.data[JinXNotificationConstant.MESEEAGE], null);
 	}
 
 	void CloseRewardPage()
