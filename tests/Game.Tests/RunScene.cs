@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 
 // The objects of the game scene that the run's scripts reach, as the scene loader would build them.
@@ -69,5 +70,11 @@ public static class RunScene
 	public static void Exit(Component trigger, Collider other)
 	{
 		trigger.gameObject.SendMessage("OnTriggerExit", other);
+	}
+
+	// A field the scene file sets on a component ([SerializeField] private ones too).
+	public static void Set(object component, string field, object value)
+	{
+		component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(component, value);
 	}
 }
