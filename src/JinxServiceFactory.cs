@@ -55,17 +55,6 @@ public class JinxServiceFactory
 		return jinxRewardService;
 	}
 
-<<<<<<< HEAD
-	private FeverLevelManager feverLevelManager;
-
-	/// <summary>
-	/// 狂热关卡 (每次进入狂热换下一个)
-	/// </summary>
-	public FeverLevelManager GetFeverLevelManager()
-	{
-		if (feverLevelManager == null) { feverLevelManager = new FeverLevelManager(); }
-		return feverLevelManager;
-=======
 	private TimeService timeService;
 	private JinxSignInService jinxSignInService;
 	private RoleService jinxRoleService;
@@ -145,6 +134,16 @@ public class JinxServiceFactory
 	{
 		if (jinxEventService == null) { jinxEventService = new JinxEventServiceImpl(); }
 		return jinxEventService;
->>>>>>> main
+	}
+
+	private FeverLevelManager feverLevelManager;
+
+	/// <summary>
+	/// 狂热关卡 (每次进入狂热换下一个)
+	/// </summary>
+	public FeverLevelManager GetFeverLevelManager()
+	{
+		if (feverLevelManager == null) { feverLevelManager = new FeverLevelManager(); }
+		return feverLevelManager;
 	}
 }
