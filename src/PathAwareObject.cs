@@ -15,9 +15,10 @@ public class PathAwareObject : MonoBehaviour
 	void Awake()
 	{
 		bornLocalPosition = transform.localPosition;
-		if (path == null)
+		//所在路段的路线: 往上找第一个下面有 Path 的父物体
+		for (Transform parent = transform.parent; path == null && parent != null; parent = parent.parent)
 		{
-			path = GetComponentInParent<Path>();
+			path = parent.GetComponentInChildren<Path>();
 		}
 	}
 
