@@ -54,4 +54,15 @@ public class JinxServiceFactory
 		if (jinxRewardService == null) { jinxRewardService = new JinxRewardServiceImpl(); }
 		return jinxRewardService;
 	}
+
+	private NewbieGuideService newbieGuideService;
+
+	/// <summary>
+	/// 新手引导
+	/// </summary>
+	public NewbieGuideService GetNewbieGuideService()
+	{
+		if (newbieGuideService == null) { newbieGuideService = new NewbieGuideServiceImpl(); }
+		return newbieGuideService;
+	}
 }
