@@ -19,4 +19,17 @@ public interface GameStatisticsService
 	/// 累计看广告次数 +count
 	/// </summary>
 	void addWatchADLeijiTimes(int count);
+	/// <summary>
+	/// 操作灵敏度: 存的是档位, 取出的是该档位的灵敏度 (没设过为中档)
+	/// </summary>
+	float GetGameControlLinmingdu();
+	void SetGameControlLinmingdu(ShouGanLevel level);
+	/// <summary>
+	/// 玩家选的性别
+	/// </summary>
+	void SetPlayerGender(JinxGender gender);
+	/// <summary>
+	/// 性别改过 (要换角色模型)
+	/// </summary>
+	void SetIsChangeGender(bool isChange);
 }

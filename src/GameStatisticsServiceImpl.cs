@@ -43,4 +43,34 @@ public class GameStatisticsServiceImpl : GameStatisticsService
 		PlayerPrefs.Save();
 	}
 	#endregion
+
+	#region 操作灵敏度, 性别
+	public const string GAME_CONTROL_LINMINGDU_KEY = "JINX_GAME_CONTROL_LINMINGDU";
+	public const string PLAYER_GENDER_KEY = "JINX_PLAYER_GENDER";
+	public const string IS_CHANGE_GENDER_KEY = "JINX_IS_CHANGE_GENDER";
+
+	public float GetGameControlLinmingdu()
+	{
+		ShouGanLevel level = (ShouGanLevel)PlayerPrefs.GetInt(GAME_CONTROL_LINMINGDU_KEY, (int)ShouGanLevel.Middle);
+		return JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLingMinduFromShouganLevel(level);
+	}
+
+	public void SetGameControlLinmingdu(ShouGanLevel level)
+	{
+		PlayerPrefs.SetInt(GAME_CONTROL_LINMINGDU_KEY, (int)level);
+		PlayerPrefs.Save();
+	}
+
+	public void SetPlayerGender(JinxGender gender)
+	{
+		PlayerPrefs.SetInt(PLAYER_GENDER_KEY, (int)gender);
+		PlayerPrefs.Save();
+	}
+
+	public void SetIsChangeGender(bool isChange)
+	{
+		PlayerPrefs.SetInt(IS_CHANGE_GENDER_KEY, isChange ? 1 : 0);
+		PlayerPrefs.Save();
+	}
+	#endregion
 }

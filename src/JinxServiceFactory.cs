@@ -65,4 +65,12 @@ public class JinxServiceFactory
 		if (newbieGuideService == null) { newbieGuideService = new NewbieGuideServiceImpl(); }
 		return newbieGuideService;
 	}
+
+	/// <summary>
+	/// 本地设置 (语言...)
+	/// </summary>
+	public GameDataLocal GetGameDataLocal()
+	{
+		return GameDataLocalImpl.SharedGameDataLocal();
+	}
 }

@@ -1,4 +1,5 @@
 using System;
+using GameLogic;
 using UnityEngine;
 
 /// <summary>
