@@ -54,4 +54,23 @@ public class JinxServiceFactory
 		if (jinxRewardService == null) { jinxRewardService = new JinxRewardServiceImpl(); }
 		return jinxRewardService;
 	}
+
+	private NewbieGuideService newbieGuideService;
+
+	/// <summary>
+	/// 新手引导
+	/// </summary>
+	public NewbieGuideService GetNewbieGuideService()
+	{
+		if (newbieGuideService == null) { newbieGuideService = new NewbieGuideServiceImpl(); }
+		return newbieGuideService;
+	}
+
+	/// <summary>
+	/// 本地设置 (语言...)
+	/// </summary>
+	public GameDataLocal GetGameDataLocal()
+	{
+		return GameDataLocalImpl.SharedGameDataLocal();
+	}
 }
