@@ -39,9 +39,8 @@ public class CheckAutoOperrate : MonoBehaviour
         string[] buttonNameString = ServiceFactory.SharedFactory.GetOperrateService().GetButtonNameInColums();
         string[] operrateTimeString = ServiceFactory.SharedFactory.GetOperrateService().GetOperratTimeInColums();
 
-        // Stepping by two with the bound Length-1 means an odd trailing entry is never replayed,
-        // and an empty or single-entry recording replays nothing.
-        for (int i =0; i < buttonNameString.Length-1; i+=2)
+        // Stepping by two; an odd trailing entry is pressed alone and then the loop stops.
+        for (int i =0; i < buttonNameString.Length; i+=2)
         {
             Debug.LogError("firstGoName====" + buttonNameString[i]);
             // Find returns null when no active object has this name, so a renamed or hidden button
@@ -51,7 +50,6 @@ public class CheckAutoOperrate : MonoBehaviour
             firstGobtn.SendMessage();
 
             int temp = i + 1;
-            // temp is at most Length-1 here because of the loop bound, so this break never fires.
             if (temp == buttonNameString.Length)
             {
                 Debug.LogError("超行不继续操作");

@@ -110,12 +110,13 @@ public class MailService : IMailService {
 	private void SetMailIsGet(int id)
 	{
 		string value = MAIL_IS_GET_KEY + id; 
+		PlayerPrefs.SetInt(value, 1);
 	}
 	
 	private bool GetMailIsGet(int id)
 	{
 		string value = MAIL_IS_GET_KEY + id; 
-		return true;
+		return PlayerPrefs.GetInt(value, 0) == 1;
 	}
 
 	public IList<FriendMail> GetFriendMails ()

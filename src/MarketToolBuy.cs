@@ -144,7 +144,7 @@ public class MarketToolBuy : MonoBehaviour
                     Hashtable t_hash = new Hashtable();
                     // Only the tool id is sent; the diamond charge and the success or fail reply
                     // come back as notifications and are handled below.
-                    t_hash.Add(NotificationConstant.TOOL_ID, int.Parse(transform.parent.name));
+                    t_hash.Add(NotificationConstant.TOOL_ID, t_index);
                     NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.IO_TOOL_DIAMOND_BUY_SUCCESS, t_hash);
                 } else {
                     NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_DIAMOND_SHORTAGE);
@@ -181,7 +181,7 @@ public class MarketToolBuy : MonoBehaviour
         // Every buy button gets this notification; only the button whose parent id matches the
         // bought tool acts on it.
         int t_toolID = int.Parse(buyInfomation.data[NotificationConstant.TOOL_ID].ToString());
-        int t_selfToolID = int.Parse(transform.parent.name);
+        int t_selfToolID = int.Parse(transform.parent.name.Substring(1));
         if (t_selfToolID != t_toolID) {
             return;
         }
@@ -204,7 +204,7 @@ public class MarketToolBuy : MonoBehaviour
         // As with success, only the matching button shows the network error pop-up.
         int t_toolID = int.Parse(buyInfomation.data[NotificationConstant.TOOL_ID].ToString());
 
-        int t_selfToolID = int.Parse(transform.parent.name);
+        int t_selfToolID = int.Parse(transform.parent.name.Substring(1));
         if (t_selfToolID != t_toolID) {
             return;
         }

@@ -533,9 +533,7 @@ public class PetPageInfo : MonoBehaviour
     public void BuyLockPet()
     {
         Pet pet = ServiceFactory.SharedFactory.GetPetDataService().GetDefaultPet();
-        // Affordability is checked with GetDiamondCount, while the deduction goes through
-        // AddLocalDiamondCount.
-        int statf = ServiceFactory.SharedFactory.GetUserInfoService().GetDiamondCount();
+        int statf = ServiceFactory.SharedFactory.GetUserInfoService().GetLocalDiamondCount();
         if (statf >= pet.lockPrice)
         {
             UIAudioController.sharedUIAudio().buySuccessAudio.Play();
@@ -592,7 +590,7 @@ public class PetPageInfo : MonoBehaviour
         }
         else if (pet.onLockPriceType == "t009")
         {
-            int stat = ServiceFactory.SharedFactory.GetUserInfoService().GetDiamondCount();
+            int stat = ServiceFactory.SharedFactory.GetUserInfoService().GetLocalDiamondCount();
             if (stat >= pet.onLockPrice)
             {
                 UIAudioController.sharedUIAudio().buySuccessAudio.Play();

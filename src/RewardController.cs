@@ -57,6 +57,8 @@ public class RewardController : MonoBehaviour {
         if (prizeTypeChar.Equals("t"))
         { 
             string[] text = RewardService.GetRewardSprite(prizeType, false);
+            prize.GetComponent<UISprite>().enabled = true;
+            prize.transform.GetChild(0).gameObject.SetActive(true);
             prize.GetComponent<UISprite>().spriteName = text[1];
             prize.GetComponent<UISprite>().width = 86;
             prize.GetComponent<UISprite>().height = 82;

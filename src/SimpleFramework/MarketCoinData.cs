@@ -1,0 +1,15 @@
+namespace SimpleFramework
+{
+	/// <summary>
+	/// 金币商城的一档 (MarketCoinData 表)
+	/// </summary>
+	public class MarketCoinData
+	{
+		public string id;
+		public string icon;
+		//钻石价格
+		public int price;
+		//得到的金币
+		public int value;
+	}
+}

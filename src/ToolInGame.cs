@@ -1,0 +1,6 @@
+/// <summary>
+/// 游戏中的道具
+/// </summary>
+public class ToolInGame
+{
+}
