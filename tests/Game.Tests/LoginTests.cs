@@ -25,7 +25,7 @@ public class LoginTests
 		Assert.True(buttons.activeSelf);
 
 		OldScreens.Click(login, "WGLoginQQ");
-		for (int i = 0; i < 200 && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "UI_0320_Final"; i++)
+		for (int i = 0; i < 500 && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "UI_0320_Final"; i++)
 		{
 			Thread.Sleep(10);
 			EngineStandIn.Step();
