@@ -20,6 +20,19 @@ public interface GameStatisticsService
 	/// </summary>
 	void addWatchADLeijiTimes(int count);
 	/// <summary>
+	/// 操作灵敏度: 存的是档位, 取出的是该档位的灵敏度 (没设过为中档)
+	/// </summary>
+	float GetGameControlLinmingdu();
+	void SetGameControlLinmingdu(ShouGanLevel level);
+	/// <summary>
+	/// 玩家选的性别
+	/// </summary>
+	void SetPlayerGender(JinxGender gender);
+	/// <summary>
+	/// 性别改过 (要换角色模型)
+	/// </summary>
+	void SetIsChangeGender(bool isChange);
+	/// <summary>
 	/// 分数加成: 当前角色, 当前武器, 穿着的服装 (0.1 = +10%)
 	/// </summary>
 	float GetCharacterBasicScoreMultiplier();

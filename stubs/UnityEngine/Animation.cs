@@ -48,11 +48,14 @@ namespace UnityEngine
 
 		Dictionary<string, object> parameters = new Dictionary<string, object>();
 		Dictionary<int, AnimatorStateInfo> layers = new Dictionary<int, AnimatorStateInfo>();
+		// State machine behaviours by state short name, as the controller asset attaches them (EngineStandIn.AttachStateBehaviour).
+		internal Dictionary<string, List<StateMachineBehaviour>> stateBehaviours = new Dictionary<string, List<StateMachineBehaviour>>();
 
 		internal override void OnCloned()
 		{
 			parameters = new Dictionary<string, object>(parameters);
 			layers = new Dictionary<int, AnimatorStateInfo>(layers);
+			stateBehaviours = new Dictionary<string, List<StateMachineBehaviour>>(stateBehaviours);
 		}
 
 		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
@@ -108,7 +111,15 @@ namespace UnityEngine
 			AnimatorStateInfo s = new AnimatorStateInfo();
 			s.fullPath = full; s.shortName = shortName; s.len = 1f; s.spd = 1f;
 			s.normTime = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime;
-			layers[layer < 0 ? 0 : layer] = s;
+			AnimatorStateInfo previous;
+			int index = layer < 0 ? 0 : layer;
+			bool had = layers.TryGetValue(index, out previous);
+			layers[index] = s;
+			List<StateMachineBehaviour> list;
+			if (had && stateBehaviours.TryGetValue(previous.shortName ?? "", out list))
+				foreach (StateMachineBehaviour b in list.ToArray()) b.OnStateExit(this, previous, index);
+			if (stateBehaviours.TryGetValue(shortName, out list))
+				foreach (StateMachineBehaviour b in list.ToArray()) b.OnStateEnter(this, s, index);
 		}
 		public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
 		public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer); }

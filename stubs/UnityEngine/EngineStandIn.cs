@@ -79,6 +79,13 @@ namespace UnityEngine
 		{
 			Animator.statePaths[fullPath.Substring(fullPath.LastIndexOf('.') + 1)] = fullPath;
 		}
+		// Extra: a state machine behaviour that the animator's controller attaches to a state (OnStateEnter/Exit on Play).
+		public static void AttachStateBehaviour(Animator animator, string stateName, StateMachineBehaviour behaviour)
+		{
+			List<StateMachineBehaviour> list;
+			if (!animator.stateBehaviours.TryGetValue(stateName, out list)) animator.stateBehaviours[stateName] = list = new List<StateMachineBehaviour>();
+			list.Add(behaviour);
+		}
 		public static void RegisterScene(string name, Action build)
 		{
 			int i = scenes.FindIndex(s => s.Key == name);
