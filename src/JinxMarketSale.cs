@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 商店特惠页: 熊猫礼包的三个购买按钮 (子物体 Infinite_Power, Infinite_NoADsFreecoin, Infinite_NoADsRebirth, 各带 JinxMarketNoAds)
+/// 商店特惠页: 熊猫礼包的三个商品 (子物体 Infinite_Power, Infinite_NoADsFreecoin, Infinite_NoADsRebirth), 各有一个 JinxMarketNoAds 购买按钮
 /// </summary>
 public class JinxMarketSale : MonoBehaviour
 {
@@ -13,7 +13,7 @@ public class JinxMarketSale : MonoBehaviour
 		Transform button = transform.Find(_buttonName);
 		if (button != null)
 		{
-			button.GetComponent<JinxMarketNoAds>().PaySuccess();
+			button.GetComponentInChildren<JinxMarketNoAds>().PaySuccess();
 		}
 	}
 }
