@@ -4,7 +4,7 @@ using UnityEngine;
 
 // Part 5 tests: builds a screen as the scene would hold it. The component is added to an inactive
 // object, each empty widget field (GameObject, Transform, NGUI widget, MyButton) gets a child of
-// the field's name, then the object is activated (Awake, OnEnable) and a frame runs (Start).
+// the field's name (public and [SerializeField] fields, as the scene serializes), then the object is activated (Awake, OnEnable) and a frame runs (Start).
 static class HomeScene
 {
 	public static T Build<T>(string name, Action<T> before = null) where T : MonoBehaviour
@@ -26,7 +26,8 @@ static class HomeScene
 			{
 				bool widget = f.FieldType == typeof(GameObject) || f.FieldType == typeof(MyButton)
 					|| (typeof(Component).IsAssignableFrom(f.FieldType) && f.FieldType.Assembly == typeof(UILabel).Assembly);
-				if (!widget || f.GetValue(screen) as UnityEngine.Object != null) continue;
+				bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+				if (!widget || !serialized || f.GetValue(screen) as UnityEngine.Object != null) continue;
 				GameObject child = new GameObject(f.Name);
 				child.transform.SetParent(screen.transform, false);
 				object value = f.FieldType == typeof(GameObject) ? child
