@@ -55,6 +55,25 @@ public class JinxServiceFactory
 		return jinxRewardService;
 	}
 
+	private NewbieGuideService newbieGuideService;
+
+	/// <summary>
+	/// 新手引导
+	/// </summary>
+	public NewbieGuideService GetNewbieGuideService()
+	{
+		if (newbieGuideService == null) { newbieGuideService = new NewbieGuideServiceImpl(); }
+		return newbieGuideService;
+	}
+
+	/// <summary>
+	/// 本地设置 (语言...)
+	/// </summary>
+	public GameDataLocal GetGameDataLocal()
+	{
+		return GameDataLocalImpl.SharedGameDataLocal();
+	}
+
 	private TimeService timeService;
 	private JinxSignInService jinxSignInService;
 	private RoleService jinxRoleService;
