@@ -96,7 +96,6 @@ public class JinxWeaponServiceImpl : WeaponService
 		JsonData infos = WeaponTable["UpgradeInfos"];
 		JsonData info = infos[Mathf.Clamp(level, 0, infos.Count - 1)];
 		WeaponUpgradeInfo upgradeInfo = new WeaponUpgradeInfo();
-		upgradeInfo.level = (int)info["level"];
 		upgradeInfo.enhanceCurrencyCost = (int)info["enhanceCurrencyCost"];
 		return upgradeInfo;
 	}

@@ -1,8 +1,7 @@
 /// <summary>
-/// 武器升级表的一级: 升到这一级要花的金币
+/// 武器升级表的一行 (按等级排): 升级要花的金币
 /// </summary>
 public class WeaponUpgradeInfo
 {
-	public int level;
 	public int enhanceCurrencyCost;
 }
