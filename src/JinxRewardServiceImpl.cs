@@ -4,7 +4,7 @@ using UnityEngine;
 /// 发放奖励: 按类型记到保管它的服务
 /// 
 /// "q000" 金币, "q001" 钻石, "yurenbi" 鱼人币 → 用户信息服务
-/// 道具按前缀 (e 服装, h 发型, w 武器) 由保管它们的服务接收
+/// 道具按前缀 (e 服装, h 发型, w 武器, t 游戏道具) 由保管它们的服务接收
 /// </summary>
 public class JinxRewardServiceImpl : JinxRewardService
 {
@@ -34,16 +34,20 @@ public class JinxRewardServiceImpl : JinxRewardService
 			//蓝马尾概率按开爱心宝箱的次数涨 (JinxLoveSinginWindows 记次数), 这里不用再记
 			return true;
 		default:
-			return CollectGoods(rewardType);
+			return CollectGoods(rewardType, count);
 		}
 	}
 
 	public const string LOVE_GAILV = "gailv";
 
+	//道具编号 t000-t003 的道具种类 (同 MarketToolBuy)
+	static readonly TOOL_TYPE[] TOOL_TYPES = { TOOL_TYPE.MYSTERIOUS_BOX, TOOL_TYPE.DIE_RUSH, TOOL_TYPE.SCORE_MULTIPLIER_UP, TOOL_TYPE.LIFE_RELAY };
+
 	/// <summary>
-	/// 道具: "Wt003"/"et21_0"/"ht00_16" 是试用 (由发试用的界面开始计时), "W003" 武器, "e16_0" 服装, "h00_48" 发型
+	/// 道具: "Wt003"/"et21_0"/"ht00_16" 是试用 (由发试用的界面开始计时), "W003" 武器, "e16_0" 服装, "h00_48" 发型,
+	/// "t002" 游戏道具 (ServiceFactory 的道具服务)
 	/// </summary>
-	private bool CollectGoods(string rewardType)
+	private bool CollectGoods(string rewardType, int count)
 	{
 		JinxServiceFactory factory = JinxServiceFactory.SharedJinxServiceFactory();
 		string prefix = rewardType.Length > 1 ? rewardType.Substring(0, 1).ToLower() : string.Empty;
@@ -62,9 +66,16 @@ public class JinxRewardServiceImpl : JinxRewardService
 		case "h":
 			factory.GetHairService().SetHairIsOwn(rewardType);
 			return true;
-		default:
-			Debug.LogWarning("JinxRewardService: no service keeps reward " + rewardType);
-			return false;
+		case "t":
+			int tool;
+			if (int.TryParse(rewardType.Substring(1), out tool) && tool < TOOL_TYPES.Length)
+			{
+				ServiceFactory.SharedFactory.GetToolService().AddToolCount(TOOL_TYPES[tool], count);
+				return true;
+			}
+			break;
 		}
+		Debug.LogWarning("JinxRewardService: no service keeps reward " + rewardType + " x" + count);
+		return false;
 	}
 }

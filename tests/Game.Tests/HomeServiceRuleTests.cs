@@ -53,8 +53,10 @@ public class HomeServiceRuleTests
 		// A trial is started by the page that hands it out, so it owns nothing.
 		Assert.True(rewards.CollectRewardPure("Wt003", 1));
 		Assert.False(HomeScene.Services.GetWeaponService().GetWeaponByWeaponId(3).isOwned);
-		Assert.False(rewards.CollectRewardPure("t000", 1));
-		Assert.Contains("JinxRewardService: no service keeps reward t000", EngineStandIn.Log);
+		Assert.True(rewards.CollectRewardPure("t002", 2));
+		Assert.Equal(2, ServiceFactory.SharedFactory.GetToolService().GetToolCount(TOOL_TYPE.SCORE_MULTIPLIER_UP));
+		Assert.False(rewards.CollectRewardPure("goldticks", 1));
+		Assert.Contains("JinxRewardService: no service keeps reward goldticks x1", EngineStandIn.Log);
 	}
 
 	[Fact]
