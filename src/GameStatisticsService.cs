@@ -87,4 +87,11 @@ public interface GameStatisticsService
 	/// </summary>
 	void SetOwnMarketDuiHuanInfoInPrefs(string duiHuanId, bool isOwn, bool needSave);
 	bool GetOwnMarketDuiHuanInfoInPrefs(string duiHuanId);
+	/// <summary>
+	/// 局内巨怪/飞怪和飞檐走壁教程的对话可显示跳过按钮 (教程走完过一次之后)
+	/// </summary>
+	bool CanShowHugeGuideSkipBth();
+	void SetCanShowHugeGuideSkipBth(bool canShow);
+	bool CanShowFMFYZBGuideSkipBth();
+	void SetCanShowFMFYZBGuideSkipBth(bool canShow);
 }

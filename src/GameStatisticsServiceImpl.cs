@@ -279,4 +279,31 @@ public class GameStatisticsServiceImpl : GameStatisticsService
 		return PlayerPrefs.GetInt(MARKET_DUIHUAN_OWN_KEY + duiHuanId, 0) == 1;
 	}
 	#endregion
+
+	#region 局内教程跳过按钮
+	public const string HUGE_GUIDE_SKIP_BTH_KEY = "JINX_HUGE_GUIDE_SKIP_BTH";
+	public const string FMFYZB_GUIDE_SKIP_BTH_KEY = "JINX_FMFYZB_GUIDE_SKIP_BTH";
+
+	public bool CanShowHugeGuideSkipBth()
+	{
+		return PlayerPrefs.GetInt(HUGE_GUIDE_SKIP_BTH_KEY, 0) == 1;
+	}
+
+	public void SetCanShowHugeGuideSkipBth(bool canShow)
+	{
+		PlayerPrefs.SetInt(HUGE_GUIDE_SKIP_BTH_KEY, Convert.ToInt32(canShow));
+		PlayerPrefs.Save();
+	}
+
+	public bool CanShowFMFYZBGuideSkipBth()
+	{
+		return PlayerPrefs.GetInt(FMFYZB_GUIDE_SKIP_BTH_KEY, 0) == 1;
+	}
+
+	public void SetCanShowFMFYZBGuideSkipBth(bool canShow)
+	{
+		PlayerPrefs.SetInt(FMFYZB_GUIDE_SKIP_BTH_KEY, Convert.ToInt32(canShow));
+		PlayerPrefs.Save();
+	}
+	#endregion
 }

@@ -33,6 +33,7 @@ public class HugeMonsterStartAttackTrigger : MonoBehaviour {
                 {
                     case TouchPhase.Began:
                         monster.ReturnToNormalTimeScale();
+                        isSlowCamar = false;
                         break;
                     case TouchPhase.Ended:
                         break;
@@ -47,11 +48,8 @@ public class HugeMonsterStartAttackTrigger : MonoBehaviour {
             if (Input.GetKeyDown("left") || Input.GetKeyDown("right") || Input.GetKeyDown("up") || Input.GetKeyDown("down"))
             {
                 monster.ReturnToNormalTimeScale();
+                isSlowCamar = false;
             }
-
-            // The slow-camera flag is cleared after one frame whether or not input arrived, so
-            // only a touch or arrow key in that first frame restores normal time scale here.
-            isSlowCamar = false;
         }
 	}
 	

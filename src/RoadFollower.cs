@@ -9,6 +9,8 @@ using UnityEngine;
 public class RoadFollower : MonoBehaviour
 {
 	public float speed = 25f;
+	//停下 (新手引导对话时)
+	public bool isPaused = false;
 
 	private float startSpeed;
 	private Path path;
@@ -21,7 +23,7 @@ public class RoadFollower : MonoBehaviour
 
 	void Update()
 	{
-		if (path == null)
+		if (path == null || isPaused)
 		{
 			return;
 		}

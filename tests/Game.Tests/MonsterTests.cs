@@ -143,4 +143,32 @@ public class MonsterTests
 		Assert.True(magicBar.lifeSprite.gameObject.activeSelf);
 		Assert.Equal("xueliang_hong", lifeBar.lifeSprite.spriteName);
 	}
+
+	[Fact]
+	public void HugeMonsterSlowsTimeUntilThePlayerMovesAndAttacksWhenThePlayerLeaves()
+	{
+		Player player = RunScene.Start();
+		GameObject body;
+		HugeMonster huge = Monster<HugeMonster, MagicMonsterAnimatorController>(out body);
+		GameObject fengLu = RunScene.Child(huge.gameObject, "FengLuTrigger");
+		fengLu.AddComponent<BoxCollider>().enabled = false;
+		GameObject holder = RunScene.Child(huge.gameObject, "Triggers");
+		HugeMonsterStartAttackTrigger trigger = RunScene.Child(holder, "AttackTrigger").AddComponent<HugeMonsterStartAttackTrigger>();
+		trigger.gameObject.AddComponent<BoxCollider>();
+		EngineStandIn.Step();
+		player.basicMovement.SetCurrentLeftRigthIndex(huge.GetAttackingRoadIndex());
+		huge.mosterState = MonsterState.WARNING;
+
+		RunScene.Enter(trigger, RunScene.Body());
+		EngineStandIn.Step(5);
+		Assert.Equal(HugeMonster.SLOW_CAMERA_TIME_SCALE, Time.timeScale);
+		EngineStandIn.SetKey(KeyCode.UpArrow, true);
+		EngineStandIn.Step();
+		Assert.Equal(1f, Time.timeScale);
+
+		RunScene.Exit(trigger, RunScene.Body());
+		Assert.Equal(MonsterState.ATTACKING, huge.mosterState);
+		Assert.True(fengLu.GetComponent<BoxCollider>().enabled);
+		Assert.False(trigger.GetComponent<BoxCollider>().enabled);
+	}
 }
