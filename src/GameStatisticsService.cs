@@ -32,4 +32,17 @@ public interface GameStatisticsService
 	/// 性别改过 (要换角色模型)
 	/// </summary>
 	void SetIsChangeGender(bool isChange);
+	/// <summary>
+	/// 最远到过的行程
+	/// </summary>
+	int GetMaxTravel();
+	/// <summary>
+	/// 巨怪/飞怪和飞檐走壁教程完成过一次, 介绍页可显示跳过按钮
+	/// </summary>
+	bool CanSkipHugeGuide();
+	bool CanSkipFMFYZBGuide();
+	/// <summary>
+	/// 跳过教程: 清掉完成飞怪和飞檐走壁后玩的局数
+	/// </summary>
+	void DeletComleteFlyMonsterAndFYZBPlayOneTimes();
 }

@@ -73,4 +73,33 @@ public class GameStatisticsServiceImpl : GameStatisticsService
 		PlayerPrefs.Save();
 	}
 	#endregion
+
+	#region 行程, 教程
+	public const string MAX_TRAVEL_KEY = "JINX_MAX_TRAVEL";
+	public const string COMPLETE_FLYMONSTER_AND_FYZB_PLAY_TIMES_KEY = "JINX_COMPLETE_FLYMONSTER_AND_FYZB_PLAY_TIMES";
+	//教程按最大行程解锁
+	public const int UNLOCK_HUGEMONSTER_TRAVEL = 3;
+	public const int UNLOCK_FLYMONSTER_TRAVEL = 5;
+
+	public int GetMaxTravel()
+	{
+		return PlayerPrefs.GetInt(MAX_TRAVEL_KEY, 0);
+	}
+
+	public bool CanSkipHugeGuide()
+	{
+		return JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService().GetNoQiangzhiHugeGuide();
+	}
+
+	public bool CanSkipFMFYZBGuide()
+	{
+		return JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService().GetNoQiangzhiFMFYZBGuide();
+	}
+
+	public void DeletComleteFlyMonsterAndFYZBPlayOneTimes()
+	{
+		PlayerPrefs.DeleteKey(COMPLETE_FLYMONSTER_AND_FYZB_PLAY_TIMES_KEY);
+		PlayerPrefs.Save();
+	}
+	#endregion
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IxneNo;
 
 /// <summary>
 /// Tutorial menu whose options unlock by best distance travelled and which can open web guides.
@@ -83,9 +82,8 @@ public class JinxGuideTipsPopup : MonoBehaviour {
 		Color m_color_enabled_bg2 = new Color ((float)0xA7 / (float)0xFF, (float)0xCB / (float) 0xFF, (float)0x00 / (float)0xFF, 1f);
 		Color m_color_enabled_text = new Color ((float)0x15 / (float)0xFF, (float)0x14 / (float) 0xFF, (float)0x14 / (float)0xFF, 1f);
 
-		// Both buttons are gated on UNLOCK_HUGEMONSTER_TRAVEL only, while the fly-monster option
-		// checks UNLOCK_FLYMONSTER_TRAVEL when pressed, so the button state can differ from what
-		// happens on click.
+		// Both buttons are first set by UNLOCK_HUGEMONSTER_TRAVEL; the fly-monster button is then
+		// locked again below UNLOCK_FLYMONSTER_TRAVEL (the later one), which its click checks.
 		if (JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().GetMaxTravel() < GameStatisticsServiceImpl.UNLOCK_HUGEMONSTER_TRAVEL) 
 		{
 			string strLock = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("LOCKING"); 
@@ -118,6 +116,13 @@ public class JinxGuideTipsPopup : MonoBehaviour {
 			this.LabJuguaiGuideButtonText.color = m_color_enabled_text;
 			this.LabFMFYZBGuideButtonText.color = m_color_enabled_text;
 
+		}
+		if (JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().GetMaxTravel() < GameStatisticsServiceImpl.UNLOCK_FLYMONSTER_TRAVEL) 
+		{
+			this.SprFMFYZBGuideButtonBG1.color = m_color_destabled;
+			this.SprFMFYZBGuideButtonBG2.color = m_color_destabled_bg2;
+			this.LabFMFYZBGuideButtonText.text = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("LOCKING");
+			this.LabFMFYZBGuideButtonText.color = m_color_destabled_text;
 		}
 
 	}

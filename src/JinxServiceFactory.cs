@@ -73,4 +73,15 @@ public class JinxServiceFactory
 	{
 		return GameDataLocalImpl.SharedGameDataLocal();
 	}
+
+	private FunctionOpenService functionOpenService;
+
+	/// <summary>
+	/// 功能开放, 预加载关卡
+	/// </summary>
+	public FunctionOpenService GetFunctionOpenService()
+	{
+		if (functionOpenService == null) { functionOpenService = new UnlockFunctionImpl(); }
+		return functionOpenService;
+	}
 }
