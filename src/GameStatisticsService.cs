@@ -45,4 +45,32 @@ public interface GameStatisticsService
 	/// 跳过教程: 清掉完成飞怪和飞檐走壁后玩的局数
 	/// </summary>
 	void DeletComleteFlyMonsterAndFYZBPlayOneTimes();
+	/// <summary>
+	/// 挑战 (爬塔) 模式: 当前挑战的关卡 (已解锁的最后一关)
+	/// </summary>
+	int GetcurDarkModeLevel();
+	int GetLevelModeMaxLevel();
+	/// <summary>
+	/// 下一局是挑战模式, 挑战第几关
+	/// </summary>
+	void SetisPaTaMode(bool isPaTaMode);
+	void SetPaTaModeIndex(int levelIndex);
+	/// <summary>
+	/// 已解锁 (可挑战) 的最后一关, 看广告可跳到下一关
+	/// </summary>
+	int GetPaTaModeUnlcokIndex();
+	void SetPaTaModeUnlockIndex(int levelIndex);
+	/// <summary>
+	/// 关卡的行程已到 (最大行程 >= 关卡的解锁行程)
+	/// </summary>
+	bool GetPaTaModeLevelTraveliSUnlock(int levelIndex);
+	/// <summary>
+	/// 关卡状态: 已过未领奖, 已领奖, 当前, 未来
+	/// </summary>
+	TiaoZhanZhuangTai GetTiaoZhanZhuangTai(int levelIndex);
+	void SetPataModeRewardisGet(int levelIndex);
+	/// <summary>
+	/// 当前关卡可看广告跳关 (后面还有关卡)
+	/// </summary>
+	bool CanWatchADUnlockDarkLevel(int levelIndex);
 }

@@ -102,4 +102,73 @@ public class GameStatisticsServiceImpl : GameStatisticsService
 		PlayerPrefs.Save();
 	}
 	#endregion
+
+	#region 挑战 (爬塔) 模式
+	public const string IS_PATA_MODE_KEY = "JINX_IS_PATA_MODE";
+	public const string PATA_MODE_INDEX_KEY = "JINX_PATA_MODE_INDEX";
+	public const string PATA_MODE_UNLOCK_INDEX_KEY = "JINX_PATA_MODE_UNLOCK_INDEX";
+	public const string PATA_MODE_REWARD_GET_KEY = "JINX_PATA_MODE_REWARD_GET_";
+	//挑战关卡列表的第一个与最后一个行程
+	public const int UnlockQianChongTaTravl = 2;
+	public const int PataMaxTravel = 5;
+
+	public int GetcurDarkModeLevel()
+	{
+		return Mathf.Min(GetPaTaModeUnlcokIndex(), GetLevelModeMaxLevel());
+	}
+
+	public int GetLevelModeMaxLevel()
+	{
+		return JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLevelModeCount();
+	}
+
+	public void SetisPaTaMode(bool isPaTaMode)
+	{
+		PlayerPrefs.SetInt(IS_PATA_MODE_KEY, isPaTaMode ? 1 : 0);
+		PlayerPrefs.Save();
+	}
+
+	public void SetPaTaModeIndex(int levelIndex)
+	{
+		PlayerPrefs.SetInt(PATA_MODE_INDEX_KEY, levelIndex);
+		PlayerPrefs.Save();
+	}
+
+	public int GetPaTaModeUnlcokIndex()
+	{
+		return PlayerPrefs.GetInt(PATA_MODE_UNLOCK_INDEX_KEY, 1);
+	}
+
+	public void SetPaTaModeUnlockIndex(int levelIndex)
+	{
+		PlayerPrefs.SetInt(PATA_MODE_UNLOCK_INDEX_KEY, levelIndex);
+		PlayerPrefs.Save();
+	}
+
+	public bool GetPaTaModeLevelTraveliSUnlock(int levelIndex)
+	{
+		return GetMaxTravel() >= JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetJinxCurLevelRewardData(levelIndex).UnlockTravel;
+	}
+
+	public TiaoZhanZhuangTai GetTiaoZhanZhuangTai(int levelIndex)
+	{
+		int curLevel = GetcurDarkModeLevel();
+		if (levelIndex < curLevel)
+		{
+			return PlayerPrefs.GetInt(PATA_MODE_REWARD_GET_KEY + levelIndex, 0) == 1 ? TiaoZhanZhuangTai.PASS : TiaoZhanZhuangTai.COMPLETED;
+		}
+		return levelIndex == curLevel ? TiaoZhanZhuangTai.NOW : TiaoZhanZhuangTai.FEATURE;
+	}
+
+	public void SetPataModeRewardisGet(int levelIndex)
+	{
+		PlayerPrefs.SetInt(PATA_MODE_REWARD_GET_KEY + levelIndex, 1);
+		PlayerPrefs.Save();
+	}
+
+	public bool CanWatchADUnlockDarkLevel(int levelIndex)
+	{
+		return levelIndex == GetcurDarkModeLevel() && levelIndex < GetLevelModeMaxLevel();
+	}
+	#endregion
 }

@@ -92,4 +92,29 @@ public class JinxCommonPopup : MonoSingleton<JinxCommonPopup>
 		}
 	}
 	#endregion
+
+	#region 礼包
+	/// <summary>
+	/// 礼包弹窗: 礼包的每一样经奖励界面发放并显示, 已拥有的 (重复得到的) 列在标题里; 关闭时调用 callBack
+	/// </summary>
+	public void ShowGiftPackagePopup(System.Collections.Generic.List<Reward> rewards, System.Collections.Generic.List<JinxReward> ownedRewards, System.Action callBack)
+	{
+		System.Collections.Generic.List<JinxReward> gifts = new System.Collections.Generic.List<JinxReward>();
+		foreach (Reward reward in rewards)
+		{
+			JinxReward gift = new JinxReward();
+			gift.rewardType = reward.rewardType;
+			gift.rewardCount = reward.rewardCount;
+			gifts.Add(gift);
+		}
+		chestPlayingUIManager.chestPlayingUIManagerInstance.SetJinxduplicateRewardlist(gifts);
+		chestPlayingUIManager.chestPlayingUIManagerInstance.ShowRewardPage(callBack);
+		string owned = string.Empty;
+		foreach (JinxReward reward in ownedRewards)
+		{
+			owned += " " + reward.rewardType;
+		}
+		chestPlayingUIManager.chestPlayingUIManagerInstance.LabTitle.text = owned.Length > 0 ? JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("GOT") + ":" + owned : string.Empty;
+	}
+	#endregion
 }

@@ -74,4 +74,57 @@ public class JinxGameDataServiceImpl : JinxGameDataService
 		ShouGanLevelData levelData = shouGanLevelDataList.Find(d => d.MyShouganLevel == level);
 		return Application.platform == RuntimePlatform.IPhonePlayer ? levelData.ShouGanLingminduIOS : levelData.ShouGanLingminduAND;
 	}
+
+	//挑战关卡表 Resources/JinxLevelModeReward.json
+	public const string LEVEL_MODE_REWARD_TABLE_PATH = "JinxLevelModeReward";
+
+	private System.Collections.Generic.List<JinxLevelModeRewardData> levelModeRewardDataList;
+
+	private System.Collections.Generic.List<JinxLevelModeRewardData> GetLevelModeRewardDataList()
+	{
+		if (levelModeRewardDataList == null)
+		{
+			levelModeRewardDataList = new System.Collections.Generic.List<JinxLevelModeRewardData>();
+			JsonData rows = JsonMapper.ToObject(Resources.Load<TextAsset>(LEVEL_MODE_REWARD_TABLE_PATH).text)["Levels"];
+			for (int i = 0; i < rows.Count; i++)
+			{
+				JinxLevelModeRewardData data = new JinxLevelModeRewardData();
+				data.LevelModeRewardID = (int)rows[i]["LevelModeRewardID"];
+				data.UnlockTravel = (int)rows[i]["UnlockTravel"];
+				data.LevelIndex = (int)rows[i]["LevelIndex"];
+				data.iSBigReward = (bool)rows[i]["iSBigReward"];
+				data.levelRewards = new JinxReward();
+				data.levelRewards.rewardType = (string)rows[i]["rewardType"];
+				data.levelRewards.rewardCount = (int)rows[i]["rewardCount"];
+				levelModeRewardDataList.Add(data);
+			}
+		}
+		return levelModeRewardDataList;
+	}
+
+	public JinxLevelModeRewardData GetJinxCurLevelRewardData(int levelIndex)
+	{
+		System.Collections.Generic.List<JinxLevelModeRewardData> list = GetLevelModeRewardDataList();
+		return list[Mathf.Clamp(levelIndex, 1, list.Count) - 1];
+	}
+
+	public JinxLevelModeTravelRewardDataList GetLevelModeTravelRewardDataList(int travel)
+	{
+		JinxLevelModeTravelRewardDataList travelList = new JinxLevelModeTravelRewardDataList();
+		travelList.Travel = travel;
+		System.Collections.Generic.List<JinxLevelModeRewardData> smallList = new System.Collections.Generic.List<JinxLevelModeRewardData>();
+		foreach (JinxLevelModeRewardData data in GetLevelModeRewardDataList())
+		{
+			if (data.UnlockTravel != travel) { continue; }
+			if (data.iSBigReward) { travelList.CurTravelBigReward = data; }
+			else { smallList.Add(data); }
+		}
+		travelList.CurTavelSmallList = smallList;
+		return travelList;
+	}
+
+	public int GetLevelModeCount()
+	{
+		return GetLevelModeRewardDataList().Count;
+	}
 }

@@ -84,4 +84,15 @@ public class JinxServiceFactory
 		if (functionOpenService == null) { functionOpenService = new UnlockFunctionImpl(); }
 		return functionOpenService;
 	}
+
+	private JinxGiftService jinxGiftService;
+
+	/// <summary>
+	/// 礼包
+	/// </summary>
+	public JinxGiftService GetJinxGiftService()
+	{
+		if (jinxGiftService == null) { jinxGiftService = new JinxGiftServiceImpl(); }
+		return jinxGiftService;
+	}
 }

@@ -7,6 +7,9 @@ public class UIWrapContent : MonoBehaviour
 	public delegate void OnInitializeItem(GameObject go, int wrapIndex, int realIndex);
 
 	public int itemSize = 100;
+	// The range of real indices shown; equal values mean no limit.
+	public int minIndex = 0;
+	public int maxIndex = 0;
 	public OnInitializeItem onInitializeItem;
 
 	UIPanel mPanel;
@@ -48,6 +51,11 @@ public class UIWrapContent : MonoBehaviour
 	{
 		for (int i = 0; i < transform.childCount; i++)
 		{
+			if (minIndex != maxIndex && (i < minIndex || i > maxIndex))
+			{
+				transform.GetChild(i).gameObject.SetActive(false);
+				continue;
+			}
 			UpdateItem(transform.GetChild(i), i);
 		}
 	}
