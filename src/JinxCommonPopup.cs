@@ -93,6 +93,24 @@ public class JinxCommonPopup : MonoSingleton<JinxCommonPopup>
 	}
 	#endregion
 
+	#region 看广告得鱼人币
+	private WatchADGetYRCoinPop watchADGetYRCoinPop;
+
+	//第一次用到时创建
+	public WatchADGetYRCoinPop WatchADGetYRCoinPop
+	{
+		get
+		{
+			if (watchADGetYRCoinPop == null)
+			{
+				watchADGetYRCoinPop = NewChild(gameObject, "WatchADGetYRCoinPop").AddComponent<WatchADGetYRCoinPop>();
+				watchADGetYRCoinPop.gameObject.SetActive(false);
+			}
+			return watchADGetYRCoinPop;
+		}
+	}
+	#endregion
+
 	#region 礼包
 	/// <summary>
 	/// 礼包弹窗: 礼包的每一样经奖励界面发放并显示, 已拥有的 (重复得到的) 列在标题里; 关闭时调用 callBack
