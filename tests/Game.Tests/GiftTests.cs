@@ -1,4 +1,5 @@
 using System.Collections;
+using Store;
 using UnityEngine;
 using Xunit;
 
@@ -81,5 +82,67 @@ public class GiftTests
 		Assert.Equal(4100, shown.GetChild(2).GetChild(1).GetChild(0).GetComponent<Renderer>().material.renderQueue);
 		Assert.Equal(100, shown.GetChild(2).GetChild(1).GetChild(1).GetComponent<Renderer>().sortingOrder);
 		Assert.Null(nameBg.mainTexture); // bgidx 1 swaps in juese_bg_mingzi, art missing here
+	}
+
+	// Stands for the home page that takes the player back after the gift.
+	class Home : MonoBehaviour
+	{
+		public int back, refresh;
+		void GIFT_TO_HOME(Notification n) { back++; }
+		void JINX_REFRESH_HOME_ASSET(Notification n) { refresh++; }
+	}
+
+	[Fact]
+	public void GiftPaySuccessMarksTheGiftBoughtAndGrantsItAndAFailureShowsTheFailedPopup()
+	{
+		new GameObject("GameGate").AddComponent<GameGate>();
+		EngineStandIn.Step(3);
+		Home home = new GameObject("Home").AddComponent<Home>();
+		NotificationCenter.DefaultCenter.AddObserver(home, JinXNotificationConstant.GIFT_TO_HOME);
+		NotificationCenter.DefaultCenter.AddObserver(home, JinXNotificationConstant.JINX_REFRESH_HOME_ASSET);
+		GameObject shop = new GameObject("GiftShop");
+		GiftUIJump jump = Child(Child(shop, "BuyPanel"), "BuyButton").AddComponent<GiftUIJump>();
+		GameObject scroll = Child(shop, "Scroll");
+		Child(scroll, "Bar");
+		GameObject deals = Child(scroll, "Deals");
+		for (int i = 0; i < 11; i++) Child(deals, "Deal" + i);
+		JinxServiceFactory.SharedJinxServiceFactory().GetWeaponService().SetWeaponIsOwned(3);
+
+		JinxBillingService.SharedJinxBillingService.Purchase("gift_pack", jump.PaySuccess, jump.PayFail, 0);
+		Assert.Equal(JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("JinxCommonPopup_PayFailed"), JinxCommonPopup.jinxCommonPopupInstance.LabSimpleContent.text);
+		Assert.False(PlayerPrefs.HasKey(JinxGiftServiceImpl.GIFT_PURCHASE_KEY));
+
+		AppStore.Pay("gift_pack");
+		JinxBillingService.SharedJinxBillingService.Purchase("gift_pack", jump.PaySuccess, jump.PayFail, 0);
+		EngineStandIn.Step();
+		Assert.Equal(1, PlayerPrefs.GetInt(JinxGiftServiceImpl.GIFT_PURCHASE_KEY));
+		Assert.Equal(10, deals.transform.childCount);
+		Assert.True(JinxServiceFactory.SharedJinxServiceFactory().GetEquipmentService().GetEquipmentPartByCharacter("e16_0", 0).isOwn);
+		Assert.Equal("k001", PlayerPrefs.GetString(DBSkinOpt.GOT_SKINS_KEY));
+		Assert.Equal("Got: w003", chestPlayingUIManager.chestPlayingUIManagerInstance.LabTitle.text);
+		Assert.Equal(1, home.refresh);
+
+		chestPlayingUIManager.chestPlayingUIManagerInstance.transform.Find("RewardPage/BtnClose").SendMessage("OnClick");
+		Assert.Equal(1, home.back);
+	}
+
+	[Fact]
+	public void TheMissionIconWindowShowsItsProgressAndItsButtonCallsBack()
+	{
+		GameObject go = new GameObject("MissionTips");
+		JinxGetUserICONByMissonTips tips = go.AddComponent<JinxGetUserICONByMissonTips>();
+		UISlider slider = Child(go, "Slider").AddComponent<UISlider>();
+		UILabel text = Child(go, "Text").AddComponent<UILabel>();
+		typeof(JinxGetUserICONByMissonTips).GetField("SliMissonJindu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(tips, slider);
+		typeof(JinxGetUserICONByMissonTips).GetField("LabMissonJinduText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(tips, text);
+		int clicks = 0;
+		tips.SetButtonFunc(() => clicks++);
+
+		tips.SetJinduSlider(3, 10);
+		tips.SetJinduText("3", "10");
+		tips.ClickButton();
+		Assert.Equal(0.3f, slider.value, 3);
+		Assert.Equal("3 / 10", text.text);
+		Assert.Equal(1, clicks);
 	}
 }
