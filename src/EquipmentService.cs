@@ -25,4 +25,9 @@ public interface EquipmentService
 	/// 角色穿着的各件的分数加成之和
 	/// </summary>
 	float GetEquipmentScoreMultiplier(int characterId);
+
+	/// <summary>
+	/// 默认角色现在穿着的每个部位
+	/// </summary>
+	System.Collections.Generic.List<EquipmentPart> GetDefaultEquipmentParts();
 }

@@ -129,4 +129,17 @@ public interface GameStatisticsService
 	/// 当前关卡可看广告跳关 (后面还有关卡)
 	/// </summary>
 	bool CanWatchADUnlockDarkLevel(int levelIndex);
+
+	/// <summary>
+	/// 奖励的模型 (武器 Weapon/, 服装 Equipment/, 发型 Hair/), 其他奖励没有模型时为空
+	/// </summary>
+	string GetModelNameByReward(string rewardType);
+	/// <summary>
+	/// 武器/服装/发型奖励是否已拥有
+	/// </summary>
+	bool GetRewardIsOwn(string rewardType);
+	/// <summary>
+	/// 护士盒概率提升的活动时间内 (GameGateSettings 的 NurseGailvUpStart/End)
+	/// </summary>
+	bool getIsGailvUp();
 }

@@ -377,4 +377,43 @@ public class GameStatisticsServiceImpl : GameStatisticsService
 		return levelIndex == GetcurDarkModeLevel() && levelIndex < GetLevelModeMaxLevel();
 	}
 	#endregion
+
+	#region 护士活动
+	public string GetModelNameByReward(string rewardType)
+	{
+		switch (rewardType.Substring(0, 1).ToLower())
+		{
+		case "w":
+			return "Weapon/" + rewardType.ToUpper();
+		case "e":
+			return "Equipment/" + rewardType;
+		case "h":
+			return "Hair/" + rewardType;
+		default:
+			return string.Empty;
+		}
+	}
+
+	public bool GetRewardIsOwn(string rewardType)
+	{
+		JinxServiceFactory factory = JinxServiceFactory.SharedJinxServiceFactory();
+		switch (rewardType.Substring(0, 1).ToLower())
+		{
+		case "w":
+			return factory.GetWeaponService().GetWeaponByWeaponId(int.Parse(rewardType.Substring(1))).isOwned;
+		case "e":
+			return factory.GetEquipmentService().GetEquipmentPartByCharacter(rewardType, factory.GetJinxPlayerService().GetDefaultCharacterID()).isOwn;
+		case "h":
+			return factory.GetHairService().GetHairIsOwn(rewardType);
+		default:
+			return false;
+		}
+	}
+
+	public bool getIsGailvUp()
+	{
+		DateTime now = JinxServerTimeServiceImpl.SharedJinxServerTimeService.GetCurSvDateTime();
+		return now >= DateTime.Parse((string)GameGate.sharedInstance.Settings["NurseGailvUpStart"]) && now <= DateTime.Parse((string)GameGate.sharedInstance.Settings["NurseGailvUpEnd"]);
+	}
+	#endregion
 }

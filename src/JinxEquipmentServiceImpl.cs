@@ -119,4 +119,16 @@ public class JinxEquipmentServiceImpl : EquipmentService
 		}
 		return multiplier;
 	}
+
+	public System.Collections.Generic.List<EquipmentPart> GetDefaultEquipmentParts()
+	{
+		int characterId = JinxServiceFactory.SharedJinxServiceFactory().GetJinxPlayerService().GetDefaultCharacterID();
+		System.Collections.Generic.List<EquipmentPart> parts = new System.Collections.Generic.List<EquipmentPart>();
+		int partCount = (int)FindEquipment(DEFAULT_EQUIPMENT_ID)["partCount"];
+		for (int i = 0; i < partCount; i++)
+		{
+			parts.Add(GetEquipmentPartByCharacter(GetWearPartId(i, characterId), characterId));
+		}
+		return parts;
+	}
 }

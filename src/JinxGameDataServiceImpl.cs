@@ -241,4 +241,18 @@ public class JinxGameDataServiceImpl : JinxGameDataService
 	{
 		return GetLevelModeRewardDataList().Count;
 	}
+
+	//护士换药表 Resources/JinxNurseDuiHuan.json
+	public const string NURSE_DUIHUAN_TABLE_PATH = "JinxNurseDuiHuan";
+
+	private System.Collections.Generic.List<JinxNurseDuiHuanItemInfo> nurseDuiHuanList;
+
+	public System.Collections.Generic.List<JinxNurseDuiHuanItemInfo> GetNurseDuiHuanList()
+	{
+		if (nurseDuiHuanList == null)
+		{
+			nurseDuiHuanList = LoadTable<System.Collections.Generic.List<JinxNurseDuiHuanItemInfo>>(NURSE_DUIHUAN_TABLE_PATH);
+		}
+		return nurseDuiHuanList;
+	}
 }

@@ -35,4 +35,12 @@ public class JinxHairServiceImpl : HairService
 		PlayerPrefs.SetInt(HAIR_OWN_KEY + hairId, 1);
 		PlayerPrefs.Save();
 	}
+
+	public Hair GetCharaterHair(string characterKey)
+	{
+		Hair hair = new Hair();
+		hair.hairId = PlayerPrefs.GetString(CHARACTER_HAIR_KEY + int.Parse(characterKey.Substring(1)), DEFAULT_HAIR);
+		hair.hairModelName = "Hair/" + hair.hairId;
+		return hair;
+	}
 }

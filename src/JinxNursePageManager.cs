@@ -83,7 +83,7 @@ public class JinxNursePageManager : MonoBehaviour {
 	//展示角色
 	public void ShowNurseModel(){
 		//通过cid 获取该模型的总称
-		string cid = JinxServiceFactory.SharedJinxServiceFactory().GetJinxRoleService().GetDefaultCharacter().characterId;
+		string cid = JinxServiceFactory.SharedJinxServiceFactory().GetJinxRoleService().GetDefaultCharacter().characterId.ToString();
 		
 		JinxCharacterData NurseCharacterData = JinxServiceFactory.SharedJinxServiceFactory().GetJinxCharacterData().GetCharacterData(cid);
 		

@@ -33,6 +33,8 @@ public class JinxRewardServiceImpl : JinxRewardService
 		case LOVE_GAILV:
 			//蓝马尾概率按开爱心宝箱的次数涨 (JinxLoveSinginWindows 记次数), 这里不用再记
 			return true;
+		case NURSE_LANYAO: case NURSE_HONGYAO: case NURSE_LANHONGYAO: case NURSE_JINYAO:
+			return CollectNursePill(rewardType, count);
 		default:
 			return CollectGoods(rewardType);
 		}
@@ -66,5 +68,32 @@ public class JinxRewardServiceImpl : JinxRewardService
 			Debug.LogWarning("JinxRewardService: no service keeps reward " + rewardType);
 			return false;
 		}
+	}
+
+	//护士活动的四种药 (蓝, 红, 蓝红, 金)
+	public const string NURSE_LANYAO = "nurse0";
+	public const string NURSE_HONGYAO = "nurse1";
+	public const string NURSE_LANHONGYAO = "nurse2";
+	public const string NURSE_JINYAO = "nurse3";
+
+	private bool CollectNursePill(string rewardType, int count)
+	{
+		JinxUserInfoServiceImpl userInfo = (JinxUserInfoServiceImpl)UserInfo;
+		switch (rewardType)
+		{
+		case NURSE_LANYAO:
+			userInfo.AddNurseLanYaoCount(count);
+			break;
+		case NURSE_HONGYAO:
+			userInfo.AddNurseHongYaoCount(count);
+			break;
+		case NURSE_LANHONGYAO:
+			userInfo.AddNurseLanHongYaoCount(count);
+			break;
+		default:
+			userInfo.AddNurseJinYaoCount(count);
+			break;
+		}
+		return true;
 	}
 }

@@ -176,4 +176,15 @@ public class JinxServiceFactory
 		if (jinxGiftService == null) { jinxGiftService = new JinxGiftServiceImpl(); }
 		return jinxGiftService;
 	}
+
+	private JinxCharacterDataService jinxCharacterDataService;
+
+	/// <summary>
+	/// 角色表
+	/// </summary>
+	public JinxCharacterDataService GetJinxCharacterData()
+	{
+		if (jinxCharacterDataService == null) { jinxCharacterDataService = new JinxCharacterDataService(); }
+		return jinxCharacterDataService;
+	}
 }

@@ -101,4 +101,71 @@ public class JinxUserInfoServiceImpl : JinxUserInfoService
 		PlayerPrefs.Save();
 	}
 	#endregion
+
+	#region 护士活动: 四种药, 护士盒, 每天看广告得金药的次数和免费护士盒
+	public const string NURSE_LANYAO_COUNT_KEY = "JINX_NURSE_LANYAO_COUNT";
+	public const string NURSE_HONGYAO_COUNT_KEY = "JINX_NURSE_HONGYAO_COUNT";
+	public const string NURSE_LANHONGYAO_COUNT_KEY = "JINX_NURSE_LANHONGYAO_COUNT";
+	public const string NURSE_JINYAO_COUNT_KEY = "JINX_NURSE_JINYAO_COUNT";
+	public const string NURSE_CHEST_COUNT_KEY = "JINX_NURSE_CHEST_COUNT";
+	public const string WATCHAD_GET_JINYAO_KEY = "JINX_WATCHAD_GET_JINYAO";
+	public const string FREE_NURSE_CHEST_KEY = "JINX_FREE_NURSE_CHEST";
+	//每天看广告得金药的次数, 每天的免费护士盒
+	public const int WATCHAD_GET_JINYAO_TIMES = 3;
+	public const int FREE_NURSE_CHEST_TIMES = 1;
+
+	public int GetNurseLanYaoCount() { return PlayerPrefs.GetInt(NURSE_LANYAO_COUNT_KEY, 0); }
+	public int GetNurseHongYaoCount() { return PlayerPrefs.GetInt(NURSE_HONGYAO_COUNT_KEY, 0); }
+	public int GetNurseLanHongCount() { return PlayerPrefs.GetInt(NURSE_LANHONGYAO_COUNT_KEY, 0); }
+	public int GetNurseJinYaoCount() { return PlayerPrefs.GetInt(NURSE_JINYAO_COUNT_KEY, 0); }
+	public int GetNurseChestCount() { return PlayerPrefs.GetInt(NURSE_CHEST_COUNT_KEY, 0); }
+
+	public void AddNurseLanYaoCount(int count) { AddCount(NURSE_LANYAO_COUNT_KEY, count); }
+	public void AddNurseHongYaoCount(int count) { AddCount(NURSE_HONGYAO_COUNT_KEY, count); }
+	public void AddNurseLanHongYaoCount(int count) { AddCount(NURSE_LANHONGYAO_COUNT_KEY, count); }
+	public void AddNurseJinYaoCount(int count) { AddCount(NURSE_JINYAO_COUNT_KEY, count); }
+	public void AddNurseChestCount(int count) { AddCount(NURSE_CHEST_COUNT_KEY, count); }
+
+	private static void AddCount(string key, int count)
+	{
+		PlayerPrefs.SetInt(key, PlayerPrefs.GetInt(key, 0) + count);
+		PlayerPrefs.Save();
+	}
+
+	public int GetWatchADGetJinYaoCount() { return GetTodayCount(WATCHAD_GET_JINYAO_KEY, WATCHAD_GET_JINYAO_TIMES); }
+	public void SetWatchADGetJinYaoCount(int count) { SetTodayCount(WATCHAD_GET_JINYAO_KEY, count); }
+	public int GetFreeNurseChestCount() { return GetTodayCount(FREE_NURSE_CHEST_KEY, FREE_NURSE_CHEST_TIMES); }
+	public void SetFreeNurseChestCount(int count) { SetTodayCount(FREE_NURSE_CHEST_KEY, count); }
+
+	//按服务器日期: 今天还没用过时是每天的次数
+	private static int GetTodayCount(string key, int timesADay)
+	{
+		string today = JinxServerTimeServiceImpl.SharedJinxServerTimeService.GetCurSvDateTime().ToString("yyyy-MM-dd");
+		return PlayerPrefs.GetString(key + "_DAY", string.Empty) == today ? PlayerPrefs.GetInt(key, 0) : timesADay;
+	}
+
+	private static void SetTodayCount(string key, int count)
+	{
+		PlayerPrefs.SetString(key + "_DAY", JinxServerTimeServiceImpl.SharedJinxServerTimeService.GetCurSvDateTime().ToString("yyyy-MM-dd"));
+		PlayerPrefs.SetInt(key, count);
+		PlayerPrefs.Save();
+	}
+
+	/// <summary>
+	/// 兑换页签的 "新" 标记: 有还没得到的奖励, 药已够兑换
+	/// </summary>
+	public bool NeedShowNurseDuiHuanNewTips()
+	{
+		foreach (JinxNurseDuiHuanItemInfo info in (JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService() as JinxGameDataServiceImpl).GetNurseDuiHuanList())
+		{
+			if (!JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().GetRewardIsOwn(info.NurseDuiHuanReward.rewardType)
+				&& GetNurseLanYaoCount() >= info.NeedLanYao && GetNurseHongYaoCount() >= info.NeedHongYao
+				&& GetNurseLanHongCount() >= info.NeedLanHongYao && GetNurseJinYaoCount() >= info.NeedJinYao)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+	#endregion
 }
