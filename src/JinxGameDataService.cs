@@ -8,6 +8,14 @@ public interface JinxGameDataService
 	/// </summary>
 	string GetLanguage(string key);
 	/// <summary>
+	/// 可选的语言 (设置里的语言列表)
+	/// </summary>
+	System.Collections.Generic.List<GameLogic.LanguageData> GetLanguageDataList();
+	/// <summary>
+	/// 手感档位的灵敏度 (iOS 与 Android 各一个值)
+	/// </summary>
+	float GetLingMinduFromShouganLevel(ShouGanLevel level);
+	/// <summary>
 	/// 签到表: 第几天 → 那天的奖励
 	/// </summary>
 	System.Collections.Generic.IDictionary<int, JinxSignInData> GetJinxSignInDataList();
@@ -32,14 +40,6 @@ public interface JinxGameDataService
 	/// </summary>
 	System.Collections.Generic.List<JinxReward> GetChestRewardList(string chestId);
 
-	/// <summary>
-	/// 可选的语言 (设置里的语言列表)
-	/// </summary>
-	System.Collections.Generic.List<GameLogic.LanguageData> GetLanguageDataList();
-	/// <summary>
-	/// 手感档位的灵敏度 (iOS 与 Android 各一个值)
-	/// </summary>
-	float GetLingMinduFromShouganLevel(ShouGanLevel level);
 	/// <summary>
 	/// 挑战关卡的奖励数据 (关卡号超出范围时取最近的一关)
 	/// </summary>
