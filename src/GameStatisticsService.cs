@@ -87,6 +87,62 @@ public interface GameStatisticsService
 	/// </summary>
 	void SetOwnMarketDuiHuanInfoInPrefs(string duiHuanId, bool isOwn, bool needSave);
 	bool GetOwnMarketDuiHuanInfoInPrefs(string duiHuanId);
+
+	/// <summary>
+	/// 最远到过的行程
+	/// </summary>
+	int GetMaxTravel();
+	/// <summary>
+	/// 巨怪/飞怪和飞檐走壁教程完成过一次, 介绍页可显示跳过按钮
+	/// </summary>
+	bool CanSkipHugeGuide();
+	bool CanSkipFMFYZBGuide();
+	/// <summary>
+	/// 跳过教程: 清掉完成飞怪和飞檐走壁后玩的局数
+	/// </summary>
+	void DeletComleteFlyMonsterAndFYZBPlayOneTimes();
+	/// <summary>
+	/// 挑战 (爬塔) 模式: 当前挑战的关卡 (已解锁的最后一关)
+	/// </summary>
+	int GetcurDarkModeLevel();
+	int GetLevelModeMaxLevel();
+	/// <summary>
+	/// 下一局是挑战模式, 挑战第几关
+	/// </summary>
+	void SetisPaTaMode(bool isPaTaMode);
+	void SetPaTaModeIndex(int levelIndex);
+	/// <summary>
+	/// 已解锁 (可挑战) 的最后一关, 看广告可跳到下一关
+	/// </summary>
+	int GetPaTaModeUnlcokIndex();
+	void SetPaTaModeUnlockIndex(int levelIndex);
+	/// <summary>
+	/// 关卡的行程已到 (最大行程 >= 关卡的解锁行程)
+	/// </summary>
+	bool GetPaTaModeLevelTraveliSUnlock(int levelIndex);
+	/// <summary>
+	/// 关卡状态: 已过未领奖, 已领奖, 当前, 未来
+	/// </summary>
+	TiaoZhanZhuangTai GetTiaoZhanZhuangTai(int levelIndex);
+	void SetPataModeRewardisGet(int levelIndex);
+	/// <summary>
+	/// 当前关卡可看广告跳关 (后面还有关卡)
+	/// </summary>
+	bool CanWatchADUnlockDarkLevel(int levelIndex);
+
+	/// <summary>
+	/// 奖励的模型 (武器 Weapon/, 服装 Equipment/, 发型 Hair/), 其他奖励没有模型时为空
+	/// </summary>
+	string GetModelNameByReward(string rewardType);
+	/// <summary>
+	/// 武器/服装/发型奖励是否已拥有
+	/// </summary>
+	bool GetRewardIsOwn(string rewardType);
+	/// <summary>
+	/// 护士盒概率提升的活动时间内 (GameGateSettings 的 NurseGailvUpStart/End)
+	/// </summary>
+	bool getIsGailvUp();
+
 	/// <summary>
 	/// 局内巨怪/飞怪和飞檐走壁教程的对话可显示跳过按钮 (教程走完过一次之后)
 	/// </summary>

@@ -280,6 +280,143 @@ public class GameStatisticsServiceImpl : GameStatisticsService
 	}
 	#endregion
 
+	#region 行程, 教程
+	public const string MAX_TRAVEL_KEY = "JINX_MAX_TRAVEL";
+	public const string COMPLETE_FLYMONSTER_AND_FYZB_PLAY_TIMES_KEY = "JINX_COMPLETE_FLYMONSTER_AND_FYZB_PLAY_TIMES";
+	//教程按最大行程解锁
+	public const int UNLOCK_HUGEMONSTER_TRAVEL = 3;
+	public const int UNLOCK_FLYMONSTER_TRAVEL = 5;
+
+	public int GetMaxTravel()
+	{
+		return PlayerPrefs.GetInt(MAX_TRAVEL_KEY, 0);
+	}
+
+	public bool CanSkipHugeGuide()
+	{
+		return JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService().GetNoQiangzhiHugeGuide();
+	}
+
+	public bool CanSkipFMFYZBGuide()
+	{
+		return JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService().GetNoQiangzhiFMFYZBGuide();
+	}
+
+	public void DeletComleteFlyMonsterAndFYZBPlayOneTimes()
+	{
+		PlayerPrefs.DeleteKey(COMPLETE_FLYMONSTER_AND_FYZB_PLAY_TIMES_KEY);
+		PlayerPrefs.Save();
+	}
+	#endregion
+
+	#region 挑战 (爬塔) 模式
+	public const string IS_PATA_MODE_KEY = "JINX_IS_PATA_MODE";
+	public const string PATA_MODE_INDEX_KEY = "JINX_PATA_MODE_INDEX";
+	public const string PATA_MODE_UNLOCK_INDEX_KEY = "JINX_PATA_MODE_UNLOCK_INDEX";
+	public const string PATA_MODE_REWARD_GET_KEY = "JINX_PATA_MODE_REWARD_GET_";
+	//挑战关卡列表的第一个与最后一个行程
+	public const int UnlockQianChongTaTravl = 2;
+	public const int PataMaxTravel = 5;
+
+	public int GetcurDarkModeLevel()
+	{
+		return Mathf.Min(GetPaTaModeUnlcokIndex(), GetLevelModeMaxLevel());
+	}
+
+	public int GetLevelModeMaxLevel()
+	{
+		return JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLevelModeCount();
+	}
+
+	public void SetisPaTaMode(bool isPaTaMode)
+	{
+		PlayerPrefs.SetInt(IS_PATA_MODE_KEY, isPaTaMode ? 1 : 0);
+		PlayerPrefs.Save();
+	}
+
+	public void SetPaTaModeIndex(int levelIndex)
+	{
+		PlayerPrefs.SetInt(PATA_MODE_INDEX_KEY, levelIndex);
+		PlayerPrefs.Save();
+	}
+
+	public int GetPaTaModeUnlcokIndex()
+	{
+		return PlayerPrefs.GetInt(PATA_MODE_UNLOCK_INDEX_KEY, 1);
+	}
+
+	public void SetPaTaModeUnlockIndex(int levelIndex)
+	{
+		PlayerPrefs.SetInt(PATA_MODE_UNLOCK_INDEX_KEY, levelIndex);
+		PlayerPrefs.Save();
+	}
+
+	public bool GetPaTaModeLevelTraveliSUnlock(int levelIndex)
+	{
+		return GetMaxTravel() >= JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetJinxCurLevelRewardData(levelIndex).UnlockTravel;
+	}
+
+	public TiaoZhanZhuangTai GetTiaoZhanZhuangTai(int levelIndex)
+	{
+		int curLevel = GetcurDarkModeLevel();
+		if (levelIndex < curLevel)
+		{
+			return PlayerPrefs.GetInt(PATA_MODE_REWARD_GET_KEY + levelIndex, 0) == 1 ? TiaoZhanZhuangTai.PASS : TiaoZhanZhuangTai.COMPLETED;
+		}
+		return levelIndex == curLevel ? TiaoZhanZhuangTai.NOW : TiaoZhanZhuangTai.FEATURE;
+	}
+
+	public void SetPataModeRewardisGet(int levelIndex)
+	{
+		PlayerPrefs.SetInt(PATA_MODE_REWARD_GET_KEY + levelIndex, 1);
+		PlayerPrefs.Save();
+	}
+
+	public bool CanWatchADUnlockDarkLevel(int levelIndex)
+	{
+		return levelIndex == GetcurDarkModeLevel() && levelIndex < GetLevelModeMaxLevel();
+	}
+	#endregion
+
+	#region 护士活动
+	public string GetModelNameByReward(string rewardType)
+	{
+		switch (rewardType.Substring(0, 1).ToLower())
+		{
+		case "w":
+			return "Weapon/" + rewardType.ToUpper();
+		case "e":
+			return "Equipment/" + rewardType;
+		case "h":
+			return "Hair/" + rewardType;
+		default:
+			return string.Empty;
+		}
+	}
+
+	public bool GetRewardIsOwn(string rewardType)
+	{
+		JinxServiceFactory factory = JinxServiceFactory.SharedJinxServiceFactory();
+		switch (rewardType.Substring(0, 1).ToLower())
+		{
+		case "w":
+			return factory.GetWeaponService().GetWeaponByWeaponId(int.Parse(rewardType.Substring(1))).isOwned;
+		case "e":
+			return factory.GetEquipmentService().GetEquipmentPartByCharacter(rewardType, factory.GetJinxPlayerService().GetDefaultCharacterID()).isOwn;
+		case "h":
+			return factory.GetHairService().GetHairIsOwn(rewardType);
+		default:
+			return false;
+		}
+	}
+
+	public bool getIsGailvUp()
+	{
+		DateTime now = JinxServerTimeServiceImpl.SharedJinxServerTimeService.GetCurSvDateTime();
+		return now >= DateTime.Parse((string)GameGate.sharedInstance.Settings["NurseGailvUpStart"]) && now <= DateTime.Parse((string)GameGate.sharedInstance.Settings["NurseGailvUpEnd"]);
+	}
+	#endregion
+
 	#region 局内教程跳过按钮
 	public const string HUGE_GUIDE_SKIP_BTH_KEY = "JINX_HUGE_GUIDE_SKIP_BTH";
 	public const string FMFYZB_GUIDE_SKIP_BTH_KEY = "JINX_FMFYZB_GUIDE_SKIP_BTH";

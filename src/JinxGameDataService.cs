@@ -39,4 +39,17 @@ public interface JinxGameDataService
 	/// 宝箱里开出的奖励; 表里没有的宝箱返回 null
 	/// </summary>
 	System.Collections.Generic.List<JinxReward> GetChestRewardList(string chestId);
+
+	/// <summary>
+	/// 挑战关卡的奖励数据 (关卡号超出范围时取最近的一关)
+	/// </summary>
+	JinxLevelModeRewardData GetJinxCurLevelRewardData(int levelIndex);
+	/// <summary>
+	/// 一个行程的挑战关卡: 大奖一关 + 小奖若干关
+	/// </summary>
+	JinxLevelModeTravelRewardDataList GetLevelModeTravelRewardDataList(int travel);
+	/// <summary>
+	/// 挑战关卡数
+	/// </summary>
+	int GetLevelModeCount();
 }

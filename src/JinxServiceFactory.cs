@@ -155,6 +155,39 @@ public class JinxServiceFactory
 		return jinxEventService;
 	}
 
+	private FunctionOpenService functionOpenService;
+
+	/// <summary>
+	/// 功能开放, 预加载关卡
+	/// </summary>
+	public FunctionOpenService GetFunctionOpenService()
+	{
+		if (functionOpenService == null) { functionOpenService = new UnlockFunctionImpl(); }
+		return functionOpenService;
+	}
+
+	private JinxGiftService jinxGiftService;
+
+	/// <summary>
+	/// 礼包
+	/// </summary>
+	public JinxGiftService GetJinxGiftService()
+	{
+		if (jinxGiftService == null) { jinxGiftService = new JinxGiftServiceImpl(); }
+		return jinxGiftService;
+	}
+
+	private JinxCharacterDataService jinxCharacterDataService;
+
+	/// <summary>
+	/// 角色表
+	/// </summary>
+	public JinxCharacterDataService GetJinxCharacterData()
+	{
+		if (jinxCharacterDataService == null) { jinxCharacterDataService = new JinxCharacterDataService(); }
+		return jinxCharacterDataService;
+	}
+
 	private FeverLevelManager feverLevelManager;
 
 	/// <summary>
