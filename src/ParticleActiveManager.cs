@@ -3,7 +3,8 @@ using System.Collections;
 
 /// <summary>
 /// 主角身上的特效: 从对象池取出特效预制体 (Resources/particles/), 放到位置上播放,
-/// PARTICLE_TIME 秒后还回池里. 远处鱼群随 INGAME_ON_SHOW/HIDE_FISH_FAR 显示隐藏.
+/// PARTICLE_TIME 秒后还回池里. 远处鱼群随 INGAME_ON_SHOW/HIDE_FISH_FAR 显示隐藏, 吃到道具时
+/// (TOOL_IS_PLAYERGET_INGAME) 播放拾取特效.
 /// </summary>
 public class ParticleActiveManager : MonoBehaviour
 {
@@ -15,6 +16,13 @@ public class ParticleActiveManager : MonoBehaviour
 	{
 		NotificationCenter.DefaultCenter.AddObserver(this, NotificationConstant.INGAME_ON_SHOW_FISH_FAR);
 		NotificationCenter.DefaultCenter.AddObserver(this, NotificationConstant.INGAME_ON_HIDE_FISH_FAR);
+		NotificationCenter.DefaultCenter.AddObserver(this, NotificationConstant.TOOL_IS_PLAYERGET_INGAME);
+	}
+
+	//吃到道具 (磁铁, 变大): 身上的拾取特效
+	void TOOL_IS_PLAYERGET_INGAME()
+	{
+		PickUpTool(transform);
 	}
 
 	void INGAME_ON_SHOW_FISH_FAR()

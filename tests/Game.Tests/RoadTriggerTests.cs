@@ -96,6 +96,64 @@ public class RoadTriggerTests
 		Assert.Equal(25f, player.roadFollower.transform.position.z, 1);
 	}
 
+	[Fact]
+	public void FishFarTriggersShowAndHideTheFarFish()
+	{
+		Player player = RunScene.Start();
+		GameObject fish = new GameObject("FishFar");
+		player.particleActiveManager.fishFar = fish;
+		RunScene.Enter(RunScene.Trigger<FishFarHide>(), RunScene.Body());
+		Assert.False(fish.activeSelf);
+		RunScene.Enter(RunScene.Trigger<FishFarShow>(), RunScene.Body());
+		Assert.True(fish.activeSelf);
+	}
+
+	[Fact]
+	public void LeavingAWallMidClimbRestartsTheClimbTimeUnlessAnotherWallFollows()
+	{
+		Player player = RunScene.Start();
+		player.basicMovement.isClimbing = true;
+		EngineStandIn.Step(60);
+		RunScene.Exit(Wall(0).GetComponentInChildren<FeiYanZouBiEndTrigger>(), RunScene.Body());
+		EngineStandIn.Step(60);
+		Assert.True(player.basicMovement.isClimbing, "the climb time started again");
+
+		Wall(120);
+		player.basicMovement.SetClimbTotalTime(0f);
+		EngineStandIn.Step(60);
+		RunScene.Exit(Wall(100).GetComponentInChildren<FeiYanZouBiEndTrigger>(), RunScene.Body());
+		EngineStandIn.Step(45);
+		Assert.False(player.basicMovement.isClimbing, "on a wall right behind the climb time runs on to its end");
+	}
+
+	// A wall 20 long: its side box and its end trigger.
+	static GameObject Wall(float z)
+	{
+		GameObject wall = new GameObject("FYZB");
+		wall.transform.position = new Vector3(0, 0, z);
+		RunScene.Child(wall, "FYZBsidebox").AddComponent<BoxCollider>().size = new Vector3(1, 1, 20);
+		RunScene.Child(wall, "End").AddComponent<FeiYanZouBiEndTrigger>();
+		return wall;
+	}
+
+	[Fact]
+	public void SlopeEndEndsTheSuperJumpAndPreloadsTheNextPattern()
+	{
+		Player player = RunScene.Start();
+		EngineStandIn.RegisterPrefab("obstacles/lv_1_b", new GameObject("lv_1_b"));
+		player.isReadyForSuperJump = true;
+		EngineStandIn.SetKey(KeyCode.UpArrow, true);
+		EngineStandIn.Step();
+		Assert.True(player.IsSuperJumping());
+		SlopeDownEndTrigger end = RunScene.Trigger<SlopeDownEndTrigger>();
+		RunScene.Enter(end, RunScene.Body());
+		Assert.False(player.IsSuperJumping());
+		EngineStandIn.Step(4);
+		Assert.Equal(1, end.transform.childCount);
+		EngineStandIn.Step(4);
+		Assert.Equal(0, end.transform.childCount);
+	}
+
 	static GameObject Road(string name, float length)
 	{
 		GameObject road = new GameObject(name);
