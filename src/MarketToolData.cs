@@ -5,7 +5,6 @@ public class MarketToolData
 {
 	//"t000".."t003"
 	public string id;
-	public string toolType;
 	public string name;
 	public string desc;
 	public string icon;

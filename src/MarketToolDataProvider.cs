@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// 道具商城: 表格 ToolDataList (制表符分隔, 第一行是表头)
-/// 列: id 道具类型 名字 描述 图标 价格 货币 上限
+/// 列: id 名字 描述 图标 价格 货币 上限
 /// </summary>
 public class MarketToolDataProvider
 {
@@ -19,13 +19,12 @@ public class MarketToolDataProvider
 			string[] s = lines[i].Trim().Split('\t');
 			MarketToolData data = new MarketToolData();
 			data.id = s[0];
-			data.toolType = s[1];
-			data.name = s[2];
-			data.desc = s[3];
-			data.icon = s[4];
-			data.price = s[5];
-			data.costType = s[6];
-			data.limitCount = int.Parse(s[7]);
+			data.name = s[1];
+			data.desc = s[2];
+			data.icon = s[3];
+			data.price = s[4];
+			data.costType = s[5];
+			data.limitCount = int.Parse(s[6]);
 			list.Add(data);
 		}
 		return list;

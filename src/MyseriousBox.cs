@@ -3,6 +3,5 @@
 /// </summary>
 public class MyseriousBox
 {
-	public TOOL_TYPE toolType;
 	public string desc;
 }

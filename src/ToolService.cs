@@ -39,7 +39,6 @@ public class ToolService
 		}
 		MarketToolData tool = MarketToolDataProvider.GetAllMarketToolData()[index];
 		MyseriousBox box = new MyseriousBox();
-		box.toolType = (TOOL_TYPE)System.Enum.Parse(typeof(TOOL_TYPE), tool.toolType);
 		box.desc = "神秘宝箱开出: " + tool.name;
 		return box;
 	}
