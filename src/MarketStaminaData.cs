@@ -3,7 +3,6 @@
 /// </summary>
 public class MarketStaminaData
 {
-	public string id;
 	//钻石价格
 	public int price;
 	//得到的体力

@@ -1,7 +1,7 @@
 using System.Collections;
 
 /// <summary>
-/// 体力商城: 表格 MarketWaterData (制表符分隔, 第一行是表头), 列: id 价格 体力
+/// 体力商城: 表格 MarketWaterData (制表符分隔, 第一行是表头), 列: 价格 体力
 /// </summary>
 public class MarketStaminaDataProvider
 {
@@ -17,9 +17,8 @@ public class MarketStaminaDataProvider
 			}
 			string[] s = lines[i].Trim().Split('\t');
 			MarketStaminaData data = new MarketStaminaData();
-			data.id = s[0];
-			data.price = int.Parse(s[1]);
-			data.value = int.Parse(s[2]);
+			data.price = int.Parse(s[0]);
+			data.value = int.Parse(s[1]);
 			list.Add(data);
 		}
 		return list;

@@ -5,7 +5,6 @@ namespace SimpleFramework
 	/// </summary>
 	public class MarketCoinData
 	{
-		public string id;
 		public string icon;
 		//钻石价格
 		public int price;

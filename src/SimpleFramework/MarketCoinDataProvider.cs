@@ -3,7 +3,7 @@ using System.Collections;
 namespace SimpleFramework
 {
 	/// <summary>
-	/// 金币商城: 表格 MarketCoinData (制表符分隔, 第一行是表头), 列: id 图标 价格 金币
+	/// 金币商城: 表格 MarketCoinData (制表符分隔, 第一行是表头), 列: 图标 价格 金币
 	/// </summary>
 	public class MarketCoinDataProvider
 	{
@@ -19,10 +19,9 @@ namespace SimpleFramework
 				}
 				string[] s = lines[i].Trim().Split('\t');
 				MarketCoinData data = new MarketCoinData();
-				data.id = s[0];
-				data.icon = s[1];
-				data.price = int.Parse(s[2]);
-				data.value = int.Parse(s[3]);
+				data.icon = s[0];
+				data.price = int.Parse(s[1]);
+				data.value = int.Parse(s[2]);
 				list.Add(data);
 			}
 			return list;
