@@ -13,7 +13,6 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			this.url = url;
 			request = Get(url);
 		}
 
@@ -36,10 +35,8 @@ namespace UnityEngine
 			}
 		}
 
-		public string url { get; private set; }
-		public bool isDone { get { return request.IsCompleted; } }
 		public string text { get { return request.Result; } }
 		public string error { get { request.Wait(); return err; } }
-		public override bool keepWaiting { get { return !isDone; } }
+		public override bool keepWaiting { get { return !request.IsCompleted; } }
 	}
 }
