@@ -98,11 +98,11 @@ public class InGameDataManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 扣血: 扣 count 的绝对值 (坏 buff 传来的是负数), killAtOnce 时直接扣完; 扣完主角撞死
+	/// 扣血: 每次扣一格, killAtOnce 时直接扣完; 扣完主角撞死
 	/// </summary>
 	public void subBlood(bool killAtOnce, int count)
 	{
-		blood = killAtOnce ? 0 : Mathf.Max(0, blood - Mathf.Abs(count));
+		blood = killAtOnce ? 0 : Mathf.Max(0, blood - 1);
 		if (blood == 0)
 		{
 			Player player = Player.sharedPlayer();

@@ -142,7 +142,7 @@ public class PickupTests
 		bool called = false;
 		items[0].SetToolShow(badBlood, () => called = true);
 		RunScene.Enter(items[0], RunScene.Body());
-		Assert.Equal(InGameDataManager.MAX_BLOOD - 2, player.ingamedatamanager.getBlood());
+		Assert.Equal(InGameDataManager.MAX_BLOOD - 1, player.ingamedatamanager.getBlood());
 		Assert.True(called);
 		Assert.False(items[0].gameObject.activeSelf);
 		Assert.Equal("-2", GameObject.Find("BuffPopup/Down/Count").GetComponent<UILabel>().text);
