@@ -26,16 +26,9 @@ public class FeverLevelManager
 		nowIndex = (nowIndex + 1) % feverLevelNames.Count;
 	}
 
-	/// <summary>
-	/// 当前狂热关卡名; 名单里有带 suffix 的变体时 (如 "fever_2_f") 取它的基本名
-	/// </summary>
+	//当前狂热关卡的基本名 (名单里的名字不带 suffix, 调用方自己接上)
 	public string GetNowFeverLevelName(string suffix)
 	{
-		string name = feverLevelNames[Mathf.Max(nowIndex, 0)];
-		if (!string.IsNullOrEmpty(suffix) && name.EndsWith(suffix))
-		{
-			name = name.Substring(0, name.Length - suffix.Length);
-		}
-		return name;
+		return feverLevelNames[Mathf.Max(nowIndex, 0)];
 	}
 }

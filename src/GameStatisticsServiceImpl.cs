@@ -428,8 +428,7 @@ public class GameStatisticsServiceImpl : GameStatisticsService
 
 	public void SetCanShowHugeGuideSkipBth(bool canShow)
 	{
-		PlayerPrefs.SetInt(HUGE_GUIDE_SKIP_BTH_KEY, Convert.ToInt32(canShow));
-		PlayerPrefs.Save();
+		SetBool(HUGE_GUIDE_SKIP_BTH_KEY, canShow);
 	}
 
 	public bool CanShowFMFYZBGuideSkipBth()
@@ -439,8 +438,7 @@ public class GameStatisticsServiceImpl : GameStatisticsService
 
 	public void SetCanShowFMFYZBGuideSkipBth(bool canShow)
 	{
-		PlayerPrefs.SetInt(FMFYZB_GUIDE_SKIP_BTH_KEY, Convert.ToInt32(canShow));
-		PlayerPrefs.Save();
+		SetBool(FMFYZB_GUIDE_SKIP_BTH_KEY, canShow);
 	}
 	#endregion
 }

@@ -23,7 +23,6 @@ public class LevelManager : MonoBehaviour
 		foreach (string name in data["levels"].Keys)
 		{
 			LevelData level = new LevelData();
-			level.levelName = name;
 			level.prefabNames = Names(data["levels"][name]);
 			levels[name] = level;
 		}

@@ -93,8 +93,7 @@ public class FeverTests
 		FeverPatternSelector selector = player.roadFollower.transform.GetChild(1).gameObject.AddComponent<FeverPatternSelector>();
 		selector.suffix = "_f";
 		LevelData level = selector.getNextPatternObjectData();
-		Assert.Equal(fever + "_f", level.levelName);
-		Assert.NotEmpty(level.prefabNames);
+		Assert.Equal("obstacles/" + fever + "_a", level.prefabNames[0]);
 
 		Assert.Equal("road-vvv-fever", RunScene.Trigger<FeverRoadSelector>().GetNextRoads()[0].roadName);
 
