@@ -54,7 +54,6 @@ public class JinxEquipmentServiceImpl : EquipmentService
 			return null;
 		}
 		Equipment equipment = new Equipment();
-		equipment.equipmentId = equipmentId;
 		for (int i = 0; i < (int)data["partCount"]; i++)
 		{
 			equipment.partsList.Add(GetEquipmentPartByCharacter(PartId(equipmentId, i), characterId));

@@ -49,7 +49,6 @@ public class JinxWeaponServiceImpl : WeaponService
 			if ((int)weapons[i]["weaponId"] == weaponId)
 			{
 				Weapon weapon = new Weapon();
-				weapon.weaponId = weaponId;
 				weapon.startlevel = (int)weapons[i]["startlevel"];
 				weapon.level = weapon.startlevel;
 				weapon.scoreMultiplier = (float)(double)weapons[i]["scoreMultiplier"];

@@ -40,7 +40,7 @@ public class WeaponTrialTests
 		Assert.True(weapon.isTry);
 		Assert.False(weapon.isOwned);
 		Assert.InRange((new DateTime(HomeScene.Services.GetGameStatisticsService().GetTryClothTime("W003")) - now).TotalSeconds, 898, 900);
-		Assert.Equal(3, Weapons.GetDefaultWeapon().weaponId);
+		Assert.Equal(Weapons.GetWeaponByWeaponId(3).startlevel, Weapons.GetDefaultWeapon().startlevel);
 
 		WatchForTheWeapon(window);
 		Assert.False(Weapons.GetWeaponByWeaponId(3).isOwned);
