@@ -216,7 +216,7 @@ public class GameStatisticsServiceImpl : GameStatisticsService
 
 	public int isTryTimeAfterDays(string goodsId)
 	{
-		return (int)Math.Min(int.MaxValue, (Now.Date - new DateTime(GetTryClothTime(goodsId)).Date).TotalDays);
+		return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService().DistanceDayLastTime(TRY_CLOTH_TIME_KEY + goodsId);
 	}
 	#endregion
 
