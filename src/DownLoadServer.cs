@@ -9,13 +9,13 @@ public class DownLoadServer
 {
 	public static string DOWNLOAD_FOLDER
 	{
-		get { return Path.Combine(Application.persistentDataPath, "DownLoad"); }
+		get { return System.IO.Path.Combine(Application.persistentDataPath, "DownLoad"); }
 	}
 
 	//读表格, isTxt 时文件名加 .txt
 	public string Load(string fileName, bool isTxt)
 	{
-		string path = Path.Combine(DOWNLOAD_FOLDER, isTxt ? fileName + ".txt" : fileName);
+		string path = System.IO.Path.Combine(DOWNLOAD_FOLDER, isTxt ? fileName + ".txt" : fileName);
 		if (File.Exists(path))
 		{
 			return File.ReadAllText(path);
@@ -26,7 +26,7 @@ public class DownLoadServer
 	//读下载的图片, 没有下载过时为 null
 	public Texture LoadImages(string imageName)
 	{
-		if (string.IsNullOrEmpty(imageName) || !File.Exists(Path.Combine(DOWNLOAD_FOLDER, imageName)))
+		if (string.IsNullOrEmpty(imageName) || !File.Exists(System.IO.Path.Combine(DOWNLOAD_FOLDER, imageName)))
 		{
 			return null;
 		}

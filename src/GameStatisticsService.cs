@@ -142,4 +142,12 @@ public interface GameStatisticsService
 	/// 护士盒概率提升的活动时间内 (GameGateSettings 的 NurseGailvUpStart/End)
 	/// </summary>
 	bool getIsGailvUp();
+
+	/// <summary>
+	/// 局内巨怪/飞怪和飞檐走壁教程的对话可显示跳过按钮 (教程走完过一次之后)
+	/// </summary>
+	bool CanShowHugeGuideSkipBth();
+	void SetCanShowHugeGuideSkipBth(bool canShow);
+	bool CanShowFMFYZBGuideSkipBth();
+	void SetCanShowFMFYZBGuideSkipBth(bool canShow);
 }

@@ -15,7 +15,7 @@ public class LoginTests
 	[Fact]
 	public void QQLoginDownloadsTheTablesAndLoadsTheNextScene()
 	{
-		TableServer.TableServer.Start(MiDaSiService.HTTP_IP + MiDaSiService.HTTP_Folder, Path.Combine(AppContext.BaseDirectory, "Resources"));
+		TableServer.TableServer.Start(MiDaSiService.HTTP_IP + MiDaSiService.HTTP_Folder, System.IO.Path.Combine(AppContext.BaseDirectory, "Resources"));
 		EngineStandIn.RegisterScene("UI_0320_Final", () => { });
 		GameObject login = OldScreens.Node("Login");
 		GameObject buttons = OldScreens.Node("Buttons", login.transform);
@@ -33,7 +33,7 @@ public class LoginTests
 		TableServer.TableServer.Stop();
 
 		Assert.Equal("UI_0320_Final", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-		Assert.Equal(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "MailData.txt")), File.ReadAllText(Path.Combine(DownLoadServer.DOWNLOAD_FOLDER, "MailData.txt")));
+		Assert.Equal(File.ReadAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", "MailData.txt")), File.ReadAllText(System.IO.Path.Combine(DownLoadServer.DOWNLOAD_FOLDER, "MailData.txt")));
 		Assert.Equal(new[] { "download" }, Android.UnityPlayer.currentActivity.Notifications);
 	}
 }
