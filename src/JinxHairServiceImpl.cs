@@ -39,8 +39,7 @@ public class JinxHairServiceImpl : HairService
 	public Hair GetCharaterHair(string characterKey)
 	{
 		Hair hair = new Hair();
-		hair.hairId = PlayerPrefs.GetString(CHARACTER_HAIR_KEY + int.Parse(characterKey.Substring(1)), DEFAULT_HAIR);
-		hair.hairModelName = "Hair/" + hair.hairId;
+		hair.hairModelName = "Hair/" + PlayerPrefs.GetString(CHARACTER_HAIR_KEY + int.Parse(characterKey.Substring(1)), DEFAULT_HAIR);
 		return hair;
 	}
 }
