@@ -203,7 +203,6 @@ public class JinxGameDataServiceImpl : JinxGameDataService
 			for (int i = 0; i < rows.Count; i++)
 			{
 				JinxLevelModeRewardData data = new JinxLevelModeRewardData();
-				data.LevelModeRewardID = (int)rows[i]["LevelModeRewardID"];
 				data.UnlockTravel = (int)rows[i]["UnlockTravel"];
 				data.LevelIndex = (int)rows[i]["LevelIndex"];
 				data.iSBigReward = (bool)rows[i]["iSBigReward"];
