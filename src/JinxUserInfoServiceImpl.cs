@@ -137,16 +137,15 @@ public class JinxUserInfoServiceImpl : JinxUserInfoService
 	public int GetFreeNurseChestCount() { return GetTodayCount(FREE_NURSE_CHEST_KEY, FREE_NURSE_CHEST_TIMES); }
 	public void SetFreeNurseChestCount(int count) { SetTodayCount(FREE_NURSE_CHEST_KEY, count); }
 
-	//按服务器日期: 今天还没用过时是每天的次数
+	//按服务器日期 (TimeService): 今天还没用过时是每天的次数
 	private static int GetTodayCount(string key, int timesADay)
 	{
-		string today = JinxServerTimeServiceImpl.SharedJinxServerTimeService.GetCurSvDateTime().ToString("yyyy-MM-dd");
-		return PlayerPrefs.GetString(key + "_DAY", string.Empty) == today ? PlayerPrefs.GetInt(key, 0) : timesADay;
+		return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService().IsAfterLastTime(key + "_DAY") ? timesADay : PlayerPrefs.GetInt(key, 0);
 	}
 
 	private static void SetTodayCount(string key, int count)
 	{
-		PlayerPrefs.SetString(key + "_DAY", JinxServerTimeServiceImpl.SharedJinxServerTimeService.GetCurSvDateTime().ToString("yyyy-MM-dd"));
+		JinxServiceFactory.SharedJinxServiceFactory().GetTimeService().SetLastDateTime(key + "_DAY");
 		PlayerPrefs.SetInt(key, count);
 		PlayerPrefs.Save();
 	}
