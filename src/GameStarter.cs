@@ -1,6 +1,3 @@
-using UnityEngine;
-using UnityEngine.SceneManagement;
-
 /// <summary>
 /// 开始一局: 加载游戏场景, 局内由场景里的对象接手
 /// </summary>
@@ -27,7 +24,6 @@ public class GameStarter
 	/// </summary>
 	public void StartJinxNormalGame()
 	{
-		Debug.Log("GameStarter: loading " + GAME_SCENE);
-		SceneManager.LoadScene(GAME_SCENE);
+		MgrLoadScene.instance.GoLoadScene(GAME_SCENE);
 	}
 }
