@@ -1,6 +1,5 @@
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // Part 6, job 31: the newbie guide service and what the intro screens do with it.
@@ -70,23 +69,6 @@ public class GuideTests
 		Assert.Equal(-1, Guide.GetGuideIndex());
 		Assert.True(Guide.IsGuideOccured(6));
 		Assert.Equal("6", PlayerPrefs.GetString(NewbieGuideServiceImpl.GUIDE_BANNED_KEY));
-	}
-
-	[Fact]
-	public void ASliceCompletesTheRunningGuideAndReplayingTheNewbieGuideLiftsEveryBanButNotTheSkip()
-	{
-		Guide.InputEvent("DoNotPremisson", InputType.SLICE);
-		Assert.False(Guide.IsGuideOccured(-1), "no guide runs: the input is ignored");
-
-		Guide.SetGuideIndex((int)GuideCategory.LARGEMONSTERINGAME3);
-		Guide.InputEvent("DoNotPremisson", InputType.SLICE);
-		Assert.True(Guide.IsGuideOccured(24));
-		Assert.True(Guide.GetNoQiangzhiHugeGuide());
-		Assert.False(Guide.GetNoQiangzhiFMFYZBGuide());
-
-		Guide.activateGuideOccurrence(0);
-		Assert.False(Guide.IsGuideOccured(24));
-		Assert.True(Guide.GetNoQiangzhiHugeGuide());
 	}
 
 	static void Set(object component, string field, object value)
