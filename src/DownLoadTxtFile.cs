@@ -29,7 +29,7 @@ public class DownLoadTxtFile : MonoBehaviour
 			if (string.IsNullOrEmpty(www.error))
 			{
 				string fileName = downloadLists[i].Substring(downloadLists[i].LastIndexOf('/') + 1);
-				File.WriteAllText(Path.Combine(DownLoadServer.DOWNLOAD_FOLDER, fileName), www.text);
+				File.WriteAllText(System.IO.Path.Combine(DownLoadServer.DOWNLOAD_FOLDER, fileName), www.text);
 			}
 			else
 			{

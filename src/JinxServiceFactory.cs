@@ -187,4 +187,15 @@ public class JinxServiceFactory
 		if (jinxCharacterDataService == null) { jinxCharacterDataService = new JinxCharacterDataService(); }
 		return jinxCharacterDataService;
 	}
+
+	private FeverLevelManager feverLevelManager;
+
+	/// <summary>
+	/// 狂热关卡 (每次进入狂热换下一个)
+	/// </summary>
+	public FeverLevelManager GetFeverLevelManager()
+	{
+		if (feverLevelManager == null) { feverLevelManager = new FeverLevelManager(); }
+		return feverLevelManager;
+	}
 }
