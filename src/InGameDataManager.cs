@@ -14,7 +14,6 @@ public class InGameDataManager : MonoBehaviour
 	public const int MAX_ENERGY = 100;
 
 	public int currentScore = 0;
-	public float basicScoreMultiple = 1f;
 	public float scoreMultiple = 1f;
 	public int combo = 0;
 	public int blood = MAX_BLOOD;
@@ -66,9 +65,11 @@ public class InGameDataManager : MonoBehaviour
 		scoreMultiple = Mathf.Max(0f, scoreMultiple + value);
 	}
 
+	//基础倍数: 1 加上角色, 武器, 装备的基础分数加成 (倍数详情页显示的三项)
 	public float GetBasicScoreMultiple()
 	{
-		return basicScoreMultiple;
+		GameStatisticsService statistics = JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService();
+		return 1f + statistics.GetCharacterBasicScoreMultiplier() + statistics.GetWeaponBasicScoreMultiplier() + statistics.GetEquipmentBasicScoreMultiplier();
 	}
 
 	public void PauseComboEndTiming()
