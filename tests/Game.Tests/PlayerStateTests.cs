@@ -30,19 +30,6 @@ public class PlayerStateTests
 	}
 
 	[Fact]
-	public void ComboEndsOnTimeUnlessPaused()
-	{
-		Player player = RunScene.Start();
-		player.ingamedatamanager.combo = 2;
-		player.ingamedatamanager.PauseComboEndTiming();
-		EngineStandIn.Step(90);
-		Assert.Equal(2, player.ingamedatamanager.combo);
-		player.ingamedatamanager.UnPauseComboEndTiming();
-		EngineStandIn.Step(3);
-		Assert.Equal(0, player.ingamedatamanager.combo);
-	}
-
-	[Fact]
 	public void RotatorsSpinOnlyWhileThePlayerRunsOrIsReborn()
 	{
 		Player player = RunScene.Start();

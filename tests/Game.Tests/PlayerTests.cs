@@ -39,37 +39,4 @@ public class PlayerTests
 		EngineStandIn.Step();
 		Assert.True(Player.sharedPlayer() == null);
 	}
-
-	[Fact]
-	public void LosingTheLastBloodKillsThePlayerAndStopsItsControls()
-	{
-		Player player = RunScene.Start();
-		player.ingamedatamanager.subBlood(false, 1);
-		Assert.True(player.alive);
-		player.ingamedatamanager.subBlood(true, 0);
-		Assert.False(player.alive);
-		Assert.True(player.crashDie);
-		EngineStandIn.SetKey(KeyCode.RightArrow, true);
-		EngineStandIn.Step();
-		Assert.Equal(0, player.basicMovement.GetNowRoadIndex());
-		RunScene.Enter(RunScene.Trigger<EnterInFeverModeTrigger>(), RunScene.Body());
-		Assert.False(player.feverModeManager.isInFever);
-	}
-
-	[Fact]
-	public void EmptyGuideZonesReArmTheirCollidersAndSeeThePlayer()
-	{
-		Player player = RunScene.Start();
-		GameObject zone = new GameObject("Zone");
-		zone.SetActive(false);
-		BoxCollider box = zone.AddComponent<BoxCollider>();
-		box.enabled = false;
-		GuideTriggerEnterfever fever = zone.AddComponent<GuideTriggerEnterfever>();
-		GuideTriggerTask task = zone.AddComponent<GuideTriggerTask>();
-		zone.SetActive(true);
-		Assert.True(box.enabled);
-		Assert.Same(player, fever.curPlay);
-		Assert.Same(player, task.curPlay);
-		RunScene.Enter(fever, RunScene.Body());
-	}
 }

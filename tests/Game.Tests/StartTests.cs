@@ -163,12 +163,13 @@ public class StartTests
 	public void EmptyComponentsRunAsAttached()
 	{
 		GameObject g = new GameObject("empty");
+		g.AddComponent<BoxCollider>();
 		foreach (System.Type t in new[] { typeof(EnergyParent), typeof(FallDemise),
 			typeof(FreezeTargetCameraX), typeof(InGameCheats), typeof(InvincibleFlash), typeof(Jinx),
 			typeof(MSDKControler), typeof(MarketButtomColor), typeof(MaskStartActive), typeof(PetDataProvider), typeof(PossessedPlayer), typeof(RandomTheifMonster),
 			typeof(ReduceBloodForwardBumpBox), typeof(SelectStateControl), typeof(StartGame), typeof(StartGameStep),
 			typeof(TEAMDECTION), typeof(TaskBadgeDataProvider), typeof(TaskPanelClose), typeof(WideObstacle), typeof(randomtest),
-			typeof(GuidedTrigger_EndTask) })
+			typeof(GuidedTrigger_EndTask), typeof(GuideTriggerEnterfever), typeof(GuideTriggerTask) })
 		{
 			g.AddComponent(t);
 		}
