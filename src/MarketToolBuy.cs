@@ -142,8 +142,9 @@ public class MarketToolBuy : MonoBehaviour
                     //投递通知给service，给service传递点击的什么东西
 
                     Hashtable t_hash = new Hashtable();
-                    // Only the tool id is sent; the diamond charge and the success or fail reply
-                    // come back as notifications and are handled below.
+                    // The price is taken here; the tool id is sent and the success or fail reply
+                    // comes back as notifications, handled below.
+                    ServiceFactory.SharedFactory.GetUserInfoService().AddLocalDiamondCount(-t_price);
                     t_hash.Add(NotificationConstant.TOOL_ID, t_index);
                     NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.IO_TOOL_DIAMOND_BUY_SUCCESS, t_hash);
                 } else {

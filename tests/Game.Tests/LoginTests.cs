@@ -34,6 +34,7 @@ public class LoginTests
 
 		Assert.Equal("UI_0320_Final", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 		Assert.Equal(File.ReadAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", "MailData.txt")), File.ReadAllText(System.IO.Path.Combine(DownLoadServer.DOWNLOAD_FOLDER, "MailData.txt")));
+		Assert.Equal(11, Directory.GetFiles(DownLoadServer.DOWNLOAD_FOLDER).Length);
 		Assert.Equal(new[] { "download" }, Android.UnityPlayer.currentActivity.Notifications);
 	}
 }

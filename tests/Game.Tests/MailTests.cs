@@ -41,11 +41,19 @@ public class MailTests
 		Mail.ReceiveAllSystemMail();
 		Assert.Equal(1000, OldScreens.UserInfo.GetCoinCount());
 		Assert.Equal(new[] { 100002 }, new[] { Mail.GetSystemMails()[0].id });
+		// Reading the notification mail clears the badge and its push count.
+		Assert.Equal(1, Mail.GetHomeControlerSystemNotificationIsPushComplete());
+		Mail.SetNotificationMailIsRead(100002);
+		Mail.SetSystemMailIsRead(100002);
+		NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_SIDE_BUTTON_REFRESH);
+		Assert.False(badge.activeSelf);
+		Assert.Equal(0, Mail.GetHomeControlerSystemNotificationIsPushComplete());
 
 		// The next start of the game does not show the claimed mail again.
 		typeof(ServiceFactory).GetField("_sharedFactory", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 		Assert.Null(Mail.GetSystemMail(100001));
 		Assert.NotNull(Mail.GetSystemMail(100002));
+		Assert.Equal(0, Mail.GetSystemMailNotReadCount());
 	}
 
 	[Fact]

@@ -58,11 +58,17 @@ public class MarketTests
 		GameObject page;
 		GameObject button = Row("t002", out page);
 		EngineStandIn.Step();
-		OldScreens.UserInfo.AddDiamondCount(100);
+		OldScreens.UserInfo.AddDiamondCount(30);
+		PostedListener listener = OldScreens.Node("Popups").AddComponent<PostedListener>();
 
 		OldScreens.Click(button, "ToolBuy");
 		Assert.Equal(1, Tools.GetToolCount(TOOL_TYPE.SCORE_MULTIPLIER_UP));
+		Assert.Equal(10, OldScreens.UserInfo.GetDiamondCount());
 		Assert.Equal("购买成功", JinxCommonPopup.jinxCommonPopupInstance.LabSimpleContent.text);
+		OldScreens.Click(button, "ToolBuy");
+		Assert.Equal(1, Tools.GetToolCount(TOOL_TYPE.SCORE_MULTIPLIER_UP));
+		Assert.Equal(10, OldScreens.UserInfo.GetDiamondCount());
+		Assert.Contains(NotificationConstant.UI_DIAMOND_SHORTAGE, listener.posted);
 
 		Tools.AddToolCount(TOOL_TYPE.SCORE_MULTIPLIER_UP, 4);
 		OldScreens.Click(button, "ToolBuy");
