@@ -46,6 +46,7 @@ public class JinxTryClothItem : MonoBehaviour
 	public void SetTimeInfo(DateTime _endTime)
 	{
 		LabTime.GetComponent<DaoJishiTool>().StartRefreshDaoJiShi(_endTime);
+		LabTime.gameObject.SetActive(true);
 	}
 
 	//MyButton

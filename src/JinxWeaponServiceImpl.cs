@@ -33,9 +33,13 @@ public class JinxWeaponServiceImpl : WeaponService
 		get { return (int)WeaponTable["DefaultWeaponId"]; }
 	}
 
+	/// <summary>
+	/// 试用结束且没有拥有的武器不再是默认武器, 换回开始就有的武器
+	/// </summary>
 	public Weapon GetDefaultWeapon()
 	{
-		return GetWeaponByWeaponId(PlayerPrefs.GetInt(DEFAULT_WEAPON_KEY, StartWeaponId));
+		Weapon weapon = GetWeaponByWeaponId(PlayerPrefs.GetInt(DEFAULT_WEAPON_KEY, StartWeaponId));
+		return weapon.isOwned || weapon.isTry ? weapon : GetWeaponByWeaponId(StartWeaponId);
 	}
 
 	/// <summary>
@@ -53,7 +57,9 @@ public class JinxWeaponServiceImpl : WeaponService
 				weapon.level = weapon.startlevel;
 				weapon.scoreMultiplier = (float)(double)weapons[i]["scoreMultiplier"];
 				weapon.isOwned = weaponId == StartWeaponId || PlayerPrefs.GetInt(WEAPON_OWN_KEY + weaponId, 0) == 1;
-				weapon.isTry = PlayerPrefs.GetInt(WEAPON_TRY_KEY + weaponId, 0) == 1;
+				// 试用时间 (商品编号 "W003") 到了就不再是试用
+				weapon.isTry = PlayerPrefs.GetInt(WEAPON_TRY_KEY + weaponId, 0) == 1
+					&& !JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().isEndTryClothTime("W" + weaponId.ToString("000"));
 				return weapon;
 			}
 		}
