@@ -69,6 +69,8 @@ public class GameGate : MonoBehaviour
 		factory.GetHairService();
 		factory.GetJinxPlayerService();
 		factory.GetJinxEventService();
+		//引导弹窗 JinxGuideTipsPopup.StartNewGuide 发出的开局通知
+		NotificationCenter.DefaultCenter.AddObserver(this, JinXNotificationConstant.START_GAME);
 		Debug.Log("GameGate: home services ready, reward page " + chestPlayingUIManager.chestPlayingUIManagerInstance.name + ", popup " + JinxCommonPopup.jinxCommonPopupInstance.name);
 	}
 
@@ -76,6 +78,12 @@ public class GameGate : MonoBehaviour
 	{
 		Debug.Log("GameGate: loading " + HOME_SCENE);
 		SceneManager.LoadScene(HOME_SCENE);
+	}
+
+	//同其他引导按钮一样开始普通游戏
+	void START_GAME()
+	{
+		GameStarter.SharedGameStarter.StartJinxNormalGame();
 	}
 
 	public static ResolutionType ResolutionByScreen(int width, int height)

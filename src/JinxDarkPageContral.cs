@@ -38,6 +38,17 @@ public class JinxDarkPageContral : MonoBehaviour {
 	private Rect samsunnormal= new Rect(0f, 0.111f, 1.0f, 0.779f);
 	private Rect googlenormal = new Rect (0.0f, 0.085f, 1.0f, 0.837f);
 
+	void Awake()
+	{
+		NotificationCenter.DefaultCenter.AddObserver(this, JinXNotificationConstant.JINX_DARKMODE_SKIPLEVEL_REFRESH);
+	}
+
+	//看广告跳关后按当前等级刷新列表
+	private void JINX_DARKMODE_SKIPLEVEL_REFRESH()
+	{
+		ResetDarkList(JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().GetcurDarkModeLevel());
+	}
+
 	//挑战关卡
 	private void StartLevelModeGame()
 	{

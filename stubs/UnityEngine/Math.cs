@@ -92,7 +92,8 @@ namespace UnityEngine
 		internal static void Reset() { rng = new System.Random(1); }
 		public static int seed { set { InitState(value); } }
 		public static void InitState(int s) { rng = new System.Random(s); }
-		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
+		// As in the engine, a max below min swaps the two bounds.
+		public static int Range(int min, int max) { return max == min ? min : max < min ? rng.Next(max, min) : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 		public static float value { get { return (float)rng.NextDouble(); } }
 		public static Vector2 insideUnitCircle

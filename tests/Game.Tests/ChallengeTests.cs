@@ -161,9 +161,16 @@ public class ChallengeTests
 		Assert.True(go.transform.Find("GobjFight").gameObject.activeSelf);
 		Assert.Equal("01", go.transform.Find("LabLevelNum").GetComponent<UILabel>().text);
 
+		// An ad skip of level 1 rebuilds the list: level 2 is now the current one.
+		travel2[0].SendMessage("ClickWatchADUnlockLevel");
+		EngineStandIn.Step(30);
+		Assert.False(travel2[0].transform.Find("GobjNow").gameObject.activeSelf);
+		Assert.True(travel2[1].transform.Find("GobjNow").gameObject.activeSelf);
+		Assert.Equal("02", go.transform.Find("LabLevelNum").GetComponent<UILabel>().text);
+
 		go.SendMessage("StartLevelModeGame");
 		EngineStandIn.Step();
-		Assert.Equal(1, PlayerPrefs.GetInt(GameStatisticsServiceImpl.PATA_MODE_INDEX_KEY));
+		Assert.Equal(2, PlayerPrefs.GetInt(GameStatisticsServiceImpl.PATA_MODE_INDEX_KEY));
 		Assert.Equal(1, games);
 	}
 }

@@ -71,6 +71,7 @@ public class RecordsTests
 	{
 		JinxUserService userService = new JinxUserService();
 		string openId = userService.GetUserPlayerprefsOpenKey();
+		Assert.NotEqual("0", openId);
 		Assert.Equal(openId, userService.GetUserPlayerprefsOpenKey());
 		Assert.Equal(openId, new JinxUserService().GetUserPlayerprefsOpenKey());
 
