@@ -44,5 +44,8 @@ public class JinXNotificationConstant
 	public const string JINX_REFRESH_ATK_SHOW = "JINX_REFRESH_ATK_SHOW";
 	public const string Notify_Hit_Monster = "Notify_Hit_Monster";
 	public const string SHOW_CONVERSATION_SKIPBTH = "SHOW_CONVERSATION_SKIPBTH";
+	//VwFabs4Enegy
+	public const string JINX_UI_ALPHA_HIDE = "JinxUiAlphaHide";
+	public const string JINX_UI_ALPHA_SHOW = "JinxUiAlphaShow";
 	#endregion
 }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// 障碍管理 (路跟随者的第二个子物体)
 /// 
 /// 新铺的路段上放当前关卡的第一个障碍预制体 (GetCurrentLvPrefanbName, 后面的由检查点预加载).
-/// 进入狂热后暂停放障碍, 直到 INGAME_ON_RESUME_OBSTACLE_MANAGER.
+/// 狂热真正开始 (狂热模式隐藏地面物体) 后暂停放障碍, 直到 INGAME_ON_RESUME_OBSTACLE_MANAGER.
 /// </summary>
 public class ObstacleManager : MonoBehaviour
 {
@@ -13,11 +13,11 @@ public class ObstacleManager : MonoBehaviour
 
 	void Awake()
 	{
-		NotificationCenter.DefaultCenter.AddObserver(this, JinXNotificationConstant.STARTEFEVER);
+		NotificationCenter.DefaultCenter.AddObserver(this, JinXNotificationConstant.HIDE_GAMEOBJECT_IN_GROUND);
 		NotificationCenter.DefaultCenter.AddObserver(this, NotificationConstant.INGAME_ON_RESUME_OBSTACLE_MANAGER);
 	}
 
-	void STARTEFEVER()
+	void HideGroundGameobject()
 	{
 		isPaused = true;
 	}

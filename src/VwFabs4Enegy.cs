@@ -13,6 +13,8 @@ public class VwFabs4Enegy : ViewEffect
 	public override void Call4Init()
 	{
 		base.Call4Init ();
+		NotificationCenter.DefaultCenter.AddObserver(this, JinXNotificationConstant.JINX_UI_ALPHA_HIDE);
+		NotificationCenter.DefaultCenter.AddObserver(this, JinXNotificationConstant.JINX_UI_ALPHA_SHOW);
 	}
 	
 	private void JinxUiAlphaHide(Notification notif)

@@ -86,10 +86,10 @@ public class PlayerStateTests
 		Hashtable data = new Hashtable();
 		data["time"] = 0.5f;
 		data["timeShow"] = 0.5f;
-		bar.SendMessage("JinxUiAlphaHide", new Notification(null, "JinxUiAlphaHide", data));
+		NotificationCenter.DefaultCenter.PostNotification(null, JinXNotificationConstant.JINX_UI_ALPHA_HIDE, data);
 		EngineStandIn.Step(20);
 		Assert.Equal(0f, sprite.alpha, 3);
-		bar.SendMessage("JinxUiAlphaShow", new Notification(null, "JinxUiAlphaShow", data));
+		NotificationCenter.DefaultCenter.PostNotification(null, JinXNotificationConstant.JINX_UI_ALPHA_SHOW, data);
 		EngineStandIn.Step(20);
 		Assert.Equal(1f, sprite.alpha, 3);
 	}

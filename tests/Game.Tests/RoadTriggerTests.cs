@@ -49,13 +49,19 @@ public class RoadTriggerTests
 		RunScene.Exit(forbidder, RunScene.Body());
 		EngineStandIn.Step();
 		EngineStandIn.SetKey(KeyCode.DownArrow, true);
-		EngineStandIn.Step();
+		EngineStandIn.Step(3);
+		EngineStandIn.SetKey(KeyCode.DownArrow, false);
 		Assert.Equal(-Player.SWIM_DOWN_DEPTH, player.transform.localPosition.y, 3);
+		EngineStandIn.Step(14);
+		Assert.Equal(-Player.SWIM_DOWN_DEPTH, player.transform.localPosition.y, 3);
+		EngineStandIn.Step(6);
+		Assert.Equal(0f, player.transform.localPosition.y, 3);
 
 		CheckPointLimitEntryFever checkPoint = RunScene.Trigger<CheckPointLimitEntryFever>();
 		RunScene.Enter(checkPoint, RunScene.Body());
 		NotificationCenter.DefaultCenter.PostNotification(null, JinXNotificationConstant.STARTEFEVER);
 		Assert.False(player.feverModeManager.isInFever);
+		Assert.False(player.roadFollower.GetComponentInChildren<ObstacleManager>().isPaused, "refused fever pauses no obstacles");
 		RunScene.Exit(checkPoint, RunScene.Body());
 		NotificationCenter.DefaultCenter.PostNotification(null, JinXNotificationConstant.STARTEFEVER);
 		Assert.True(player.feverModeManager.isInFever);
