@@ -58,7 +58,7 @@ public class AdTipSfx : MonoBehaviour {
 		transform.parent.gameObject.SetActive(false);
 		// Re-enables this object and its descendants after the parent is hidden, so the next
 		// showing starts fully visible.
-		Transform[] transScripts = GetComponentsInChildren<Transform>();
+		Transform[] transScripts = GetComponentsInChildren<Transform>(true);
 		for(int i = 0;i<transScripts.Length;i++)
 		{
 			transScripts[i].gameObject.SetActive(true);

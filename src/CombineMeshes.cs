@@ -28,7 +28,7 @@ public class CombineMeshes : MonoBehaviour
             }
             // Submesh s is paired with material s below, so a count mismatch would assign the
             // wrong material; such renderers are skipped entirely.
-            if(meshRenderer.materials.Length != meshFilter.sharedMesh.subMeshCount) {
+            if(meshRenderer.sharedMaterials.Length != meshFilter.sharedMesh.subMeshCount) {
                 Debug.LogError("Mismatch between material count and submesh count. Is this the correct MeshRenderer?");
                 continue;   
             }

@@ -33,6 +33,8 @@ public class DaoJishiTool : MonoBehaviour
     {
         endTime = _endtime;
         TimeUpDoCallBack = _TimeUpDoCallBack;
+        // A loop that ended on the earlier end time starts again on the new one.
+        if (isActiveAndEnabled) { OnEnable(); }
     }
 
 	void OnDisable ()
@@ -80,9 +82,9 @@ public class DaoJishiTool : MonoBehaviour
 
 		string _retString;
 		int _hour = senconds / 3600;
-        // Day count rounds up: 90000 seconds gives 25 hours, 25/24+1 = 2, so it shows 2 days;
-        // anything under 24 hours gives 1 and falls to the clock format.
-        int _day = _hour / 24 + 1;
+        // Day count rounds up: 90000 seconds gives 2 days; 24 hours or less gives 1 and falls to
+        // the clock format.
+        int _day = (senconds + 86399) / 86400;
 		int _minutes = (senconds % 3600) / 60;
 		int _second = (senconds % 60);
 		if (_second < 0)

@@ -6,15 +6,16 @@ using UnityEngine;
 public class DoOnMainThread : MonoBehaviour
 {
     /// <summary>
-    /// The queue has no lock, so enqueuing from another thread while Update drains it is not
-    /// synchronized.
+    /// Enqueue and dequeue lock the queue itself, since other threads add to it while Update drains it.
     /// </summary>
     public static readonly System.Collections.Generic.Queue<System.Action> ExecuteOnMainThread = new System.Collections.Generic.Queue<System.Action>();
     public virtual void Update()
     {
         while (ExecuteOnMainThread.Count > 0)
         {
-            ExecuteOnMainThread.Dequeue().Invoke();
+            System.Action action;
+            lock (ExecuteOnMainThread) { action = ExecuteOnMainThread.Dequeue(); }
+            action.Invoke();
         }
     }
 }

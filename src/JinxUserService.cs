@@ -23,7 +23,7 @@ public class JinxUserService : IJinxUserService
 		}
 		if (!PlayerPrefs.HasKey(JinxUserService.JINX_USER_PLAYERPREFS_OPEN_KEY_NEW))
 		{
-			string text = UnityEngine.Random.Range(0, int.MinValue).ToString();
+			string text = UnityEngine.Random.Range(0, int.MaxValue).ToString();
 			PlayerPrefs.SetString(JinxUserService.JINX_USER_PLAYERPREFS_OPEN_KEY_NEW, text);
 			PlayerPrefs.Save();
 			return text;

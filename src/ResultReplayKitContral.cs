@@ -18,8 +18,8 @@ public class ResultReplayKitContral : ViewBase
     }
     
     /// <summary>
-    /// Runs when the app goes to the background. This is the only place in this class that undoes
-    /// the JuhuaShow call made by ShareVideoWithAutoEditor.
+    /// Runs when the app goes to the background. It and ShareSuccessCallBack undo the JuhuaShow
+    /// call made by ShareVideoWithAutoEditor.
     /// </summary>
     private void OnApplicationPause(bool pause)
     {
@@ -90,11 +90,12 @@ public class ResultReplayKitContral : ViewBase
     }
     
     /// <summary>
-    /// Completion handler for both share paths. True shows the success tip and false shows the
-    /// failure tip.
+    /// Completion handler for both share paths. It hides the spinner; true shows the success tip
+    /// and false shows the failure tip.
     /// </summary>
     private void ShareSuccessCallBack(bool isSuccess)
     {
+        JinxCommonPopup.jinxCommonPopupInstance.JuhuaHide(false);
         if (isSuccess)
         {
             this.ShareVideoSuccesscallback();

@@ -4,8 +4,7 @@ using UnityEngine;
 public class ScrollViewContainer : MonoBehaviour
 {
         /// <summary>
-        /// Shared across all instances; entries are added but never removed here, so destroyed
-        /// views stay in the set.
+        /// Shared across all instances; a view leaves the set when its container is destroyed.
         /// </summary>
         public static HashSet<UIScrollView> scrollViews = new HashSet<UIScrollView>();
 
@@ -16,5 +15,10 @@ public class ScrollViewContainer : MonoBehaviour
                 {
                         scrollViews.Add(sv);
                 }
+        }
+
+        void OnDestroy()
+        {
+                scrollViews.Remove(GetComponent<UIScrollView>());
         }
 }

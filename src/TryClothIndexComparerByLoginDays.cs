@@ -19,13 +19,14 @@ public class TryClothIndexComparerByLoginDays : IComparer<JinxTryClothData>
 		if (loginDays % 3 == 2)
 		{
 			if (y.TryEQUIPID == "e10") return -1;
+			if (x.TryEQUIPID == "e10") return 1;
 		}
 		if (loginDays % 3 == 0)
 		{
 			if (y.TryEQUIPID == "e16") return -1;
+			if (x.TryEQUIPID == "e16") return 1;
 		}
-		// Only y's id is checked; any other pair returns 1, so Compare(a, b) and Compare(b, a)
-		// both give 1.
-		return 1;
+		// The day's id sorts after the others; any other pair is equal.
+		return 0;
 	}
 }

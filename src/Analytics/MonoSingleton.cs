@@ -14,7 +14,7 @@ namespace Analytics
 			get {
 
 
-				// Once any instance is destroyed, this returns null for the rest of the run.
+				// Once the live instance is destroyed, this returns null for the rest of the run.
 				if (s_IsDestroyed) {
 					return null;
 				}
@@ -46,6 +46,10 @@ namespace Analytics
 
 		protected virtual void OnDestroy ()
 		{
+			// Only the live instance's end clears it; a destroyed duplicate leaves it alone.
+			if (s_Instance != this) {
+				return;
+			}
 			if (s_Instance) {
 				Destroy (s_Instance);
 			}

@@ -100,6 +100,7 @@ public class LightGameTests
 		Click(screen, "ShareVideoWithAutoEditor");
 		EngineStandIn.Step(3);
 		Assert.Equal(new[] { "/sdcard/Android/data/lightgame/record_1.mp4", "/sdcard/Android/data/lightgame/record_2_ai.mp4" }, Android.LGSDK.SharedPaths);
+		Assert.False(JinxCommonPopup.jinxCommonPopupInstance.Juhua.activeSelf, "the spinner hides when the share ends");
 
 		tip.text = "";
 		Android.LGSDK.ScreenRecordSupported = false;

@@ -52,18 +52,19 @@ public class RecordsTests
 		byType.Sort(new JinxEventInfoEventTypeAndEventTypeCountComparer());
 		Assert.Equal(new[] { "11", "12", "21" }, byType.ConvertAll(e => e.event_type + e.event_type_count));
 
-		// One login day checks neither id; the second server day (remainder 2) keeps "e10" after the other.
+		// One login day checks neither id, so the two are equal; the second server day (remainder 2)
+		// sorts "e10" after the other, whichever side it is on.
 		GameStatisticsService statistics = JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService();
 		statistics.AddLogInTotalDays();
-		List<JinxTryClothData> cloths = new List<JinxTryClothData> { Cloth("e16"), Cloth("e10") };
-		cloths.Sort(new TryClothIndexComparerByLoginDays());
-		Assert.Equal(new[] { "e10", "e16" }, cloths.ConvertAll(c => c.TryEQUIPID));
+		TryClothIndexComparerByLoginDays byDays = new TryClothIndexComparerByLoginDays();
+		Assert.Equal(0, byDays.Compare(Cloth("e16"), Cloth("e10")));
 
 		JinxServerClock.Advance(TimeSpan.FromDays(1));
 		statistics.AddLogInTotalDays();
-		cloths = new List<JinxTryClothData> { Cloth("e16"), Cloth("e10") };
-		cloths.Sort(new TryClothIndexComparerByLoginDays());
-		Assert.Equal(new[] { "e16", "e10" }, cloths.ConvertAll(c => c.TryEQUIPID));
+		Assert.True(byDays.Compare(Cloth("e10"), Cloth("e16")) > 0);
+		List<JinxTryClothData> cloths = new List<JinxTryClothData> { Cloth("e10"), Cloth("e16"), Cloth("e21") };
+		cloths.Sort(byDays);
+		Assert.Equal("e10", cloths[2].TryEQUIPID);
 	}
 
 	[Fact]

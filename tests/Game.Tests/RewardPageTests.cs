@@ -36,17 +36,24 @@ public class RewardPageTests
 	}
 
 	[Fact]
-	public void AdTipSfxRefreshCoinPostsTheHomeAssetRefresh()
+	public void AdTipSfxRefreshCoinPostsTheHomeAssetRefreshAndCloseReenablesItsChildren()
 	{
 		HomeAssetListener listener = new GameObject("Home").AddComponent<HomeAssetListener>();
 		GameObject popup = new GameObject("AdTip");
 		GameObject tip = new GameObject("Tip");
 		tip.transform.SetParent(popup.transform, false);
 		tip.AddComponent<AdTipSfx>();
+		GameObject coins = new GameObject("Coins");
+		coins.transform.SetParent(tip.transform, false);
 		EngineStandIn.Step();
 
 		tip.SendMessage("RefreshCoin");
 		Assert.Equal(1, listener.refreshes);
+
+		coins.SetActive(false);
+		tip.SendMessage("AnimationClose");
+		Assert.False(popup.activeSelf);
+		Assert.True(coins.activeSelf, "the hidden child shows again at the next showing");
 	}
 
 	[Fact]

@@ -175,8 +175,10 @@ namespace FenvaDex.Union
             }
             // paramJson must be JSON object text. If it is null or invalid, the event is still
             // sent, with null params, after the parse error is logged.
-            var androidJavaObject = String2JsonObj(paramJson);
-            logManager.CallStatic("onEventV3", label, androidJavaObject);
+            using (var androidJavaObject = String2JsonObj(paramJson))
+            {
+                logManager.CallStatic("onEventV3", label, androidJavaObject);
+            }
         }
 
 
@@ -192,9 +194,11 @@ namespace FenvaDex.Union
                 return;
             }
             // Same JSON rule as OnEventV3. The second-app fields pass through unchanged.
-            var androidJavaObject = String2JsonObj(paramJson);
-            logManager.CallStatic("onInternalEventV3", event_name, androidJavaObject, secondAppId, secondAppName,
-                productType);
+            using (var androidJavaObject = String2JsonObj(paramJson))
+            {
+                logManager.CallStatic("onInternalEventV3", event_name, androidJavaObject, secondAppId, secondAppName,
+                    productType);
+            }
         }
         
         /// <summary>
@@ -208,8 +212,10 @@ namespace FenvaDex.Union
                 return;
             }
             // A null or unparsable json string reaches the native side as null.
-            var androidJavaObject = String2JsonObj(json);
-            logManager.CallStatic("onMiscEvent", logType, androidJavaObject);
+            using (var androidJavaObject = String2JsonObj(json))
+            {
+                logManager.CallStatic("onMiscEvent", logType, androidJavaObject);
+            }
         }
 
         /// <summary>
@@ -358,12 +364,14 @@ namespace FenvaDex.Union
             logManager.CallStatic("addDataObserver", logDataChanceCallback);
         }
 
+        private static AndroidJavaClass logManagerClass;
+
         /// <summary>
-        /// Each call looks the Java class up anew, and nothing is cached between calls.
+        /// The Java class is looked up once and kept for every later call.
         /// </summary>
         private static AndroidJavaClass GetLogManager()
         {
-            return new AndroidJavaClass("com.ss.union.game.sdk.LGLogManager");
+            return logManagerClass ?? (logManagerClass = new AndroidJavaClass("com.ss.union.game.sdk.LGLogManager"));
         }
 
         /// <summary>

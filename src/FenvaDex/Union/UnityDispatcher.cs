@@ -31,7 +31,7 @@ namespace FenvaDex.Union
                 return;
             }
             Init();
-            DoOnMainThread.ExecuteOnMainThread.Enqueue(task);
+            lock (DoOnMainThread.ExecuteOnMainThread) { DoOnMainThread.ExecuteOnMainThread.Enqueue(task); }
         }
     }
 }
