@@ -22,6 +22,8 @@ public class CheckAutoOperrate : MonoBehaviour
             bool state = ServiceFactory.SharedFactory.GetOperrateService().GetAutoState(OperrateService.CAN_AUTO_OPERRATE);
             if (state)
             {
+                // Cleared at once, so another space during the replay starts no second one.
+                ServiceFactory.SharedFactory.GetOperrateService().SetAutoState(OperrateService.CAN_AUTO_OPERRATE, false);
                 StartCoroutine(PlayAutoOperrate());
             }
         }
@@ -44,10 +46,11 @@ public class CheckAutoOperrate : MonoBehaviour
         {
             Debug.LogError("firstGoName====" + buttonNameString[i]);
             // Find returns null when no active object has this name, so a renamed or hidden button
-            // throws here.
+            // is skipped.
             GameObject firstGo = GameObject.Find(buttonNameString[i]);
-            MyButton firstGobtn = firstGo.GetComponent<MyButton>();
-            firstGobtn.SendMessage();
+            MyButton firstGobtn = firstGo == null ? null : firstGo.GetComponent<MyButton>();
+            if (firstGobtn != null)
+                firstGobtn.SendMessage();
 
             int temp = i + 1;
             if (temp == buttonNameString.Length)
@@ -72,8 +75,9 @@ public class CheckAutoOperrate : MonoBehaviour
  
             Debug.LogError("nextGoName====" + buttonNameString[i + 1]);
             GameObject nexttGo = GameObject.Find(buttonNameString[i + 1]);
-            MyButton nexttGobtn = nexttGo.GetComponent<MyButton>();
-            nexttGobtn.SendMessage();
+            MyButton nexttGobtn = nexttGo == null ? null : nexttGo.GetComponent<MyButton>();
+            if (nexttGobtn != null)
+                nexttGobtn.SendMessage();
 
             yield return new WaitForSeconds(1f);
         }

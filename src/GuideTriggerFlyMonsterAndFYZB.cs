@@ -25,8 +25,8 @@ public class GuideTriggerFlyMonsterAndFYZB : VwFabs4TriggerGuide
 	}
 
 	/// <summary>
-	/// Runs only once per show: isHandleEnter blocks repeat entries until Call4Hide clears it. The
-	/// pause button is hidden before the collider name is checked, so any collider can hide it.
+	/// Runs only once per show: isHandleEnter blocks repeat entries until Call4Hide clears it. Only
+	/// the player's main body hides the pause button.
 	/// </summary>
 	public override void Call4TriggerEnter (GameObject gobjCollider)
 	{
@@ -38,9 +38,9 @@ public class GuideTriggerFlyMonsterAndFYZB : VwFabs4TriggerGuide
 			Player.sharedPlayer().rebirthManager.isRebirthing) {
 			return;
 		}
-		NotificationCenter.DefaultCenter.PostNotification (this, JinXNotificationConstant.JINX_PAUSE_BTN_HIDE);
-		// Only the player's main body starts the lesson; other colliders are ignored after the
-		// pause button is hidden.
+		if (gobjCollider.name == "PlayerNoumenon")
+			NotificationCenter.DefaultCenter.PostNotification (this, JinXNotificationConstant.JINX_PAUSE_BTN_HIDE);
+		// Only the player's main body starts the lesson; other colliders are ignored.
 		if (gobjCollider.name == "PlayerNoumenon") {
 			isHandleEnter = true;
 			// The steps run in this order on every entry, and each one checks the name or guide

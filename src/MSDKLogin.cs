@@ -34,6 +34,11 @@ public class MSDKLogin : MonoBehaviour {
     //从资源下载表格  
 	private void DownLoadText()
     {
+        // A second press while the tables download starts nothing more.
+        if (gameObject.GetComponent<DownLoadTxtFile>() != null)
+        {
+            return;
+        }
 
         string[] loadFiles = 
 		{ 
@@ -57,7 +62,6 @@ public class MSDKLogin : MonoBehaviour {
 			// becomes ".../version.txt".
 			urlList.Add(MiDaSiService.HTTP_IP+ MiDaSiService.HTTP_Folder + loadFiles[i].Trim()+".txt");//添加对应下载路径
 		}
-		// Added fresh per call, so pressing login twice adds a second downloader.
 		DownLoadTxtFile  down = gameObject.AddComponent<DownLoadTxtFile>();
 		down.downloadLists = urlList;
 		// Assigned before starting so the completion callback is in place when downloads run.

@@ -11,8 +11,7 @@ public class MarketCoinDisplay : MonoBehaviour
 
 	void Start () 
     {
-        // Builds one new MarketCoin item per offer. The clones get no parent here, so they sit at
-        // the scene root in the order instantiated.
+        // Builds one new MarketCoin item per offer, under this panel in the order instantiated.
         IList list = MarketCoinDataProvider.GetMarketCoinlistDatas();
         for (int i = 0; i < list.Count; i++ )
         {
@@ -20,6 +19,8 @@ public class MarketCoinDisplay : MonoBehaviour
             // An entry that is not a MarketCoinData makes data null. Each prefab child must exist
             // by exact name, or Find returns null and the next line throws.
             GameObject item = GameObject.Instantiate(Resources.Load("UI/MarketCoin")) as GameObject;
+            item.transform.parent = transform;
+            item.transform.localScale = new Vector3(1, 1, 1);
             GameObject icon = item.transform.Find("CoinIcon").gameObject;
             GameObject price = item.transform.Find("CoinPrice").gameObject;
             GameObject value = item.transform.Find("CoinValue").gameObject;

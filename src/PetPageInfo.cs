@@ -312,8 +312,7 @@ public class PetPageInfo : MonoBehaviour
 				model.transform.parent=go.transform.GetChild(0);
 				model.transform.localScale=Vector3.one;
 				model.transform.localPosition=Vector3.zero;
-                // Pets 2 and 3 sit 0.1 lower in their frame. The offset is applied only when the
-                // preview is replaced, not on the first load below.
+                // Pets 2 and 3 sit 0.1 lower in their frame, here and on the first load below.
                 if (pet.id == 2 || pet.id == 3)
                 {
                     model.transform.localPosition = new Vector3(0f, -0.1f, 0f);
@@ -344,6 +343,10 @@ public class PetPageInfo : MonoBehaviour
 			model.transform.parent=go.transform.GetChild(0);
 			model.transform.localScale=Vector3.one;
 			model.transform.localPosition=Vector3.zero;
+            if (pet.id == 2 || pet.id == 3)
+            {
+                model.transform.localPosition = new Vector3(0f, -0.1f, 0f);
+            }
             model.transform.localEulerAngles = Vector3.zero;
 
 

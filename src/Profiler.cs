@@ -40,7 +40,7 @@ public class Profiler : MonoBehaviour{
 		SkinnedMeshRenderer skinnedmeshrenderer = obj.GetComponent<SkinnedMeshRenderer>();
 		if(meshfilter != null)
 		{
-			return meshfilter.mesh.vertexCount;
+			return meshfilter.sharedMesh.vertexCount;
 		}
 		if(skinnedmeshrenderer != null)
 		{
@@ -122,9 +122,8 @@ public class Profiler : MonoBehaviour{
 		
 		foreach(Material material in materialStatistics.Keys)
 		{
-			// Property index 0 is taken as the main texture; a null result is kept in the set and
-			// skipped later.
-			Texture mainTex = material.GetTexture(0);
+			// A material without a main texture adds null to the set, which is skipped later.
+			Texture mainTex = material.mainTexture;
 			textures.Add(mainTex);
 			reportStr = AppendLine(reportStr, "Material " + material.name.PadRight(30) + " main tex: " + (mainTex != null  ? mainTex.name : "null") + " shader: " + material.shader.name + " \t\t\t\t\t\tused count: " + materialStatistics[material].Count);
 			
@@ -137,7 +136,7 @@ public class Profiler : MonoBehaviour{
 				// mesh appears only under large meshes.
 				if(filter != null)
 				{
-					if(filter.mesh.vertexCount > 300)
+					if(filter.sharedMesh.vertexCount > 300)
 					{
 						largeMeshStatistics.Add(obj);		
 					}	
@@ -193,8 +192,8 @@ public class Profiler : MonoBehaviour{
 		foreach(ParticleSystem p in particles)
 		{
 			paruclecount += p.particleCount;
-			reportStr = AppendLine(reportStr, p.GetComponent<Renderer>().material.shader.name.PadRight(40) + " Particle Count : " + p.particleCount + " name: " + GetFullName(p.gameObject));
-			textures.Add(p.GetComponent<Renderer>().material.mainTexture);
+			reportStr = AppendLine(reportStr, p.GetComponent<Renderer>().sharedMaterial.shader.name.PadRight(40) + " Particle Count : " + p.particleCount + " name: " + GetFullName(p.gameObject));
+			textures.Add(p.GetComponent<Renderer>().sharedMaterial.mainTexture);
 		}
 		reportStr = AppendLine(reportStr, "Total Particles: " + paruclecount);
 		

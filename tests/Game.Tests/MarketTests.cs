@@ -115,5 +115,15 @@ public class MarketTests
 		Assert.Equal("50", coins.transform.GetChild(1).GetChild(0).GetChild(0).GetComponent<UILabel>().text);
 		Assert.Equal("5500", coins.transform.GetChild(1).GetChild(0).GetChild(1).GetComponent<UILabel>().text);
 		Assert.Equal("25", stamina.transform.GetChild(1).GetChild(0).GetChild(1).GetComponent<UILabel>().text);
+
+		// The dynamic coin market lays one item per offer out under its own panel.
+		GameObject prefab = OldScreens.Node("MarketCoin");
+		foreach (string part in new[] { "CoinIcon", "CoinPrice", "CoinValue" }) OldScreens.Tree(part, 0, 0, prefab.transform);
+		EngineStandIn.RegisterPrefab("UI/MarketCoin", prefab);
+		GameObject panel = OldScreens.Node("CoinPanel");
+		panel.AddComponent<MarketCoinDisplay>();
+		EngineStandIn.Step();
+		Assert.Equal(3, panel.transform.childCount);
+		Assert.Equal("5500", panel.transform.GetChild(1).Find("CoinValue").GetComponent<UILabel>().text);
 	}
 }
