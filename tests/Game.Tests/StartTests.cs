@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Part 1: the start, local settings, scalers, engine-side helpers, scene loads, empty components.
+// The start, local settings, scalers, engine-side helpers, scene loads, empty components.
 public class StartTests
 {
 	public StartTests() { EngineStandIn.Reset(); }
