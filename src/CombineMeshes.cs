@@ -21,7 +21,7 @@ public class CombineMeshes : MonoBehaviour
 
         foreach (MeshFilter meshFilter in meshFilters)
         {
-            MeshRenderer meshRenderer   = (MeshRenderer)meshFilter.GetComponent<MeshRenderer>();
+            MeshRenderer meshRenderer   = meshFilter.GetComponent<MeshRenderer>();
             if(!meshRenderer) {
                 Debug.LogError("MeshFilter does not have a coresponding MeshRenderer.");
                 continue;
