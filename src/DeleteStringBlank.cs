@@ -14,8 +14,7 @@ public class DeleteStringBlank : MonoBehaviour
 						if (array [i].Trim ().Length != 0)
 								retList.Add (array [i].Trim ());
 				}
-				array = retList.ToArray ();
-				return array;
+				return retList.ToArray ();
 		}
 		
 	
