@@ -69,8 +69,7 @@ public class GameDataLocalImpl : MonoBehaviour,GameDataLocal {
 			SetPlayerLanguage(Application.systemLanguage.ToString());
 		}
 		string lanOrKey=PlayerPrefs.GetString(K_P_YY);
-		SystemLanguage language=GetPlayerLanguageFromString(lanOrKey);
-		return language;
+		return GetPlayerLanguageFromString(lanOrKey);
 	}
 	
 	SystemLanguage GetPlayerLanguageFromString(string NameOrKey){
