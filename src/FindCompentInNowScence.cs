@@ -21,17 +21,17 @@ public class FindCompentInNowScence : MonoBehaviour
             List<T> coms = new List<T>();
             for (int i = 0; i < rootObjs.Count; i++)
             {
-                T[] coms2 = rootObjs[i].GetComponentsInChildren<T>(true);
-                for (int j = 0; j < coms2.Length; j++)
+                T[] found = rootObjs[i].GetComponentsInChildren<T>(true);
+                for (int j = 0; j < found.Length; j++)
                 {
-                    coms.Add(coms2[j]);
+                    coms.Add(found[j]);
                 }
             }
-            string st1 = string.Empty;
+            string path = string.Empty;
             foreach (T obj in coms)
             {
-                st1 = GetFullPath(obj.gameObject);
-                Debug.Log(obj.gameObject.name + "    path in sence is   " + st1);
+                path = GetFullPath(obj.gameObject);
+                Debug.Log(obj.gameObject.name + "    path in sence is   " + path);
             }
             // Both branches log "not componet" when nothing of type T is found.
             if (coms.Count == 0)
@@ -41,14 +41,14 @@ public class FindCompentInNowScence : MonoBehaviour
         }
         else
         {
-            string st = string.Empty;
+            string path = string.Empty;
             // FindObjectsOfType returns only active objects, so inactive ones are missed in this
             // branch.
             object[] objs = FindObjectsOfType(typeof(T));
             foreach (T obj in objs)
             {
-                st = GetFullPath(obj.gameObject);
-                Debug.Log(obj.name + "    path in sence is   " + st);
+                path = GetFullPath(obj.gameObject);
+                Debug.Log(obj.name + "    path in sence is   " + path);
             }
             if (objs.Length == 0)
             {
