@@ -3,23 +3,23 @@ using UnityEngine;
 
 public class QuickGet3DUiRoot : MonoBehaviour {
 
-    static QuickGet3DUiRoot _getObj = null;
+    static QuickGet3DUiRoot _sharedRoot = null;
 
     public static QuickGet3DUiRoot sharedRoot()
     {
         // Logs but still returns null when no instance has run Awake yet.
-        if (_getObj == null) 
+        if (_sharedRoot == null) 
         {
             Debug.LogError("null ui root");
         }
 
-        return _getObj;
+        return _sharedRoot;
     }
 
 	// Use this for initialization
 	void Awake () 
 	{
         // The last instance to wake replaces any earlier one.
-        _getObj = this;
+        _sharedRoot = this;
 	}
 }
