@@ -3,7 +3,7 @@ using System;
 using LitJson;
 
 public class LitJsonTest : MonoBehaviour {
-    string[] list2 = {"one", "two", "three" , "four", "five" };
+    string[] numbers = {"one", "two", "three" , "four", "five" };
     public LitJsonTest() {
     }
 
@@ -32,7 +32,7 @@ public class LitJsonTest : MonoBehaviour {
     public void arrayToJson() {
         // Round trip: serialize the string array, then parse it back and log the element count and
         // every element.
-        string jsonString = JsonMapper.ToJson(list2);
+        string jsonString = JsonMapper.ToJson(numbers);
         Debug.Log(jsonString);
         JsonData data = JsonMapper.ToObject(jsonString);
         Debug.Log(data.IsArray + " " + data.Count);
