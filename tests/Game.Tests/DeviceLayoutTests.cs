@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Job 7: device layout fixes on Start, by GameGate's resolution type.
+// Device layout fixes on Start, by GameGate's resolution type.
 public class DeviceLayoutTests
 {
 	public DeviceLayoutTests()

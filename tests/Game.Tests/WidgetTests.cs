@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Job 8: widgets and tweens.
+// Widgets and tweens.
 public class WidgetTests
 {
 	public WidgetTests()
