@@ -17,6 +17,6 @@ public class CardNumber : MonoBehaviour {
 			s = "III";
 		}
 		UISprite sprite = this.GetComponent<UISprite>();
-		sprite.spriteName =string.Empty+ s;
+		sprite.spriteName = s;
 	}
 }
