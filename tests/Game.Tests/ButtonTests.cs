@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 10: NGUI's click reaches the screen's private handler through MyButton.
+// NGUI's click reaches the screen's private handler through MyButton.
 public class ButtonTests
 {
 	public ButtonTests()

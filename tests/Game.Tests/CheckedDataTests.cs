@@ -5,7 +5,7 @@ using Core.Kernel.Cipher;
 using UnityEngine;
 using Xunit;
 
-// Job 11: tamper-checked data keeps an MD5 of each value beside it.
+// Tamper-checked data keeps an MD5 of each value beside it.
 public class CheckedDataTests
 {
 	public CheckedDataTests()

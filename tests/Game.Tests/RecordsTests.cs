@@ -4,7 +4,7 @@ using JinxServer;
 using UnityEngine;
 using Xunit;
 
-// Jobs 12-14: purchase records, orderings, user identity.
+// Purchase records, orderings, user identity.
 public class RecordsTests
 {
 	public RecordsTests()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 16: sounds and popups, the reward page.
+// Sounds and popups, the reward page.
 public class RewardPageTests
 {
 	public RewardPageTests()

@@ -3,7 +3,7 @@ using JinxServer;
 using UnityEngine;
 using Xunit;
 
-// Job 15 (countdown label) and the rules of the core services.
+// The countdown label and the rules of the core services.
 public class ServiceTests
 {
 	public ServiceTests()
