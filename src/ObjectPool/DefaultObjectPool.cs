@@ -58,7 +58,7 @@ namespace ObjectPool
 					Debug.LogError("ObjectPool: no prefab " + prefabName);
 					return null;
 				}
-				obj = (GameObject)Object.Instantiate(prefab);
+				obj = Object.Instantiate(prefab);
 			}
 			lent[obj] = prefabName;
 			obj.transform.SetParent(parent, false);
