@@ -23,10 +23,10 @@ public class JinxUserService : IJinxUserService
 		}
 		if (!PlayerPrefs.HasKey(JinxUserService.JINX_USER_PLAYERPREFS_OPEN_KEY_NEW))
 		{
-			string text = UnityEngine.Random.Range(0, int.MaxValue).ToString();
-			PlayerPrefs.SetString(JinxUserService.JINX_USER_PLAYERPREFS_OPEN_KEY_NEW, text);
+			string openKey = UnityEngine.Random.Range(0, int.MaxValue).ToString();
+			PlayerPrefs.SetString(JinxUserService.JINX_USER_PLAYERPREFS_OPEN_KEY_NEW, openKey);
 			PlayerPrefs.Save();
-			return text;
+			return openKey;
 		}
 		return PlayerPrefs.GetString(JinxUserService.JINX_USER_PLAYERPREFS_OPEN_KEY_NEW);
 	}
@@ -44,12 +44,12 @@ public class JinxUserService : IJinxUserService
 		if (!PreviewLabs.PlayerPrefs.HasKey(JINX_USER_RANDOM_OPEN_ID))
 		{
 			// The int overload excludes the maximum, so the result is between 1 and 1073741823.
-			string text = UnityEngine.Random.Range(1, 1073741824).ToString();
-			PreviewLabs.PlayerPrefs.SetString(JINX_USER_RANDOM_OPEN_ID, text, true);
+			string localId = UnityEngine.Random.Range(1, 1073741824).ToString();
+			PreviewLabs.PlayerPrefs.SetString(JINX_USER_RANDOM_OPEN_ID, localId, true);
 			// Flush so a later read after a restart returns the same identifier instead of
 			// creating a new one.
 			PreviewLabs.PlayerPrefs.Flush();
-			return text;
+			return localId;
 		}
 		return PreviewLabs.PlayerPrefs.GetString(JINX_USER_RANDOM_OPEN_ID);
 	}
