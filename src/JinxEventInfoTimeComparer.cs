@@ -10,22 +10,22 @@ public class JinxEventInfoTimeComparer : IComparer<JinxEventInfo>
     public int Compare(JinxEventInfo x, JinxEventInfo y)
     {
         // Later end_time sorts first, since y is compared to x; ties fall through.
-        int num = DateTime.Parse(y.end_time).CompareTo(DateTime.Parse(x.end_time));
+        int result = DateTime.Parse(y.end_time).CompareTo(DateTime.Parse(x.end_time));
 
-        if (num == 0)
+        if (result == 0)
         {
             // Earlier start_time, then earlier show_time, sort first.
-            num = DateTime.Parse(x.start_time).CompareTo(DateTime.Parse(y.start_time));
+            result = DateTime.Parse(x.start_time).CompareTo(DateTime.Parse(y.start_time));
         }
-        if (num == 0)
+        if (result == 0)
         {
-            num = DateTime.Parse(x.show_time).CompareTo(DateTime.Parse(y.show_time));
+            result = DateTime.Parse(x.show_time).CompareTo(DateTime.Parse(y.show_time));
         }
-        if (num == 0)
+        if (result == 0)
         {
             // Later delet_time sorts first; each call parses the strings again.
-            num = DateTime.Parse(y.delet_time).CompareTo(DateTime.Parse(x.delet_time));
+            result = DateTime.Parse(y.delet_time).CompareTo(DateTime.Parse(x.delet_time));
         }
-        return num;
+        return result;
     }
 }
