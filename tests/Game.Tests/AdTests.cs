@@ -3,7 +3,7 @@ using JinxAudioService;
 using UnityEngine;
 using Xunit;
 
-// Part 4, job 17: ads through SDKADTotalManager, SDKADSCSJ and the LightGame ad stand-in.
+// Ads through SDKADTotalManager, SDKADSCSJ and the LightGame ad stand-in.
 public class AdTests
 {
 	const string HomeMusic = "BGM_UIJinx(BPM120)";

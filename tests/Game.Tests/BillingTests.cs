@@ -4,7 +4,7 @@ using Store;
 using UnityEngine;
 using Xunit;
 
-// Part 4, jobs 20-21: purchases through JinxBillingService and the store stand-in; the platform centre.
+// Purchases through JinxBillingService and the store stand-in; the platform centre.
 public class BillingTests
 {
 	const string Panda = "PANDA_FREEPOWER_GOODS_SALE";

@@ -3,7 +3,7 @@ using FenvaDex.Union;
 using UnityEngine;
 using Xunit;
 
-// Part 4, jobs 18-19: the LightGame SDK of FenvaDex/Union over its Android stand-in, and the
+// The LightGame SDK of FenvaDex/Union over its Android stand-in, and the
 // result screen's video share through IOSHelper.
 public class LightGameTests
 {
