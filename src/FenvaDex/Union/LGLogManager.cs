@@ -360,8 +360,8 @@ namespace FenvaDex.Union
             }
             // The proxy is registered with the native side and forwards ID and config
             // notifications. A null callback turns every notification into a no-op.
-            var logDataChanceCallback = new LogDataChangeCallback(dataChangeCallback);
-            logManager.CallStatic("addDataObserver", logDataChanceCallback);
+            var logDataChangeCallback = new LogDataChangeCallback(dataChangeCallback);
+            logManager.CallStatic("addDataObserver", logDataChangeCallback);
         }
 
         private static AndroidJavaClass logManagerClass;
