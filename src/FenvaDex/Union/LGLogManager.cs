@@ -399,13 +399,13 @@ namespace FenvaDex.Union
             object[] args = new object[2];
             if (parameters != null)
             {
-                foreach (var VARIABLE in parameters)
+                foreach (var kv in parameters)
                 {
-                    using (AndroidJavaObject k = new AndroidJavaObject("java.lang.String", VARIABLE.Key))
+                    using (AndroidJavaObject k = new AndroidJavaObject("java.lang.String", kv.Key))
                     {
                         // Disposing the C# wrappers after put is fine, because the map holds its
                         // own Java references to the key and value.
-                        using (AndroidJavaObject v = new AndroidJavaObject("java.lang.String", VARIABLE.Value))
+                        using (AndroidJavaObject v = new AndroidJavaObject("java.lang.String", kv.Value))
                         {
                             args[0] = k;
                             args[1] = v;
