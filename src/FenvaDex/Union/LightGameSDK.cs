@@ -201,8 +201,8 @@ namespace FenvaDex.Union
             {
                 return null;
             }
-            int sum = javaObject.Call<int>("size");
-            for (int i = 0; i < sum; i++)
+            int count = javaObject.Call<int>("size");
+            for (int i = 0; i < count; i++)
             {
                 string filepath = javaObject.Call<string>("get", i);
                 stringList.Add(filepath);
