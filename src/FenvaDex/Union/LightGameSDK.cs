@@ -278,7 +278,7 @@ namespace FenvaDex.Union
                 this.screenRecordCallback = screenRecordCallback;
             }
 
-            public void onFail(AndroidJavaObject shareResultObj)
+            public void onFail(AndroidJavaObject recordResultObj)
             {
                 if (screenRecordCallback == null)
                 {
@@ -286,12 +286,12 @@ namespace FenvaDex.Union
                 }
 
                 LGScreenRecordResult recordResult = new LGScreenRecordResult();
-                recordResult.ParseAndroidObj(shareResultObj);
+                recordResult.ParseAndroidObj(recordResultObj);
                 
                 UnityDispatcher.PostTask(() => screenRecordCallback.OnFail(recordResult));
             }
 
-            public void onSuc(AndroidJavaObject shareResultObj)
+            public void onSuc(AndroidJavaObject recordResultObj)
             {
                 if (screenRecordCallback == null)
                 {
@@ -299,7 +299,7 @@ namespace FenvaDex.Union
                 }
 
                 LGScreenRecordResult recordResult = new LGScreenRecordResult();
-                recordResult.ParseAndroidObj(shareResultObj);
+                recordResult.ParseAndroidObj(recordResultObj);
                 
                 UnityDispatcher.PostTask(() => screenRecordCallback.OnSuc(recordResult));
             }
