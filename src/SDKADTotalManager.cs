@@ -80,13 +80,13 @@ public class SDKADTotalManager : MonoBehaviour
     /// <summary>
     /// 播放失败回调
     /// </summary>
-    /// <param name="_IN"></param>
-    private void FailCallBack(string _IN = "")
+    /// <param name="msg"></param>
+    private void FailCallBack(string msg = "")
     {
         // The fail callback is cleared after use so a second failure does not fire it again.
         if (NoNetWorkCallFuncFail != null)
         {
-            NoNetWorkCallFuncFail(_IN);
+            NoNetWorkCallFuncFail(msg);
             NoNetWorkCallFuncFail = null;
         }
         //打开声音
