@@ -14,7 +14,6 @@ public class ResultReplayKitContral : ViewBase
     {
         base.Call4Init();
         this.GobjvideoShareWindows.SetActive(false);
-        return;
     }
     
     /// <summary>
@@ -27,7 +26,6 @@ public class ResultReplayKitContral : ViewBase
         {
             JinxCommonPopup.jinxCommonPopupInstance.JuhuaHide(false);
         }
-        return;
     }
     
     private void ShowVideoShareWindows()
@@ -36,7 +34,6 @@ public class ResultReplayKitContral : ViewBase
         {
             this.GobjvideoShareWindows.SetActive(true);
         }
-        return;
     }
     
     private void CloseVideoShareWindows()
@@ -45,7 +42,6 @@ public class ResultReplayKitContral : ViewBase
         {
             this.GobjvideoShareWindows.SetActive(false);
         }
-        return;
     }
     
     private void SaveVideo()
@@ -53,7 +49,6 @@ public class ResultReplayKitContral : ViewBase
         var s = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("AR_SuccessSave_Tips");
         JinxCommonPopup.jinxCommonPopupInstance.ShowSimplePopup(s);
         FlurryStatisticsGame.Save_Video();
-        return;
     }
     
     private void ShareVideo()
@@ -69,7 +64,6 @@ public class ResultReplayKitContral : ViewBase
         }
         // When sharing is unavailable, nothing is shared or tracked and only a tip is shown.
         this.NotInstalledDouYinCallback();
-        return;
     }
     
     private void ShareVideoWithAutoEditor()
@@ -86,7 +80,6 @@ public class ResultReplayKitContral : ViewBase
         {
             this.NotInstalledDouYinCallback();
         }
-        return;
     }
     
     /// <summary>
@@ -104,27 +97,23 @@ public class ResultReplayKitContral : ViewBase
         {
             this.ShareVideoFailCallBack();
         }
-        return;
     }
     
     private void ShareVideoSuccesscallback()
     {
         var s = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("ShareSuccess_Tips");
         JinxCommonPopup.jinxCommonPopupInstance.ShowSimplePopup(s);
-        return;
     }
     
     private void ShareVideoFailCallBack()
     {
         var s = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("ShareFail_Tips");
         JinxCommonPopup.jinxCommonPopupInstance.ShowSimplePopup(s);
-        return;
     }
     
     private void NotInstalledDouYinCallback()
     {
         var s = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("AR_DownloadDouyin_Tips");
         JinxCommonPopup.jinxCommonPopupInstance.ShowSimplePopup(s);
-        return;
     }
 }
