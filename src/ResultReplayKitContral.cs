@@ -56,7 +56,7 @@ public class ResultReplayKitContral : ViewBase
         if (IOSHelper.canShareDouyin())
         {
             this.isShare = true;
-            IOSHelper.shareInstance.SaveVideo4ShareDouyin(5, new Action<bool>(this.ShareSuccessCallBack));
+            IOSHelper.shareInstance.SaveVideo4ShareDouyin(5, this.ShareSuccessCallBack);
             // Logged as soon as the share request is made, before its result arrives, so this
             // counts attempts, failed ones included.
             FlurryStatisticsGame.Share_Video_Douyin();
@@ -72,7 +72,7 @@ public class ResultReplayKitContral : ViewBase
         {
             this.isShare = true;
             JinxCommonPopup.jinxCommonPopupInstance.JuhuaShow(false);
-            IOSHelper.shareInstance.SaveAutoEditorVideo4ShareDouyin(5, new Action<bool>(this.ShareSuccessCallBack));
+            IOSHelper.shareInstance.SaveAutoEditorVideo4ShareDouyin(5, this.ShareSuccessCallBack);
             // Counted as an attempt under the same event as a plain share.
             FlurryStatisticsGame.Share_Video_Douyin();
         }
