@@ -81,7 +81,7 @@ namespace FenvaDex.Union
             // Header values go through String2JsonObj, unlike AppendNetParams maps, so each value
             // must be JSON object text. A value that fails to parse is logged and stored in the
             // map as null.
-            logManager.CallStatic("setHeaderInfo", CreateJavaObjMapFromDictainary(custom));
+            logManager.CallStatic("setHeaderInfo", CreateJavaObjMapFromDictionary(custom));
         }
 
         /// <summary>
@@ -390,7 +390,7 @@ namespace FenvaDex.Union
         /// Builds a java.util.HashMap with java.lang.String keys and values by calling put through
         /// raw JNI. A null dictionary yields an empty map.
         /// </summary>
-        private static AndroidJavaObject CreateJavaMapFromDictainary(IDictionary<string, string> parameters)
+        private static AndroidJavaObject CreateJavaMapFromDictionary(IDictionary<string, string> parameters)
         {
             AndroidJavaObject hashMapObject = new AndroidJavaObject("java.util.HashMap");
             IntPtr methodPut = AndroidJNIHelper.GetMethodID(hashMapObject.GetRawClass(), "put",
@@ -420,10 +420,10 @@ namespace FenvaDex.Union
         }
 
         /// <summary>
-        /// Same as CreateJavaMapFromDictainary, except that each value is parsed as a JSON object
+        /// Same as CreateJavaMapFromDictionary, except that each value is parsed as a JSON object
         /// rather than stored as a plain string.
         /// </summary>
-        private static AndroidJavaObject CreateJavaObjMapFromDictainary(Dictionary<string, string> parameters)
+        private static AndroidJavaObject CreateJavaObjMapFromDictionary(Dictionary<string, string> parameters)
         {
             AndroidJavaObject hashMapObject = new AndroidJavaObject("java.util.HashMap");
             IntPtr methodPut = AndroidJNIHelper.GetMethodID(hashMapObject.GetRawClass(), "put",
@@ -490,7 +490,7 @@ namespace FenvaDex.Union
                     return null;
                 }
                 Dictionary<string, string> map = callback.GetAppSSIDs();
-                return CreateJavaMapFromDictainary(map);
+                return CreateJavaMapFromDictionary(map);
             }
 
             public AndroidJavaObject getExtraParams()
@@ -500,7 +500,7 @@ namespace FenvaDex.Union
                     return null;
                 }
                 Dictionary<string, string> map = callback.GetExtraParams();
-                return CreateJavaMapFromDictainary(map);
+                return CreateJavaMapFromDictionary(map);
             }
         }
 
