@@ -81,7 +81,7 @@ namespace FenvaDex.Union
             // Header values go through String2JsonObj, unlike AppendNetParams maps, so each value
             // must be JSON object text. A value that fails to parse is logged and stored in the
             // map as null.
-            logManager.CallStatic("setHeaderInfo", CreateJavaObjMapFromDictainary(custom));
+            logManager.CallStatic("setHeaderInfo", CreateJavaObjMapFromDictionary(custom));
         }
 
         /// <summary>
@@ -360,8 +360,8 @@ namespace FenvaDex.Union
             }
             // The proxy is registered with the native side and forwards ID and config
             // notifications. A null callback turns every notification into a no-op.
-            var logDataChanceCallback = new LogDataChangeCallback(dataChangeCallback);
-            logManager.CallStatic("addDataObserver", logDataChanceCallback);
+            var logDataChangeCallback = new LogDataChangeCallback(dataChangeCallback);
+            logManager.CallStatic("addDataObserver", logDataChangeCallback);
         }
 
         private static AndroidJavaClass logManagerClass;
@@ -390,7 +390,7 @@ namespace FenvaDex.Union
         /// Builds a java.util.HashMap with java.lang.String keys and values by calling put through
         /// raw JNI. A null dictionary yields an empty map.
         /// </summary>
-        private static AndroidJavaObject CreateJavaMapFromDictainary(IDictionary<string, string> parameters)
+        private static AndroidJavaObject CreateJavaMapFromDictionary(IDictionary<string, string> parameters)
         {
             AndroidJavaObject hashMapObject = new AndroidJavaObject("java.util.HashMap");
             IntPtr methodPut = AndroidJNIHelper.GetMethodID(hashMapObject.GetRawClass(), "put",
@@ -399,13 +399,13 @@ namespace FenvaDex.Union
             object[] args = new object[2];
             if (parameters != null)
             {
-                foreach (var VARIABLE in parameters)
+                foreach (var kv in parameters)
                 {
-                    using (AndroidJavaObject k = new AndroidJavaObject("java.lang.String", VARIABLE.Key))
+                    using (AndroidJavaObject k = new AndroidJavaObject("java.lang.String", kv.Key))
                     {
                         // Disposing the C# wrappers after put is fine, because the map holds its
                         // own Java references to the key and value.
-                        using (AndroidJavaObject v = new AndroidJavaObject("java.lang.String", VARIABLE.Value))
+                        using (AndroidJavaObject v = new AndroidJavaObject("java.lang.String", kv.Value))
                         {
                             args[0] = k;
                             args[1] = v;
@@ -420,10 +420,10 @@ namespace FenvaDex.Union
         }
 
         /// <summary>
-        /// Same as CreateJavaMapFromDictainary, except that each value is parsed as a JSON object
+        /// Same as CreateJavaMapFromDictionary, except that each value is parsed as a JSON object
         /// rather than stored as a plain string.
         /// </summary>
-        private static AndroidJavaObject CreateJavaObjMapFromDictainary(Dictionary<string, string> parameters)
+        private static AndroidJavaObject CreateJavaObjMapFromDictionary(Dictionary<string, string> parameters)
         {
             AndroidJavaObject hashMapObject = new AndroidJavaObject("java.util.HashMap");
             IntPtr methodPut = AndroidJNIHelper.GetMethodID(hashMapObject.GetRawClass(), "put",
@@ -490,7 +490,7 @@ namespace FenvaDex.Union
                     return null;
                 }
                 Dictionary<string, string> map = callback.GetAppSSIDs();
-                return CreateJavaMapFromDictainary(map);
+                return CreateJavaMapFromDictionary(map);
             }
 
             public AndroidJavaObject getExtraParams()
@@ -500,7 +500,7 @@ namespace FenvaDex.Union
                     return null;
                 }
                 Dictionary<string, string> map = callback.GetExtraParams();
-                return CreateJavaMapFromDictainary(map);
+                return CreateJavaMapFromDictionary(map);
             }
         }
 
