@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Part 6, job 29: the challenge (dark mode) levels.
+// The challenge (dark mode) levels.
 public class ChallengeTests
 {
 	static GameStatisticsService Stats { get { return JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService(); } }

@@ -3,7 +3,7 @@ using Store;
 using UnityEngine;
 using Xunit;
 
-// Part 6, job 32: gift packs and the small windows around them.
+// Gift packs and the small windows around them.
 public class GiftTests
 {
 	public GiftTests()

@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Part 6, job 31: the newbie guide service and what the intro screens do with it.
+// The newbie guide service and what the intro screens do with it.
 public class GuideTests
 {
 	static NewbieGuideService Guide { get { return JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService(); } }

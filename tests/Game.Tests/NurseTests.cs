@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Part 6, job 28: the nurse event page (role show, pill exchange, nurse chest).
+// The nurse event page (role show, pill exchange, nurse chest).
 public class NurseTests
 {
 	static JinxUserInfoServiceImpl User { get { return (JinxUserInfoServiceImpl)HomeScene.Services.GetJinxUserInfoService(); } }

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Part 6, job 30: the language list, the gender page and the sensitivity dialog.
+// The language list, the gender page and the sensitivity dialog.
 public class SettingsTests
 {
 	public SettingsTests()
