@@ -176,8 +176,8 @@ public class JinxTiaoZhanNormalItem : MonoBehaviour
 	{
 		GobjFeatureUnlock.SetActive(false);
 		int unlockTravel = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetJinxCurLevelRewardData(LevelIndex).UnlockTravel;
-		bool flag = JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().GetMaxTravel() < unlockTravel && LevelIndex == JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().GetPaTaModeUnlcokIndex() + 1;
-		if (flag)
+		bool showUnlockHint = JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().GetMaxTravel() < unlockTravel && LevelIndex == JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().GetPaTaModeUnlcokIndex() + 1;
+		if (showUnlockHint)
 		{
 			if (unlockTravel < 10)
 			{
@@ -270,8 +270,8 @@ public class JinxTiaoZhanNormalItem : MonoBehaviour
 		int unlockTravel = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetJinxCurLevelRewardData(m_Level).UnlockTravel;
 		// NGUI colour tags wrap each part: label, required travel value, a grey divider, then the
 		// unlock text.
-		string text = "[00F4FFFF]" + JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("MAXTRAVELED") + "[FFE163FF]" + unlockTravel + "[808080FF]  |  [FFFFFFFF]" + JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("UNLOCK");
-		JinxCommonPopup.jinxCommonPopupInstance.ShowSimplePopup(text);
+		string contentTips = "[00F4FFFF]" + JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("MAXTRAVELED") + "[FFE163FF]" + unlockTravel + "[808080FF]  |  [FFFFFFFF]" + JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("UNLOCK");
+		JinxCommonPopup.jinxCommonPopupInstance.ShowSimplePopup(contentTips);
 	}
 
 	private void ClickWatchADUnlockLevel()
@@ -328,8 +328,8 @@ public class JinxTiaoZhanNormalItem : MonoBehaviour
 
 	private void SetWatchADUnlockTravelCanShow()
 	{
-		bool flag = JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().CanWatchADUnlockDarkLevel(LevelIndex);
-		GobjWatchADSkip.SetActive(flag);
+		bool canWatchAD = JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().CanWatchADUnlockDarkLevel(LevelIndex);
+		GobjWatchADSkip.SetActive(canWatchAD);
 	}
 
 	private void SetSkipNoAD(bool CanShow)
