@@ -20,8 +20,8 @@ public class JinxGetUserICONByMissonTips : WindowBase {
 	{
 
 		// No guard on the target: 3 of 10 gives 0.3, while a target of 0 gives infinity or NaN.
-		float winRate = _count / _targetcount;
-		this.SetSliderValue (SliMissonJindu, winRate);
+		float progress = _count / _targetcount;
+		this.SetSliderValue (SliMissonJindu, progress);
 
 	}
 
@@ -32,8 +32,8 @@ public class JinxGetUserICONByMissonTips : WindowBase {
 
 	public void  SetJinduText(string _count,string  _targetcount  )
 	{
-		string Jinduz = _count + " / " + _targetcount;
-		this.SetUILabText (LabMissonJinduText, Jinduz);
+		string jinduText = _count + " / " + _targetcount;
+		this.SetUILabText (LabMissonJinduText, jinduText);
 	}
 
 	private void SetSliderValue(UISlider _uiSlider, float _vaule)
