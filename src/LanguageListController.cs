@@ -54,10 +54,7 @@ public class LanguageListController : MonoBehaviour {
     /// <returns>所有语言包</returns>
 	public List<LanguageData> GetLanguageData(){
 
-		List<LanguageData> TempList = new List<LanguageData> ();
-		TempList = JinxServiceFactory.SharedJinxServiceFactory ().GetJinxGameDataService ().GetLanguageDataList ();
-
-		return TempList;
+		return JinxServiceFactory.SharedJinxServiceFactory ().GetJinxGameDataService ().GetLanguageDataList ();
 	}
 
     /// <summary>
