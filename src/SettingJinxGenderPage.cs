@@ -123,9 +123,9 @@ public class SettingJinxGenderPage : MonoBehaviour
 		}
 		else
 		{
-			string temp=JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("JinxCommonPopup_ChangeGender_Confirm_Tip");
+			string confirmTip=JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetLanguage("JinxCommonPopup_ChangeGender_Confirm_Tip");
 
-			JinxCommonPopup.jinxCommonPopupInstance.ShowSimplePopup(temp);
+			JinxCommonPopup.jinxCommonPopupInstance.ShowSimplePopup(confirmTip);
 		}
 
 		return TempIsChoosed;
