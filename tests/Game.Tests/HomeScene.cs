@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using UnityEngine;
 
-// Part 5 tests: builds a screen as the scene would hold it. The component is added to an inactive
+// Builds a screen as the scene would hold it. The component is added to an inactive
 // object, each empty widget field (GameObject, Transform, NGUI widget, MyButton) gets a child of
 // the field's name (public and [SerializeField] fields, as the scene serializes), then the object is activated (Awake, OnEnable) and a frame runs (Start).
 static class HomeScene

@@ -4,7 +4,7 @@ using JinxServer;
 using UnityEngine;
 using Xunit;
 
-// Part 5: the rules the home screens rest on: server days, the sign-in table's end, where each
+// The rules the home screens rest on: server days, the sign-in table's end, where each
 // reward type goes, the chest page the start joins, the rating prompt once.
 public class HomeServiceRuleTests
 {

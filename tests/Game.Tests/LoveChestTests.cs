@@ -3,7 +3,7 @@ using JinxServer;
 using UnityEngine;
 using Xunit;
 
-// Job 23: the love chest window (once a day, chance meter, hairstyle h00_48).
+// The love chest window (once a day, chance meter, hairstyle h00_48).
 public class LoveChestTests
 {
 	public LoveChestTests()

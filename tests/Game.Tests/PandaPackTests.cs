@@ -2,7 +2,7 @@ using Store;
 using UnityEngine;
 using Xunit;
 
-// Job 25: the Panda gift packs.
+// The Panda gift packs.
 public class PandaPackTests
 {
 	public PandaPackTests()

@@ -3,7 +3,7 @@ using JinxServer;
 using UnityEngine;
 using Xunit;
 
-// Job 22: the daily sign-in page, opened by SignInpageShow's notification.
+// The daily sign-in page, opened by SignInpageShow's notification.
 public class SignInTests
 {
 	public SignInTests()

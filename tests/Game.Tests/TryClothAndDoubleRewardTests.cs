@@ -4,7 +4,7 @@ using JinxServer;
 using UnityEngine;
 using Xunit;
 
-// Job 27: the outfit trial, the double reward in battle, the score multiplier details.
+// The outfit trial, the double reward in battle, the score multiplier details.
 public class TryClothAndDoubleRewardTests
 {
 	public TryClothAndDoubleRewardTests()

@@ -3,7 +3,7 @@ using JinxServer;
 using UnityEngine;
 using Xunit;
 
-// Job 26: the weapon trial by ad and the free coins window.
+// The weapon trial by ad and the free coins window.
 public class WeaponTrialTests
 {
 	public WeaponTrialTests()

@@ -4,7 +4,7 @@ using Store;
 using UnityEngine;
 using Xunit;
 
-// Job 24: the YuRen event shop: chest draws, exchange bundles, packs and the LOVE sale.
+// The YuRen event shop: chest draws, exchange bundles, packs and the LOVE sale.
 public class YuRenShopTests
 {
 	JinxMarketYuRen shop;
