@@ -31,7 +31,7 @@ public class JinxLoveSinginWindows : MonoBehaviour {
 
 	TimeService gmTime {
 		get {
-			return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService() as TimeService;
+			return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService();
 		}
 	}
 	

@@ -112,7 +112,7 @@ public class JinxMarketYuRen : MonoBehaviour
 
     TimeService gmTime
     {
-        get { return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService() as TimeService; }
+        get { return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService(); }
     }
 
 	//打开宝箱

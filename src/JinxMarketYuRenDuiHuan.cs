@@ -55,7 +55,7 @@ public class JinxMarketYuRenDuiHuan : MonoBehaviour {
 	{
 		get
 		{
-			return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService() as TimeService;
+			return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService();
 		}
 	}
 	void Start()

@@ -51,7 +51,7 @@ public class JinxSignInUIDeteailPage : MonoBehaviour {
 	{
 		get
 		{
-			return  JinxServiceFactory.SharedJinxServiceFactory().GetTimeService() as TimeService;
+			return  JinxServiceFactory.SharedJinxServiceFactory().GetTimeService();
 		}
 	}
 

@@ -17,7 +17,7 @@ public class VwPart4DoubleRewardInBattle : ViewBase {
 	
 	private TimeService gmTime{
 		get{
-			return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService() as TimeService;
+			return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService();
 		}
 	}
 	
