@@ -74,8 +74,8 @@ public class JinxSignInUIDeteailPage : MonoBehaviour {
 
 		HideButton.enabled = false;
 
-		bool istoday = false;
-		bool isnext = false;
+		bool isGetIT = false;
+		bool isToday = false;
 		// True once the saved sign-in time is past, meaning today's slot has moved to the next,
 		// unclaimed day.
 		bool isPastDay=gmTime.IsAfterLastTime(JinxSignInServiceImpl.SIGN_IN_DAY_DATA_KEY_KEY);
@@ -114,20 +114,20 @@ public class JinxSignInUIDeteailPage : MonoBehaviour {
 
 		for(int i=0;i<TransGiftList.childCount;i++)
 		{
-			isnext= false;
+			isToday= false;
 			day="DAY";
 
 			//已经领取
-			istoday= i <= ComPleteSignInDay-1? true : false;
+			isGetIT= i <= ComPleteSignInDay-1? true : false;
 
 			// With 3 days signed and no new day yet, item 2 is highlighted as today; once the day
 			// rolls over, item 3 is highlighted.
 			if(i==ComPleteSignInDay-1 && !isPastDay)
 			{
-				isnext=true;
+				isToday=true;
 			}else if(i==ComPleteSignInDay && isPastDay)
 			{
-				isnext =true;
+				isToday =true;
 			}
 				
 
@@ -135,7 +135,7 @@ public class JinxSignInUIDeteailPage : MonoBehaviour {
 			 
 
 			// Every child of the gift list needs a JinxSignInGiftItem component.
-			TransGiftList.transform.GetChild(i).GetComponent<JinxSignInGiftItem>().SetSignInGiftItem(day,isnext,istoday);
+			TransGiftList.transform.GetChild(i).GetComponent<JinxSignInGiftItem>().SetSignInGiftItem(day,isToday,isGetIT);
 
 		}
 
