@@ -90,25 +90,25 @@ public class JinxMarketYuRenDuiHuan : MonoBehaviour {
 	{
 		// The BigReward list must hold at least two entries. Index 0 and index 1 are tied to the
 		// Reward0 and Reward1 widgets and to the BigReward0 and BigReward1 handlers.
-		IList<JinxMarketDuiHuanData> TmpSpecialReward = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType.BigReward);
-		LabBigReward0Price.text = TmpSpecialReward[0].price.ToString();
-		GobjBigReward0GOT.SetActive(TmpSpecialReward[0].isOwn);
-		LabBigReward0Price.transform.parent.gameObject.SetActive(!TmpSpecialReward[0].isOwn);
-		LabBigReward1Price.text = TmpSpecialReward[1].price.ToString();
-		GobjBigReward1GOT.SetActive(TmpSpecialReward[1].isOwn);
-		LabBigReward1Price.transform.parent.gameObject.SetActive(!TmpSpecialReward[1].isOwn);
+		IList<JinxMarketDuiHuanData> TmpBigReward = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType.BigReward);
+		LabBigReward0Price.text = TmpBigReward[0].price.ToString();
+		GobjBigReward0GOT.SetActive(TmpBigReward[0].isOwn);
+		LabBigReward0Price.transform.parent.gameObject.SetActive(!TmpBigReward[0].isOwn);
+		LabBigReward1Price.text = TmpBigReward[1].price.ToString();
+		GobjBigReward1GOT.SetActive(TmpBigReward[1].isOwn);
+		LabBigReward1Price.transform.parent.gameObject.SetActive(!TmpBigReward[1].isOwn);
 	}
 
 	private void SetNormalRewardBthLab()
 	{
-		IList<JinxMarketDuiHuanData> TmpSpecialReward = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType.NormalReward);
-		LabNormalReward0Price.text = TmpSpecialReward[0].price.ToString();
-		GobjNormalReward0GOT.SetActive(TmpSpecialReward[0].isOwn);
-		LabNormalReward0Price.transform.parent.gameObject.SetActive(!TmpSpecialReward[0].isOwn);
+		IList<JinxMarketDuiHuanData> TmpNormalReward = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType.NormalReward);
+		LabNormalReward0Price.text = TmpNormalReward[0].price.ToString();
+		GobjNormalReward0GOT.SetActive(TmpNormalReward[0].isOwn);
+		LabNormalReward0Price.transform.parent.gameObject.SetActive(!TmpNormalReward[0].isOwn);
 
-		LabNormalReward1Price.text = TmpSpecialReward[1].price.ToString();
-		GobjNormalReward1GOT.SetActive(TmpSpecialReward[1].isOwn);
-		LabNormalReward1Price.transform.parent.gameObject.SetActive(!TmpSpecialReward[1].isOwn);
+		LabNormalReward1Price.text = TmpNormalReward[1].price.ToString();
+		GobjNormalReward1GOT.SetActive(TmpNormalReward[1].isOwn);
+		LabNormalReward1Price.transform.parent.gameObject.SetActive(!TmpNormalReward[1].isOwn);
 	}
 
 	#region BthFunc
@@ -128,53 +128,53 @@ public class JinxMarketYuRenDuiHuan : MonoBehaviour {
 
 	private void BigReward0()
 	{
-		IList<JinxMarketDuiHuanData> TmpSpecialReward = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType.BigReward);
-		if (TmpSpecialReward[0].isOwn)
+		IList<JinxMarketDuiHuanData> TmpBigReward = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType.BigReward);
+		if (TmpBigReward[0].isOwn)
 		{
 			ShowHaveGotit();
 		}
 		else
 		{
-			DuiHuanFunc(TmpSpecialReward[0].DuiHuanID, SetBigRewardBthLab);
+			DuiHuanFunc(TmpBigReward[0].DuiHuanID, SetBigRewardBthLab);
 		}
 	}
 
 	private void BigReward1()
 	{
-		IList<JinxMarketDuiHuanData> TmpSpecialReward = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType.BigReward);
-		if (TmpSpecialReward[1].isOwn)
+		IList<JinxMarketDuiHuanData> TmpBigReward = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType.BigReward);
+		if (TmpBigReward[1].isOwn)
 		{
 			ShowHaveGotit();
 		}
 		else
 		{
-			DuiHuanFunc(TmpSpecialReward[1].DuiHuanID, SetBigRewardBthLab);
+			DuiHuanFunc(TmpBigReward[1].DuiHuanID, SetBigRewardBthLab);
 		}
 	}
 
 	private void NormalReward0()
 	{
-		IList<JinxMarketDuiHuanData> TmpSpecialReward = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType.NormalReward);
-		if (TmpSpecialReward[0].isOwn)
+		IList<JinxMarketDuiHuanData> TmpNormalReward = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType.NormalReward);
+		if (TmpNormalReward[0].isOwn)
 		{
 			ShowHaveGotit();
 		}
 		else
 		{
-			DuiHuanFunc(TmpSpecialReward[0].DuiHuanID, SetNormalRewardBthLab);
+			DuiHuanFunc(TmpNormalReward[0].DuiHuanID, SetNormalRewardBthLab);
 		}
 	}
 
 	private void NormalReward1()
 	{
-		IList<JinxMarketDuiHuanData> TmpSpecialReward = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType.NormalReward);
-		if (TmpSpecialReward[1].isOwn)
+		IList<JinxMarketDuiHuanData> TmpNormalReward = JinxServiceFactory.SharedJinxServiceFactory().GetJinxGameDataService().GetNeedMarketDuiHuanDataByRewardType(DuiHuanRewardType.NormalReward);
+		if (TmpNormalReward[1].isOwn)
 		{
 			ShowHaveGotit();
 		}
 		else
 		{
-			DuiHuanFunc(TmpSpecialReward[1].DuiHuanID, SetNormalRewardBthLab);
+			DuiHuanFunc(TmpNormalReward[1].DuiHuanID, SetNormalRewardBthLab);
 		}
 
 	}
