@@ -131,9 +131,9 @@ public class JinxMarketYuRen : MonoBehaviour
                 GetYuRenFreeChestCallBack();
             }
 
-            Hashtable CarToPlayerhash = new Hashtable();
-            CarToPlayerhash.Add(JinXNotificationConstant.MESEEAGE, GetYuRenChestID());
-            NotificationCenter.DefaultCenter.PostNotification(this, JinXNotificationConstant.JINX_UI_TREASURE_CHEST_PAGE_SHOW, CarToPlayerhash);
+            Hashtable chestTable = new Hashtable();
+            chestTable.Add(JinXNotificationConstant.MESEEAGE, GetYuRenChestID());
+            NotificationCenter.DefaultCenter.PostNotification(this, JinXNotificationConstant.JINX_UI_TREASURE_CHEST_PAGE_SHOW, chestTable);
 
             // The draw count goes up after the chest ID is chosen, so the count checks in
             // GetYuRenChestID see the value from before this draw.
