@@ -74,20 +74,20 @@ public class JinxLoveSinginWindows : MonoBehaviour {
 
 		transform.GetChild(0).gameObject.SetActive(true);
 
-		int Cullingmask = 29;
+		int particleLayer = 29;
 
 		if(!isshop)
-			Cullingmask = 8;
+			particleLayer = 8;
 
 		if(GobjParticle != null)
 		{
-			GobjParticle.layer = Cullingmask;
-			tomParticle.layer = Cullingmask;
+			GobjParticle.layer = particleLayer;
+			tomParticle.layer = particleLayer;
 
 			Transform[] ts = GobjParticle.transform.GetComponentsInChildren<Transform>();
 
 			for(int i=0;i < ts.Length;i++)
-				ts[i].gameObject.layer = Cullingmask;
+				ts[i].gameObject.layer = particleLayer;
 		}
 	}
 
