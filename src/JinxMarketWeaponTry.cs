@@ -145,12 +145,12 @@ public class JinxMarketWeaponTry : ViewBase
     //获得服装
     private  void GetReward(string payType = "")
     {
-        List<JinxReward> rewarListg = new List<JinxReward>();
+        List<JinxReward> rewardList = new List<JinxReward>();
         JinxReward Reward = new JinxReward();
         Reward.rewardType = RewardType;
         Reward.rewardCount = SaleCount;
-        rewarListg.Add(Reward);
-        chestPlayingUIManager.chestPlayingUIManagerInstance.SetJinxduplicateRewardlist(rewarListg);
+        rewardList.Add(Reward);
+        chestPlayingUIManager.chestPlayingUIManagerInstance.SetJinxduplicateRewardlist(rewardList);
         chestPlayingUIManager.chestPlayingUIManagerInstance.SetrewardPopCallBack(this.RealCloseRewardCallBack);
         chestPlayingUIManager.chestPlayingUIManagerInstance.ShowRewardPage(null);
     }
