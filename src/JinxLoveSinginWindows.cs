@@ -65,10 +65,10 @@ public class JinxLoveSinginWindows : MonoBehaviour {
 
 	public void ShowLanMaWeiWindows(bool isshop)
 	{
-		bool PlayAnkmation = !isshop;
+		bool PlayAnimation = !isshop;
 
-		transform.GetChild(0).GetComponent<MyTweenScale>().enabled = PlayAnkmation;
-		GobjHidepanel.SetActive(PlayAnkmation);
+		transform.GetChild(0).GetComponent<MyTweenScale>().enabled = PlayAnimation;
+		GobjHidepanel.SetActive(PlayAnimation);
 
 		RefreshWindows();
 
