@@ -306,10 +306,10 @@ public class JinxMarketYuRen : MonoBehaviour
         #endregion
 
         //如果免费时间到了设置免费时间
-        int time = gmTime.DistanceDayLastTime(JinxUserInfoServiceImpl.GET_YUREN_FREECHEST_TIME_KEY);
+        int days = gmTime.DistanceDayLastTime(JinxUserInfoServiceImpl.GET_YUREN_FREECHEST_TIME_KEY);
         // After at least one day since the last free draw, the free count is reset to the maximum,
         // not incremented.
-        if (time >= 1)
+        if (days >= 1)
         {
             SetYuRenChestFreeTime();
         }
