@@ -31,7 +31,7 @@ public class JinxLoveSinginWindows : MonoBehaviour {
 
 	TimeService gmTime {
 		get {
-			return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService() as TimeService;
+			return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService();
 		}
 	}
 	
@@ -65,29 +65,29 @@ public class JinxLoveSinginWindows : MonoBehaviour {
 
 	public void ShowLanMaWeiWindows(bool isshop)
 	{
-		bool PlayAnkmation = !isshop;
+		bool PlayAnimation = !isshop;
 
-		transform.GetChild(0).GetComponent<MyTweenScale>().enabled = PlayAnkmation;
-		GobjHidepanel.SetActive(PlayAnkmation);
+		transform.GetChild(0).GetComponent<MyTweenScale>().enabled = PlayAnimation;
+		GobjHidepanel.SetActive(PlayAnimation);
 
 		RefreshWindows();
 
 		transform.GetChild(0).gameObject.SetActive(true);
 
-		int Cullingmask = 29;
+		int particleLayer = 29;
 
 		if(!isshop)
-			Cullingmask = 8;
+			particleLayer = 8;
 
 		if(GobjParticle != null)
 		{
-			GobjParticle.layer = Cullingmask;
-			tomParticle.layer = Cullingmask;
+			GobjParticle.layer = particleLayer;
+			tomParticle.layer = particleLayer;
 
 			Transform[] ts = GobjParticle.transform.GetComponentsInChildren<Transform>();
 
 			for(int i=0;i < ts.Length;i++)
-				ts[i].gameObject.layer = Cullingmask;
+				ts[i].gameObject.layer = particleLayer;
 		}
 	}
 

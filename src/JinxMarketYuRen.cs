@@ -112,7 +112,7 @@ public class JinxMarketYuRen : MonoBehaviour
 
     TimeService gmTime
     {
-        get { return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService() as TimeService; }
+        get { return JinxServiceFactory.SharedJinxServiceFactory().GetTimeService(); }
     }
 
 	//打开宝箱
@@ -131,9 +131,9 @@ public class JinxMarketYuRen : MonoBehaviour
                 GetYuRenFreeChestCallBack();
             }
 
-            Hashtable CarToPlayerhash = new Hashtable();
-            CarToPlayerhash.Add(JinXNotificationConstant.MESEEAGE, GetYuRenChestID());
-            NotificationCenter.DefaultCenter.PostNotification(this, JinXNotificationConstant.JINX_UI_TREASURE_CHEST_PAGE_SHOW, CarToPlayerhash);
+            Hashtable chestTable = new Hashtable();
+            chestTable.Add(JinXNotificationConstant.MESEEAGE, GetYuRenChestID());
+            NotificationCenter.DefaultCenter.PostNotification(this, JinXNotificationConstant.JINX_UI_TREASURE_CHEST_PAGE_SHOW, chestTable);
 
             // The draw count goes up after the chest ID is chosen, so the count checks in
             // GetYuRenChestID see the value from before this draw.
@@ -306,10 +306,10 @@ public class JinxMarketYuRen : MonoBehaviour
         #endregion
 
         //如果免费时间到了设置免费时间
-        int time = gmTime.DistanceDayLastTime(JinxUserInfoServiceImpl.GET_YUREN_FREECHEST_TIME_KEY);
+        int days = gmTime.DistanceDayLastTime(JinxUserInfoServiceImpl.GET_YUREN_FREECHEST_TIME_KEY);
         // After at least one day since the last free draw, the free count is reset to the maximum,
         // not incremented.
-        if (time >= 1)
+        if (days >= 1)
         {
             SetYuRenChestFreeTime();
         }
