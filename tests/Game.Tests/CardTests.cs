@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 45: the card evolution page's price and closing.
+// The card evolution page's price and closing.
 public class CardTests
 {
 	public CardTests()

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Job 48: the dev tools on the older services.
+// The dev tools on the older services.
 public class DevToolTests
 {
 	public DevToolTests()

@@ -4,7 +4,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// Job 41: MSDKLogin downloads the tables from the table server, then loads UI_0320_Final.
+// MSDKLogin downloads the tables from the table server, then loads UI_0320_Final.
 public class LoginTests
 {
 	public LoginTests()

@@ -3,7 +3,7 @@ using JinxServer;
 using UnityEngine;
 using Xunit;
 
-// Job 42: mail from MailData, the side panel's badge, the daily gift mails.
+// Mail from MailData, the side panel's badge, the daily gift mails.
 public class MailTests
 {
 	public MailTests()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 43: the tool, coin and stamina markets.
+// The tool, coin and stamina markets.
 public class MarketTests
 {
 	public MarketTests()

@@ -2,7 +2,7 @@ using System.IO;
 using System.Reflection;
 using UnityEngine;
 
-// Shared setup of the Part 8 tests (jobs 41-48): a clean stand-in and a fresh start of the
+// Shared setup of the older screens' tests: a clean stand-in and a fresh start of the
 // older ServiceFactory, as a new run of the game would have.
 static class OldScreens
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 44: the pet page, its market and book buttons, the gallery.
+// The pet page, its market and book buttons, the gallery.
 public class PetTests
 {
 	public PetTests()

@@ -4,7 +4,7 @@ using JinxServer;
 using UnityEngine;
 using Xunit;
 
-// Job 47: pre-run pages, event buttons, daily welfare and the prize row.
+// Pre-run pages, event buttons, daily welfare and the prize row.
 public class PreRunPageTests
 {
 	public PreRunPageTests()

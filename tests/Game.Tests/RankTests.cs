@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 46: the leaderboard and the player's profile.
+// The leaderboard and the player's profile.
 public class RankTests
 {
 	public RankTests()
