@@ -30,8 +30,8 @@ public class SideButtonMove : MonoBehaviour {
     public void showSidePanelComplete()
     {
         //set notice
-        int num = ServiceFactory.SharedFactory.GetMailService().GetSystemMailNotReadCount() + ServiceFactory.SharedFactory.GetMailService().GetFriendMails().Count;
-        if (num > 0)
+        int mailCount = ServiceFactory.SharedFactory.GetMailService().GetSystemMailNotReadCount() + ServiceFactory.SharedFactory.GetMailService().GetFriendMails().Count;
+        if (mailCount > 0)
         {
             transform.GetChild(2).GetChild(0).gameObject.SetActive(true);
         }
@@ -48,9 +48,9 @@ public class SideButtonMove : MonoBehaviour {
 
     public void hideSidePanelComplete()
     {
-        int num = ServiceFactory.SharedFactory.GetMailService().GetSystemMailNotReadCount() 
+        int mailCount = ServiceFactory.SharedFactory.GetMailService().GetSystemMailNotReadCount() 
             + ServiceFactory.SharedFactory.GetMailService().GetFriendMails().Count;
-        if (num > 0)
+        if (mailCount > 0)
         {
             transform.GetChild(5).gameObject.SetActive(true);
         }

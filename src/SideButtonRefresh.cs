@@ -14,8 +14,8 @@ public class SideButtonRefresh : MonoBehaviour
 
     void RefreshSideButton()
     {
-        int num = ServiceFactory.SharedFactory.GetMailService().GetSystemMailNotReadCount() + ServiceFactory.SharedFactory.GetMailService().GetFriendMails().Count;
-        if (num > 0)
+        int mailCount = ServiceFactory.SharedFactory.GetMailService().GetSystemMailNotReadCount() + ServiceFactory.SharedFactory.GetMailService().GetFriendMails().Count;
+        if (mailCount > 0)
         {
             transform.GetChild(0).GetChild(5).gameObject.SetActive(true);
         }
