@@ -52,8 +52,8 @@ public class CheckAutoOperrate : MonoBehaviour
             if (firstGobtn != null)
                 firstGobtn.SendMessage();
 
-            int temp = i + 1;
-            if (temp == buttonNameString.Length)
+            int nextIndex = i + 1;
+            if (nextIndex == buttonNameString.Length)
             {
                 Debug.LogError("超行不继续操作");
                 break;
