@@ -74,10 +74,10 @@ public class CheckAutoOperrate : MonoBehaviour
             yield return new WaitForSeconds(time);
  
             Debug.LogError("nextGoName====" + buttonNameString[i + 1]);
-            GameObject nexttGo = GameObject.Find(buttonNameString[i + 1]);
-            MyButton nexttGobtn = nexttGo == null ? null : nexttGo.GetComponent<MyButton>();
-            if (nexttGobtn != null)
-                nexttGobtn.SendMessage();
+            GameObject nextGo = GameObject.Find(buttonNameString[i + 1]);
+            MyButton nextGobtn = nextGo == null ? null : nextGo.GetComponent<MyButton>();
+            if (nextGobtn != null)
+                nextGobtn.SendMessage();
 
             yield return new WaitForSeconds(1f);
         }
