@@ -109,14 +109,14 @@ public class MailService : IMailService {
 	
 	private void SetMailIsGet(int id)
 	{
-		string value = MAIL_IS_GET_KEY + id; 
-		PlayerPrefs.SetInt(value, 1);
+		string key = MAIL_IS_GET_KEY + id; 
+		PlayerPrefs.SetInt(key, 1);
 	}
 	
 	private bool GetMailIsGet(int id)
 	{
-		string value = MAIL_IS_GET_KEY + id; 
-		return PlayerPrefs.GetInt(value, 0) == 1;
+		string key = MAIL_IS_GET_KEY + id; 
+		return PlayerPrefs.GetInt(key, 0) == 1;
 	}
 
 	public IList<FriendMail> GetFriendMails ()
