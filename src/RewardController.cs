@@ -56,17 +56,17 @@ public class RewardController : MonoBehaviour {
         } 
         if (prizeTypeChar.Equals("t"))
         { 
-            string[] text = RewardService.GetRewardSprite(prizeType, false);
+            string[] rewardSprite = RewardService.GetRewardSprite(prizeType, false);
             prize.GetComponent<UISprite>().enabled = true;
             prize.transform.GetChild(0).gameObject.SetActive(true);
-            prize.GetComponent<UISprite>().spriteName = text[1];
+            prize.GetComponent<UISprite>().spriteName = rewardSprite[1];
             prize.GetComponent<UISprite>().width = 86;
             prize.GetComponent<UISprite>().height = 82;
             if (prizeType.Equals("t011") || prizeType.Equals("t012") || prizeType.Equals("t013") || prizeType.Equals("t014"))
             {
                 // For these four types the count text is replaced by the text the reward service
                 // returns.
-                prize.transform.GetChild(0).GetComponent<UILabel>().text = text[0];
+                prize.transform.GetChild(0).GetComponent<UILabel>().text = rewardSprite[0];
                 prize.GetComponent<UISprite>().width = 83;
                 prize.GetComponent<UISprite>().height = 83;
                 if (prizeType.Equals("t013") || prizeType.Equals("t014"))
