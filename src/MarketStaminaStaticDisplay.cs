@@ -18,11 +18,11 @@ public class MarketStaminaStaticDisplay : MonoBehaviour {
             MarketStaminaData t_marketInfor = marketDatas[i] as MarketStaminaData;
 			
 			//这是那个盒子，从中获取他的属性
-			GameObject t_singleInforhehe = transform.GetChild(i).gameObject;
+			GameObject t_singleInfor = transform.GetChild(i).gameObject;
 			//取出价格信息
-			GameObject t_priceCount = t_singleInforhehe.transform.GetChild(0).GetChild(0).gameObject;
+			GameObject t_priceCount = t_singleInfor.transform.GetChild(0).GetChild(0).gameObject;
 			//获取体力数量
-			GameObject t_tiliCount = t_singleInforhehe.transform.GetChild(0).GetChild(1).gameObject;
+			GameObject t_tiliCount = t_singleInfor.transform.GetChild(0).GetChild(1).gameObject;
 			
 			var t_priceLbl = t_priceCount.GetComponent<UILabel>();
 			// Child 0 of the slot's first child is the price label, child 1 the stamina amount
