@@ -20,9 +20,7 @@ public class RanklistDataProvider : MonoBehaviour {
 
         RanklistData t_ranklistInfor8 = new RanklistData("小王", "psu", "2841");
         RanklistData t_ranklistInfor9 = new RanklistData("小王", "psu", "2841");
-		ArrayList t_ranklists = new ArrayList(){ t_ranklistInfor1,t_ranklistInfor2,t_ranklistInfor3,t_ranklistInfor4,t_ranklistInfor5,t_ranklistInfor6,
+		return new ArrayList(){ t_ranklistInfor1,t_ranklistInfor2,t_ranklistInfor3,t_ranklistInfor4,t_ranklistInfor5,t_ranklistInfor6,
         t_ranklistInfor7,t_ranklistInfor8,t_ranklistInfor9};
-
-		return t_ranklists;
 	}
 }
