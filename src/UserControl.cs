@@ -17,8 +17,8 @@ public class UserControl : MonoBehaviour {
     {
         UITexture texture = transform.GetChild(0).gameObject.GetComponent<UITexture>();
         texture.enabled = true;
-        string strName = ServiceFactory.SharedFactory.GetUserService().GetUserIconName();
-		Texture img = ServiceFactory.SharedFactory.GetDownLoadServer().LoadImages(strName);
+        string iconName = ServiceFactory.SharedFactory.GetUserService().GetUserIconName();
+		Texture img = ServiceFactory.SharedFactory.GetDownLoadServer().LoadImages(iconName);
 		if(img == null)
 			img = Resources.Load("userIconMoRen") as Texture;
         texture.mainTexture = img;
