@@ -41,7 +41,7 @@ public class BookPageController : MonoBehaviour
         //刷新星级
         RefreshStar(topStar, IntroPage.GetChild(4));
         //刷新外框
-        RefresFrame(topStar, IntroPage.GetChild(5));
+        RefreshFrame(topStar, IntroPage.GetChild(5));
         //被动技能
         IntroPage.GetChild(3).GetComponent<UILabel>().text = string.Empty;
         // Pivot and alignment are reset before the text is set so the skill text lays out from the
@@ -146,7 +146,7 @@ public class BookPageController : MonoBehaviour
 
     }
     //刷新外框
-    private void RefresFrame(int topStar, Transform framePanel)
+    private void RefreshFrame(int topStar, Transform framePanel)
     {
         string topLevelFrame = null;//最高品质
         // Only star counts 2 to 5 map to a frame colour; anything else leaves topLevelFrame null
