@@ -119,10 +119,10 @@ public class PetPageInfo : MonoBehaviour
         GameObject restHintLockTime = transform.GetChild(12).gameObject;
         GameObject lockPointContainer = transform.GetChild(15).gameObject;
         GameObject restHintLockDiamond = transform.GetChild(16).gameObject;
-        GameObject unlockPointContaienr = transform.GetChild(17).gameObject;
+        GameObject unlockPointContainer = transform.GetChild(17).gameObject;
         GameObject buyPetOK = transform.GetChild(18).gameObject;
 
-        GameObject restHine = transform.GetChild(19).gameObject;
+        GameObject restHint = transform.GetChild(19).gameObject;
         GameObject eventShopButton = transform.GetChild(20).gameObject;
 
         star.SetActive(true);
@@ -133,15 +133,15 @@ public class PetPageInfo : MonoBehaviour
         lockPointContainer.transform.GetChild(3).GetComponent<UILabel>().text = pet.onLockLevel+"关";
 		restHintLockDiamond.transform.GetChild(0).GetComponent<UILabel> ().text = pet.lockPrice.ToString();
 
-		unlockPointContaienr.transform.GetChild (0).GetComponent<UILabel> ().text = pet.onLockPrice.ToString ();
+		unlockPointContainer.transform.GetChild (0).GetComponent<UILabel> ().text = pet.onLockPrice.ToString ();
 		// "t008" is shown with coin icons. Every other type falls back to the diamond icon here.
 		if (pet.onLockPriceType == "t008")
 		{
-			unlockPointContaienr.transform.GetChild (1).GetComponent<UISprite> ().spriteName = "IconCoin";
+			unlockPointContainer.transform.GetChild (1).GetComponent<UISprite> ().spriteName = "IconCoin";
 		}
 		else
 		{
-			unlockPointContaienr.transform.GetChild (1).GetComponent<UISprite> ().spriteName = "IconDiamond";
+			unlockPointContainer.transform.GetChild (1).GetComponent<UISprite> ().spriteName = "IconDiamond";
 		}
 
 		if (pet.onLockPriceType == "t008") {
@@ -176,14 +176,14 @@ public class PetPageInfo : MonoBehaviour
 
             usePet.SetActive(true);
             restHintLockDiamond.SetActive(false);
-            unlockPointContaienr.SetActive(false);
+            unlockPointContainer.SetActive(false);
             lockPointContainer.SetActive(false);
            
             restHintLockDiamond.SetActive(false);
             star.SetActive(true);
 
 			buyPetOK.SetActive(false);
-			restHine.SetActive(false);
+			restHint.SetActive(false);
 			eventShopButton.SetActive(false);
             
         }
@@ -192,7 +192,7 @@ public class PetPageInfo : MonoBehaviour
 
             star.SetActive(false);
              
-			restHine.SetActive(false);
+			restHint.SetActive(false);
 			eventShopButton.SetActive(false);
             // isLock true shows the diamond purchase (lockPrice). False shows the unlock-by-price
             // path (onLockPrice).
@@ -205,7 +205,7 @@ public class PetPageInfo : MonoBehaviour
                 usePet.SetActive(false);
 
                 restHintLockDiamond.SetActive(true);
-                unlockPointContaienr.SetActive(false);
+                unlockPointContainer.SetActive(false);
                 lockPointContainer.SetActive(true);
 				buyPetOK.SetActive (true);
                 
@@ -218,15 +218,15 @@ public class PetPageInfo : MonoBehaviour
                 pushLock.SetActive(false);
                 restHintLockDiamond.SetActive(false);
 
-                unlockPointContaienr.SetActive(true);
+                unlockPointContainer.SetActive(true);
                 buyPetOK.SetActive(false);
 
 
                 // Pet 16 replaces the unlock-price row with a hint and a button to the event shop.
                 if (pet.id == 16)//矿场老板，需要特殊处理
                 {
-                    unlockPointContaienr.SetActive(false);
-                    restHine.SetActive(true);
+                    unlockPointContainer.SetActive(false);
+                    restHint.SetActive(true);
                     eventShopButton.SetActive(true);
 
                 }
