@@ -78,7 +78,7 @@ public class BookPageController : MonoBehaviour
         if (starPanel.transform.childCount == topStar)
             return;//星级未改变，无需刷新
 
-        float starScale = 0;
+        float starGap = 0;
         float starWidth = 24;
         //清理上一张主角的星星
         if (starPanel.childCount > 0)
@@ -97,14 +97,14 @@ public class BookPageController : MonoBehaviour
 
         GameObject[] star = new GameObject[topStar];
         // Left edge of a row centred on zero: with 3 stars, width 24 and gap 0, the edge is -36.
-        float starEdge = 0 - ((topStar * starWidth) + (topStar - 1) * starScale) / 2;
+        float starEdge = 0 - ((topStar * starWidth) + (topStar - 1) * starGap) / 2;
         for (int i = 0; i < topStar; i++)
         {
             star[i] = (GameObject)Object.Instantiate(Resources.Load("UI/Player/star_Player"));
             star[i].name = "star" + i;
             // The sum starPostion + _edge is the star centre: with 3 stars this gives -24, 0 and
             // 24, because starPostion is counted twice.
-            float starPostion = (starWidth / 2) * (i + 1) + (starScale * i) / 2;
+            float starPostion = (starWidth / 2) * (i + 1) + (starGap * i) / 2;
             float _edge = starEdge + starPostion - starWidth / 2;
             star[i].transform.parent = starPanel;
             star[i].transform.localPosition = new Vector3(starPostion + _edge, 0, 0);
