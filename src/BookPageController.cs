@@ -102,12 +102,12 @@ public class BookPageController : MonoBehaviour
         {
             star[i] = (GameObject)Object.Instantiate(Resources.Load("UI/Player/star_Player"));
             star[i].name = "star" + i;
-            // The sum starPostion + _edge is the star centre: with 3 stars this gives -24, 0 and
-            // 24, because starPostion is counted twice.
-            float starPostion = (starWidth / 2) * (i + 1) + (starGap * i) / 2;
-            float _edge = starEdge + starPostion - starWidth / 2;
+            // The sum starPosition + _edge is the star centre: with 3 stars this gives -24, 0 and
+            // 24, because starPosition is counted twice.
+            float starPosition = (starWidth / 2) * (i + 1) + (starGap * i) / 2;
+            float _edge = starEdge + starPosition - starWidth / 2;
             star[i].transform.parent = starPanel;
-            star[i].transform.localPosition = new Vector3(starPostion + _edge, 0, 0);
+            star[i].transform.localPosition = new Vector3(starPosition + _edge, 0, 0);
             star[i].transform.localScale = Vector3.one;
         }
     }
