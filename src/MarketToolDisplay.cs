@@ -43,8 +43,8 @@ public class MarketToolDisplay : MonoBehaviour
                 t_isSaleFlag.SetActive(false);
             }
 
-            GameObject t_priceConut = t_singleListInfo.transform.GetChild(2).GetChild(0).gameObject;//价格
-            t_priceConut.GetComponent<UILabel>().text = "" + t_marketInfo.price;
+            GameObject t_priceCount = t_singleListInfo.transform.GetChild(2).GetChild(0).gameObject;//价格
+            t_priceCount.GetComponent<UILabel>().text = "" + t_marketInfo.price;
 
             GameObject t_toolName = t_singleListInfo.transform.GetChild(3).gameObject;//名字
             t_toolName.GetComponent<UILabel>().text = t_marketInfo.name;

@@ -41,8 +41,8 @@ public class MarketToolDisplayPushMap : MonoBehaviour
             }
             
             //商品的价格
-            GameObject t_priceConut = t_singleListInfo.transform.GetChild(2).GetChild(0).gameObject;//价格
-            t_priceConut.GetComponent<UILabel>().text = "" + t_marketInfo.price;
+            GameObject t_priceCount = t_singleListInfo.transform.GetChild(2).GetChild(0).gameObject;//价格
+            t_priceCount.GetComponent<UILabel>().text = "" + t_marketInfo.price;
             
             //商品的名字
             GameObject t_toolName = t_singleListInfo.transform.GetChild(3).gameObject;//名字
