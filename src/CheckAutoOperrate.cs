@@ -64,8 +64,8 @@ public class CheckAutoOperrate : MonoBehaviour
             System.TimeSpan nextOpTime = System.TimeSpan.Parse(operrateTimeString[i + 1]);
             // Duration makes the gap positive even if the recorded times are out of order, e.g.
             // 00:00:05 then 00:00:03 gives a 2 second wait.
-            System.TimeSpan someTime = nextOpTime.Subtract(firstOpTime).Duration();
-            float time = (float)someTime.TotalSeconds;
+            System.TimeSpan timeGap = nextOpTime.Subtract(firstOpTime).Duration();
+            float time = (float)timeGap.TotalSeconds;
             if (time >= 2)
             {
                 time = 2;
