@@ -41,7 +41,7 @@ public class BookPageController : MonoBehaviour
         //刷新星级
         RefreshStar(topStar, IntroPage.GetChild(4));
         //刷新外框
-        RefresFrame(topStar, IntroPage.GetChild(5));
+        RefreshFrame(topStar, IntroPage.GetChild(5));
         //被动技能
         IntroPage.GetChild(3).GetComponent<UILabel>().text = string.Empty;
         // Pivot and alignment are reset before the text is set so the skill text lays out from the
@@ -78,7 +78,7 @@ public class BookPageController : MonoBehaviour
         if (starPanel.transform.childCount == topStar)
             return;//星级未改变，无需刷新
 
-        float starScale = 0;
+        float starGap = 0;
         float starWidth = 24;
         //清理上一张主角的星星
         if (starPanel.childCount > 0)
@@ -97,17 +97,17 @@ public class BookPageController : MonoBehaviour
 
         GameObject[] star = new GameObject[topStar];
         // Left edge of a row centred on zero: with 3 stars, width 24 and gap 0, the edge is -36.
-        float starEdge = 0 - ((topStar * starWidth) + (topStar - 1) * starScale) / 2;
+        float starEdge = 0 - ((topStar * starWidth) + (topStar - 1) * starGap) / 2;
         for (int i = 0; i < topStar; i++)
         {
             star[i] = (GameObject)Object.Instantiate(Resources.Load("UI/Player/star_Player"));
             star[i].name = "star" + i;
-            // The sum starPostion + _edge is the star centre: with 3 stars this gives -24, 0 and
-            // 24, because starPostion is counted twice.
-            float starPostion = (starWidth / 2) * (i + 1) + (starScale * i) / 2;
-            float _edge = starEdge + starPostion - starWidth / 2;
+            // The sum starPosition + _edge is the star centre: with 3 stars this gives -24, 0 and
+            // 24, because starPosition is counted twice.
+            float starPosition = (starWidth / 2) * (i + 1) + (starGap * i) / 2;
+            float _edge = starEdge + starPosition - starWidth / 2;
             star[i].transform.parent = starPanel;
-            star[i].transform.localPosition = new Vector3(starPostion + _edge, 0, 0);
+            star[i].transform.localPosition = new Vector3(starPosition + _edge, 0, 0);
             star[i].transform.localScale = Vector3.one;
         }
     }
@@ -146,7 +146,7 @@ public class BookPageController : MonoBehaviour
 
     }
     //刷新外框
-    private void RefresFrame(int topStar, Transform framePanel)
+    private void RefreshFrame(int topStar, Transform framePanel)
     {
         string topLevelFrame = null;//最高品质
         // Only star counts 2 to 5 map to a frame colour; anything else leaves topLevelFrame null

@@ -52,8 +52,8 @@ public class CheckAutoOperrate : MonoBehaviour
             if (firstGobtn != null)
                 firstGobtn.SendMessage();
 
-            int temp = i + 1;
-            if (temp == buttonNameString.Length)
+            int nextIndex = i + 1;
+            if (nextIndex == buttonNameString.Length)
             {
                 Debug.LogError("超行不继续操作");
                 break;
@@ -64,8 +64,8 @@ public class CheckAutoOperrate : MonoBehaviour
             System.TimeSpan nextOpTime = System.TimeSpan.Parse(operrateTimeString[i + 1]);
             // Duration makes the gap positive even if the recorded times are out of order, e.g.
             // 00:00:05 then 00:00:03 gives a 2 second wait.
-            System.TimeSpan someTime = nextOpTime.Subtract(firstOpTime).Duration();
-            float time = (float)someTime.TotalSeconds;
+            System.TimeSpan timeGap = nextOpTime.Subtract(firstOpTime).Duration();
+            float time = (float)timeGap.TotalSeconds;
             if (time >= 2)
             {
                 time = 2;
@@ -74,10 +74,10 @@ public class CheckAutoOperrate : MonoBehaviour
             yield return new WaitForSeconds(time);
  
             Debug.LogError("nextGoName====" + buttonNameString[i + 1]);
-            GameObject nexttGo = GameObject.Find(buttonNameString[i + 1]);
-            MyButton nexttGobtn = nexttGo == null ? null : nexttGo.GetComponent<MyButton>();
-            if (nexttGobtn != null)
-                nexttGobtn.SendMessage();
+            GameObject nextGo = GameObject.Find(buttonNameString[i + 1]);
+            MyButton nextGobtn = nextGo == null ? null : nextGo.GetComponent<MyButton>();
+            if (nextGobtn != null)
+                nextGobtn.SendMessage();
 
             yield return new WaitForSeconds(1f);
         }
