@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 using Xunit;
 
-// Job 34: fever mode starts and ends through its triggers and reaches the objects that observe it.
+// Fever mode starts and ends through its triggers and reaches the objects that observe it.
 public class FeverTests
 {
 	public FeverTests() { EngineStandIn.Reset(); }

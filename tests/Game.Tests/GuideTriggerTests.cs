@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 38: the in-run tutorial triggers take control away, stop the player and give control back.
+// The in-run tutorial triggers take control away, stop the player and give control back.
 public class GuideTriggerTests
 {
 	public GuideTriggerTests()

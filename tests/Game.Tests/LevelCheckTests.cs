@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 39: the level integrity check behind its "check" button, and the scene profiler's report.
+// The level integrity check behind its "check" button, and the scene profiler's report.
 public class LevelCheckTests
 {
 	public LevelCheckTests() { EngineStandIn.Reset(); }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 36: monsters react to the road's side walls, stop and slope triggers.
+// Monsters react to the road's side walls, stop and slope triggers.
 public class MonsterTests
 {
 	public MonsterTests() { EngineStandIn.Reset(); }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Job 35: pickups and checkpoints on the road.
+// Pickups and checkpoints on the road.
 public class PickupTests
 {
 	public PickupTests()

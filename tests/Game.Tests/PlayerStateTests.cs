@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 using Xunit;
 
-// Job 37: what follows the player and the states its animator and movement go through.
+// What follows the player and the states its animator and movement go through.
 public class PlayerStateTests
 {
 	public PlayerStateTests()

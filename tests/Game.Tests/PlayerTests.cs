@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 40: the run's player and its managers set themselves up on the game scene the starter loads.
+// The run's player and its managers set themselves up on the game scene the starter loads.
 public class PlayerTests
 {
 	public PlayerTests() { EngineStandIn.Reset(); }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Job 33: road triggers on "PlayerNoumenon" act on the player and its managers.
+// Road triggers on "PlayerNoumenon" act on the player and its managers.
 public class RoadTriggerTests
 {
 	public RoadTriggerTests() { EngineStandIn.Reset(); }
