@@ -29,9 +29,9 @@ public class BombPathAware : PathAwareObject
 			// get the position and the rotation of the current proportion
 			PositionAndRotation posrot = RoadFollower.getPositionByProportion(this.path, this.zProportion);
 			// get the parent Gameobject of the monster gameobject
-			GameObject monsterholer = ((Component)this.transform).gameObject;
+			GameObject monsterholer = this.transform.gameObject;
 			// get bombtool script
-			BombToolMonster bombtoolmonster = ((Component)this.transform).GetComponent<BombToolMonster>();
+			BombToolMonster bombtoolmonster = this.transform.GetComponent<BombToolMonster>();
 			// reset bombtoolmonster component to its initial statue
 			bombtoolmonster.Reset();
 			// set the position of the monster holder (not the monster itself, but the holder of the monster)
@@ -41,7 +41,7 @@ public class BombPathAware : PathAwareObject
 			// set the local position of the monster to his default localPosition
 			monsterholer.transform.GetChild(0).localPosition = new Vector3(this.bornLocalPosition.x, this.bornLocalPosition.y, monsterholer.transform.GetChild(0).localPosition.z);
 			// reset the leftrigthIndex of the basiclefrigthmovement to his initial statue
-			((Component)monsterholer.transform.GetChild(0)).GetComponent<BasicLeftRigthMovement>().SetCurrentLeftRigthIndex((int)(this.bornLocalPosition.x / 3f));
+			monsterholer.transform.GetChild(0).GetComponent<BasicLeftRigthMovement>().SetCurrentLeftRigthIndex((int)(this.bornLocalPosition.x / 3f));
 		}
 	}
 }

@@ -133,7 +133,7 @@ public class CheckPointManager : MonoBehaviour {
 
             float GetCurveFactor = Player.sharedPlayer().ingamedatamanager.GetBasicScoreMultiple();
 
-            finalAdd = (int)((float)(GetCurveFactor * 100) * UnityEngine.Random.Range(0.1f, 0.3f));
+            finalAdd = (int)(GetCurveFactor * 100 * UnityEngine.Random.Range(0.1f, 0.3f));
             
         }
         else if (randow >= 40 && randow < 70)
@@ -194,7 +194,7 @@ public class CheckPointManager : MonoBehaviour {
 
             float GetCurveFactor = Player.sharedPlayer().ingamedatamanager.GetBasicScoreMultiple();
 
-            finalRemove = (int)((float)(GetCurveFactor * 100) * UnityEngine.Random.Range(-0.4f, -0.2f));
+            finalRemove = (int)(GetCurveFactor * 100 * UnityEngine.Random.Range(-0.4f, -0.2f));
         }
         else if (randow >= 40 && randow < 70)
         {

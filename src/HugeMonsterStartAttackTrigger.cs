@@ -118,7 +118,7 @@ public class HugeMonsterStartAttackTrigger : MonoBehaviour {
                     }
                 }
 			}
-			((BoxCollider)transform.GetComponent<BoxCollider>()).enabled = false;
+			transform.GetComponent<BoxCollider>().enabled = false;
 		}
 	}
 		
