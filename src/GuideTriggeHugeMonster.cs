@@ -12,7 +12,7 @@ public class GuideTriggeHugeMonster : VwFabs4TriggerGuide
     {
         get
         {
-            return JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService().IsGuideOccured(24);
+            return JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService().IsGuideOccured((int)GuideCategory.LARGEMONSTERINGAME3);
         }
     }
 
@@ -73,7 +73,7 @@ public class GuideTriggeHugeMonster : VwFabs4TriggerGuide
 
         if (!isFinishedHugeMonsterGuide)
         {
-            JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService().SetGuideIndex(22);
+            JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService().SetGuideIndex((int)GuideCategory.LARGEMONSTERINGAME1);
             JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService().InputEvent("DoNotPremisson", InputType.SLICE);
             //Guide-第一次显示跳过按钮
             if (JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().CanShowHugeGuideSkipBth())
@@ -95,7 +95,7 @@ public class GuideTriggeHugeMonster : VwFabs4TriggerGuide
     {
         if (!CanSkipGuide)
         {
-            StartGuide(23, "GuideTriggerHugeMonsterStart");
+            StartGuide((int)GuideCategory.LARGEMONSTERINGAME2, "GuideTriggerHugeMonsterStart");
         }
     }
 
@@ -115,7 +115,7 @@ public class GuideTriggeHugeMonster : VwFabs4TriggerGuide
                 JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().SetCanShowHugeGuideSkipBth(true);
             }
             JinxAudioService.AudioService.PlaytAudio("c000_VO_GetFree", 0.8f);
-            JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService().SetGuideIndex(24);
+            JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService().SetGuideIndex((int)GuideCategory.LARGEMONSTERINGAME3);
             JinxServiceFactory.SharedJinxServiceFactory().GetNewbieGuideService().InputEvent("DoNotPremisson", InputType.SLICE);
         }
 
