@@ -9,16 +9,16 @@ public class ShieldMonsterAnimatorController : MonsterAnimationController
 {
     public override void PlayRandomIdel()
     {
-        // Random.Range with ints excludes the upper bound, so num is 0..20 and the idle starts at
+        // Random.Range with ints excludes the upper bound, so percentage is 0..20 and the idle starts at
         // 0% to 20% of its clip. This keeps several monsters from idling in sync.
-        int num = UnityEngine.Random.Range(0, 0x15);
+        int percentage = UnityEngine.Random.Range(0, 0x15);
         if (this.haveShield)
         {
-            base.monsterAnimator.Play("shieldIdle", 0, ((float)num) * 0.01f);
+            base.monsterAnimator.Play("shieldIdle", 0, ((float)percentage) * 0.01f);
         }
         else
         {
-            base.monsterAnimator.Play("normalIdle", 0, ((float)num) * 0.01f);
+            base.monsterAnimator.Play("normalIdle", 0, ((float)percentage) * 0.01f);
         }
         // The local flag and the animator bool are cleared together so a later CheckAnimatorState
         // push cannot reintroduce advance.
