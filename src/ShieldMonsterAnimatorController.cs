@@ -11,7 +11,7 @@ public class ShieldMonsterAnimatorController : MonsterAnimationController
     {
         // Random.Range with ints excludes the upper bound, so percentage is 0..20 and the idle starts at
         // 0% to 20% of its clip. This keeps several monsters from idling in sync.
-        int percentage = UnityEngine.Random.Range(0, 0x15);
+        int percentage = UnityEngine.Random.Range(0, 21);
         if (this.haveShield)
         {
             base.monsterAnimator.Play("shieldIdle", 0, ((float)percentage) * 0.01f);
