@@ -107,12 +107,11 @@ public class LevelIntegrityCheck : MonoBehaviour
         {
             starter = null;
         }
-        GameObject guideStarter = starter;
-        if (guideStarter != null)
+        if (starter != null)
         {
             // The guide starter must have a child with its own child holding a BoxCollider, or
             // this throws.
-            BoxCollider guideCollider = guideStarter.transform.GetChild(0).GetChild(0).GetComponent<BoxCollider>();
+            BoxCollider guideCollider = starter.transform.GetChild(0).GetChild(0).GetComponent<BoxCollider>();
             GameObject roadStart;
             // The first of road-xiang-start-1 to -4 found is used.
             if (level.transform.Find("road-xiang-start-1") != null)
@@ -135,10 +134,9 @@ public class LevelIntegrityCheck : MonoBehaviour
             {
                 roadStart = null;
             }
-            GameObject road = roadStart;
-            if (road != null)
+            if (roadStart != null)
             {
-                Transform transform = road.transform.Find("SwitchTrigger");
+                Transform transform = roadStart.transform.Find("SwitchTrigger");
                 float z = guideCollider.transform.position.z;
                 // Start of the switch trigger, taken as its z position minus the full collider
                 // depth.
