@@ -136,11 +136,11 @@ public class LevelIntegrityCheck : MonoBehaviour
             }
             if (roadStart != null)
             {
-                Transform transform = roadStart.transform.Find("SwitchTrigger");
+                Transform switchTrigger = roadStart.transform.Find("SwitchTrigger");
                 float z = guideCollider.transform.position.z;
                 // Start of the switch trigger, taken as its z position minus the full collider
                 // depth.
-                float triggerStart = transform.position.z - transform.GetComponent<BoxCollider>().size.z;
+                float triggerStart = switchTrigger.position.z - switchTrigger.GetComponent<BoxCollider>().size.z;
             }
         }
     }
