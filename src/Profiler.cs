@@ -188,14 +188,14 @@ public class Profiler : MonoBehaviour{
 		
 		reportStr = AppendLine(reportStr, string.Empty);
 		reportStr = AppendLine(reportStr, "Particle Statistics");
-		int paruclecount = 0;
+		int totalParticleCount = 0;
 		foreach(ParticleSystem p in particles)
 		{
-			paruclecount += p.particleCount;
+			totalParticleCount += p.particleCount;
 			reportStr = AppendLine(reportStr, p.GetComponent<Renderer>().sharedMaterial.shader.name.PadRight(40) + " Particle Count : " + p.particleCount + " name: " + GetFullName(p.gameObject));
 			textures.Add(p.GetComponent<Renderer>().sharedMaterial.mainTexture);
 		}
-		reportStr = AppendLine(reportStr, "Total Particles: " + paruclecount);
+		reportStr = AppendLine(reportStr, "Total Particles: " + totalParticleCount);
 		
 		
 		reportStr = AppendLine(reportStr, string.Empty);
