@@ -131,9 +131,9 @@ public class CheckPointManager : MonoBehaviour {
             //FENSHUJIACHENG   
             BuffType = SuijiBuff.FenshuJiaCheng;
 
-            float GetCurveFactor = Player.sharedPlayer().ingamedatamanager.GetBasicScoreMultiple();
+            float scoreMultiple = Player.sharedPlayer().ingamedatamanager.GetBasicScoreMultiple();
 
-            finalAdd = (int)(GetCurveFactor * 100 * UnityEngine.Random.Range(0.1f, 0.3f));
+            finalAdd = (int)(scoreMultiple * 100 * UnityEngine.Random.Range(0.1f, 0.3f));
             
         }
         else if (randow >= 40 && randow < 70)
@@ -192,9 +192,9 @@ public class CheckPointManager : MonoBehaviour {
             //FENSHUJIACHENG 
             BuffType = SuijiBuff.FenshuJiaCheng;
 
-            float GetCurveFactor = Player.sharedPlayer().ingamedatamanager.GetBasicScoreMultiple();
+            float scoreMultiple = Player.sharedPlayer().ingamedatamanager.GetBasicScoreMultiple();
 
-            finalRemove = (int)(GetCurveFactor * 100 * UnityEngine.Random.Range(-0.4f, -0.2f));
+            finalRemove = (int)(scoreMultiple * 100 * UnityEngine.Random.Range(-0.4f, -0.2f));
         }
         else if (randow >= 40 && randow < 70)
         {
