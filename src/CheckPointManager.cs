@@ -108,25 +108,25 @@ public class CheckPointManager : MonoBehaviour {
 
         int finalAdd = 1;
 
-        int randow = UnityEngine.Random.Range(0, 100);
+        int roll = UnityEngine.Random.Range(0, 100);
 
         int difficult = Player.sharedPlayer().ingamedatamanager.temporarySavePointDataManager.GetDifficultLevel();
 
-        if (randow < 10)
+        if (roll < 10)
         {
             //APACE
             BuffType = SuijiBuff.ATK;
 
             finalAdd = 1;
         }
-        else if (randow >= 10 && randow < 20)
+        else if (roll >= 10 && roll < 20)
         {
             //YRCOIN
             BuffType = SuijiBuff.YRCoin;
 
             finalAdd = difficult * UnityEngine.Random.Range(10, 15);
         }
-        else if (randow >= 20 && randow < 40)
+        else if (roll >= 20 && roll < 40)
         {
             //FENSHUJIACHENG   
             BuffType = SuijiBuff.FenshuJiaCheng;
@@ -136,7 +136,7 @@ public class CheckPointManager : MonoBehaviour {
             finalAdd = (int)(scoreMultiple * 100 * UnityEngine.Random.Range(0.1f, 0.3f));
             
         }
-        else if (randow >= 40 && randow < 70)
+        else if (roll >= 40 && roll < 70)
         {
             //30% GOLD   
             BuffType = SuijiBuff.Score;
@@ -169,25 +169,25 @@ public class CheckPointManager : MonoBehaviour {
 
         int finalRemove = -1;
 
-        int randow = UnityEngine.Random.Range(0, 100);
+        int roll = UnityEngine.Random.Range(0, 100);
 
         int difficult = Player.sharedPlayer().ingamedatamanager.temporarySavePointDataManager.GetDifficultLevel();
 
-        if (randow < 10)
+        if (roll < 10)
         {
             //APACE 
             BuffType = SuijiBuff.ATK;
 
             finalRemove = UnityEngine.Random.Range(-2, 0);
         }
-        else if (randow >= 10 && randow < 25)
+        else if (roll >= 10 && roll < 25)
         {
             //BLOOD
             BuffType = SuijiBuff.Blood;
 
             finalRemove = UnityEngine.Random.Range(-2, 0);
         }
-        else if (randow >= 25 && randow < 40)
+        else if (roll >= 25 && roll < 40)
         {
             //FENSHUJIACHENG 
             BuffType = SuijiBuff.FenshuJiaCheng;
@@ -196,7 +196,7 @@ public class CheckPointManager : MonoBehaviour {
 
             finalRemove = (int)(scoreMultiple * 100 * UnityEngine.Random.Range(-0.4f, -0.2f));
         }
-        else if (randow >= 40 && randow < 70)
+        else if (roll >= 40 && roll < 70)
         {
             //30% GOLD   
             BuffType = SuijiBuff.Score;
