@@ -27,7 +27,7 @@ public class LevelModeMiddleCheckPoint : MonoBehaviour
 
             int SecondAudioRandoNumber = VwParts4BattleProgress.SecondAudioRandoNumber;
 
-            int thirdAudio = getNum(FirstAudioRandoNumber, SecondAudioRandoNumber, thirdAudioRandoNumber);
+            int thirdAudio = getUnusedAudioNumber(FirstAudioRandoNumber, SecondAudioRandoNumber, thirdAudioRandoNumber);
             thirdAudioRandoNumber = thirdAudio;
 
             JinxAudioService.AudioService.PlaytAudio("c000_VO_Checkpoint" + thirdAudio.ToString(), 0.7f);
@@ -99,7 +99,7 @@ public class LevelModeMiddleCheckPoint : MonoBehaviour
 
 #endif
 
-    int getNum(int FirstAudioRandoNumber, int SecondAudioRandoNumber, int thirdAudioRandoNumber)
+    int getUnusedAudioNumber(int FirstAudioRandoNumber, int SecondAudioRandoNumber, int thirdAudioRandoNumber)
     {
         int tempnum = 0;
         int thirdRandom = Random.Range(1, 21);
@@ -108,7 +108,7 @@ public class LevelModeMiddleCheckPoint : MonoBehaviour
         {
             if (compareArray[tempnum] == thirdRandom)
             {
-                return getNum(compareArray[0], compareArray[1], compareArray[2]);
+                return getUnusedAudioNumber(compareArray[0], compareArray[1], compareArray[2]);
             }
         }
 
