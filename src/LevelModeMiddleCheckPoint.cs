@@ -33,7 +33,7 @@ public class LevelModeMiddleCheckPoint : MonoBehaviour
             JinxAudioService.AudioService.PlaytAudio("c000_VO_Checkpoint" + thirdAudio.ToString(), 0.7f);
 
 
-            GetLvPrefanbName();
+            PreloadRoad();
         }
         else if ("sideWallTrriger".Equals(other.gameObject.name))
         {
@@ -80,7 +80,7 @@ public class LevelModeMiddleCheckPoint : MonoBehaviour
 
 
 #if CHANGE_PARTS //cancel the change override demo level.
-    void GetLvPrefanbName()
+    void PreloadRoad()
     {
         base.StartCoroutine("DelayCreate");
     }
