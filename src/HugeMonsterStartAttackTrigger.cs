@@ -8,7 +8,7 @@ public class HugeMonsterStartAttackTrigger : MonoBehaviour {
     private Player playerScript;
     [SerializeField]
     private HugeMonster monster;
-    private bool isSlowCamar = false;
+    private bool isSlowCamera = false;
 
 
 	void Start () {
@@ -23,7 +23,7 @@ public class HugeMonsterStartAttackTrigger : MonoBehaviour {
 	// Update is called once per frame
     void Update()
     {
-        if (isSlowCamar)
+        if (isSlowCamera)
         {
             if (Input.touchCount > 0)
             {
@@ -33,7 +33,7 @@ public class HugeMonsterStartAttackTrigger : MonoBehaviour {
                 {
                     case TouchPhase.Began:
                         monster.ReturnToNormalTimeScale();
-                        isSlowCamar = false;
+                        isSlowCamera = false;
                         break;
                     case TouchPhase.Ended:
                         break;
@@ -48,7 +48,7 @@ public class HugeMonsterStartAttackTrigger : MonoBehaviour {
             if (Input.GetKeyDown("left") || Input.GetKeyDown("right") || Input.GetKeyDown("up") || Input.GetKeyDown("down"))
             {
                 monster.ReturnToNormalTimeScale();
-                isSlowCamar = false;
+                isSlowCamera = false;
             }
         }
 	}
@@ -77,10 +77,10 @@ public class HugeMonsterStartAttackTrigger : MonoBehaviour {
             if (playerIndex == fengyinIndex)
             {
                 monster.StartHugeMonsterSlowCamera();
-                isSlowCamar = true;
+                isSlowCamera = true;
             }
             else {
-                isSlowCamar = false;
+                isSlowCamera = false;
             }
 		}
 	}
