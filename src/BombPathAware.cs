@@ -41,7 +41,7 @@ public class BombPathAware : PathAwareObject
 			// set the local position of the monster to his default localPosition
 			monsterholer.transform.GetChild(0).localPosition = new Vector3(this.bornLocalPosition.x, this.bornLocalPosition.y, monsterholer.transform.GetChild(0).localPosition.z);
 			// reset the leftrigthIndex of the basiclefrigthmovement to his initial statue
-			monsterholer.transform.GetChild(0).GetComponent<BasicLeftRigthMovement>().SetCurrentLeftRigthIndex((int)(this.bornLocalPosition.x / 3f));
+			monsterholer.transform.GetChild(0).GetComponent<BasicLeftRigthMovement>().SetCurrentLeftRigthIndex((int)(this.bornLocalPosition.x / BasicLeftRigthMovement.LANE_WIDTH));
 		}
 	}
 }
