@@ -12,7 +12,7 @@ public class CheckPointManager : MonoBehaviour {
     private GameObject SuijiBuffList;
 
     // 好事概率
-    private int GetGoodGailv = 30;
+    private int goodGailv = 30;
 
     private List<SuijiBuffTool> _curToolList = new List<SuijiBuffTool>();
 
@@ -76,7 +76,7 @@ public class CheckPointManager : MonoBehaviour {
         while (_buffTable.Count < SuijiBuffList.transform.childCount)
         {
             i = UnityEngine.Random.Range(1, 101);
-            if (i <= GetGoodGailv)
+            if (i <= goodGailv)
             {
                 item = GetGoodBuffTool();
             }
