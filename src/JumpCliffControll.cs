@@ -9,7 +9,6 @@ public class JumpCliffControll : MonoBehaviour {
 	{
 		if(other.gameObject.name == "PlayerNoumenon" &&  !Player.sharedPlayer().isSuccessMode)
 		{
-			Player player = Player.sharedPlayer();
 			Player.sharedPlayer().GetComponent<InGameStats>().UpdateStats(TaskService.TARGET_TYPE_JUMP_CLIFF,1);		
 		}
 	}
