@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 using Xunit;
 
-// Notifications reach the observers of the first commit by their method names.
+// Notifications reach their observers by their method names.
 public class NotificationTests
 {
 	public NotificationTests()
