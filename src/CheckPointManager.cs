@@ -141,7 +141,7 @@ public class CheckPointManager : MonoBehaviour {
             //30% GOLD   
             BuffType = SuijiBuff.Score;
 
-            finalAdd = (int)((float)Player.sharedPlayer().ingamedatamanager.currentScore * UnityEngine.Random.Range(0.1f, 0.3f));
+            finalAdd = (int)(Player.sharedPlayer().ingamedatamanager.currentScore * UnityEngine.Random.Range(0.1f, 0.3f));
         }
         else
         {
@@ -201,7 +201,7 @@ public class CheckPointManager : MonoBehaviour {
             //30% GOLD   
             BuffType = SuijiBuff.Score;
 
-            finalRemove = (int)((float)Player.sharedPlayer().ingamedatamanager.currentScore * UnityEngine.Random.Range(-0.3f, -0.1f));
+            finalRemove = (int)(Player.sharedPlayer().ingamedatamanager.currentScore * UnityEngine.Random.Range(-0.3f, -0.1f));
         }
         else
         {

@@ -14,11 +14,11 @@ public class ShieldMonsterAnimatorController : MonsterAnimationController
         int percentage = UnityEngine.Random.Range(0, 21);
         if (this.haveShield)
         {
-            base.monsterAnimator.Play("shieldIdle", 0, ((float)percentage) * 0.01f);
+            base.monsterAnimator.Play("shieldIdle", 0, percentage * 0.01f);
         }
         else
         {
-            base.monsterAnimator.Play("normalIdle", 0, ((float)percentage) * 0.01f);
+            base.monsterAnimator.Play("normalIdle", 0, percentage * 0.01f);
         }
         // The local flag and the animator bool are cleared together so a later CheckAnimatorState
         // push cannot reintroduce advance.
