@@ -176,8 +176,8 @@ public class JinxNursePageManager : MonoBehaviour {
 	}
 
 	void SetChooseSprColor(UISprite NeedChangeSpr){
-		Color NeedChangeColor = new Color32 ((byte)255, (byte)133, (byte)171, (byte)255);
-		Color NotChangeColor = new Color32 ((byte)80, (byte)168, (byte)255, (byte)255);
+		Color NeedChangeColor = new Color32 (255, 133, 171, 255);
+		Color NotChangeColor = new Color32 (80, 168, 255, 255);
 		// Compares by reference; the chosen tab gets the first colour and the others the second.
 		RoleYeQianSpr.color = (RoleYeQianSpr.Equals (NeedChangeSpr) )?NeedChangeColor:NotChangeColor;
 		DuiHuanYeQianSpr.color = ( DuiHuanYeQianSpr.Equals (NeedChangeSpr) )?NeedChangeColor:NotChangeColor;
