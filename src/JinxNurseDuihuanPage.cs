@@ -100,7 +100,6 @@ public class JinxNurseDuihuanPage : MonoBehaviour
         JinxNurseDuiHuanItem DuihuanItem;
         for (int i = 0; i < NurseDuiHuanInfoList.Count; i++)
         {
-            DuihuanItem = new JinxNurseDuiHuanItem();
             DuihuanItem = GobjDuiHuanList.transform.GetChild(i).GetComponent<JinxNurseDuiHuanItem>();
             // Rows step down by POS_Y_JianJu. Row 2 sits at start.y - 300.
             DuihuanItem.gameObject.transform.localPosition = new Vector3(DuiHuanListItemStartPos.x, DuiHuanListItemStartPos.y + i * POS_Y_JianJu, DuiHuanListItemStartPos.z);
@@ -118,7 +117,6 @@ public class JinxNurseDuihuanPage : MonoBehaviour
         JinxNurseDuiHuanItem DuihuanItem;
         for (int i = 0; i < NurseDuiHuanInfoList.Count; i++)
         {
-            DuihuanItem = new JinxNurseDuiHuanItem();
             // This assumes child i still shows trade i, in the same order RefreshDuiHuanList laid
             // them out.
             DuihuanItem = GobjDuiHuanList.transform.GetChild(i).GetComponent<JinxNurseDuiHuanItem>();
@@ -162,8 +160,7 @@ public class JinxNurseDuihuanPage : MonoBehaviour
              m_mgrUserInfo.AddNurseLanHongYaoCount(-_ItemInfo.NeedLanHongYao);
              m_mgrUserInfo.AddNurseJinYaoCount(-_ItemInfo.NeedJinYao);
 
-             JinxReward ChestRwd = new JinxReward();
-             ChestRwd = _ItemInfo.NurseDuiHuanReward;
+             JinxReward ChestRwd = _ItemInfo.NurseDuiHuanReward;
 
              // GetRewardCallBack marks the row as owned and refreshes the page when the reward
              // display finishes.

@@ -97,8 +97,7 @@ public class JinxTiaoZhanNormalItem : MonoBehaviour
 		// State is read from statistics, not from the passed data, so it reflects current progress
 		// for this level.
 		TiaoZhanZhuangTai tiaoZhanZhuangTai = JinxServiceFactory.SharedJinxServiceFactory().GetGameStatisticsService().GetTiaoZhanZhuangTai(levelIndex);
-		JinxReward jinxReward = new JinxReward();
-		jinxReward = _TempLevelRewardData.levelRewards;
+		JinxReward jinxReward = _TempLevelRewardData.levelRewards;
 		// Moves the eye object and all its children onto the weaponclip layer each refresh.
 		NGUITools.SetLayer(GobjDarkModeEye, WeaponClip);
 		SetNormalRewardItem(jinxReward, levelIndex, tiaoZhanZhuangTai);
