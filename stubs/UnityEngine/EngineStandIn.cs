@@ -248,7 +248,7 @@ namespace UnityEngine
 			foreach (Coroutine c in routines)
 			{
 				if (c.owner != (object)owner || c.done) continue;
-				if (what == null || what == (object)c || what == (object)c.root || (what is string && (string)what == c.methodName))
+				if (what == null || what == c || what == c.root || (what is string && (string)what == c.methodName))
 					c.done = true;
 			}
 		}
